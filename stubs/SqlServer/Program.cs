@@ -41,6 +41,11 @@ static class Program
         }
         foreach (var a in args) { var x = a.TrimStart('-'); int eq = x.IndexOf('='); if (eq > 0) Set[x[..eq]] = x[(eq + 1)..]; }
         Verbose = Set["Verbose"] is "1" or "true";
+        if (args.Contains("--rewrite")) // shows the PostgreSQL text of each statement read from stdin (variables left as they are)
+        {
+            foreach (var st in Sql.Parse(Lexer.Tokens(Console.In.ReadToEnd()))) Console.WriteLine(st.T.Count > 0 ? Sql.Rewrite(st.T) : st.Cond != null ? "IF " + Lexer.Join(st.Cond) : "BEGIN..END");
+            return 0;
+        }
         var listener = new TcpListener(IPAddress.Parse(Set["Host"]), int.Parse(Set["Port"]));
         listener.Start();
         Console.Error.WriteLine($"SQL Server stand-in listening on {Set["Host"]}:{Set["Port"]} -> PostgreSQL {Regex.Replace(Set["PostgreSQL"], "Password=[^;]*", "Password=***")}");
@@ -146,7 +151,7 @@ class Session
     bool _nocount, _browse, _fmtOnly; object _scopeIdentity; long _rowCount;
     Dictionary<string, Var> _vars = new(StringComparer.OrdinalIgnoreCase);
     TdsOut _o = new(); bool _rpc;
-    Dictionary<string, string> _spell;
+    Dictionary<string, string> _spell, _words = new();
 
     public Session(TcpClient c) { _client = c; _ns = c.GetStream(); _client.NoDelay = true; }
 
@@ -315,6 +320,7 @@ class Session
             var args = new List<Arg>();
             for (int i = 0; i < ps.Count; i++)
                 args.Add(new Arg { Name = ps[i].Name == "" ? null : ps[i].Name.TrimStart('@').ToLowerInvariant(), Expr = Literal(ps[i].Value, PgTypeOf(ps[i].Type)), Output = ps[i].Out, Rpc = ps[i].Type, RpcName = ps[i].Name, Ordinal = i });
+            _spell = null; _words = Program.Words();
             ok = Guard(() => CallProc(bare, args, outputs), "RPC " + proc);
         }
         if (ok)
@@ -412,7 +418,7 @@ class Session
 
     void BuildSpellings(List<Tok> toks)
     {
-        _spell = new Dictionary<string, string>();
+        _spell = new Dictionary<string, string>(); _words = Program.Words();
         for (int i = 0; i + 1 < toks.Count; i++)
             if (toks[i].Is("AS") && (toks[i + 1].IsName || toks[i + 1].K == TK.Str)) _spell.TryAdd(toks[i + 1].T.ToLowerInvariant(), toks[i + 1].T);
         foreach (var t in toks) if (t.IsName) _spell.TryAdd(t.T.ToLowerInvariant(), t.T);
@@ -423,7 +429,7 @@ class Session
         if (pgName == "?column?") return "";
         if (pgName != pgName.ToLowerInvariant()) return pgName;
         if (_spell != null && _spell.TryGetValue(pgName, out var s)) return s;
-        return Program.Words().TryGetValue(pgName, out s) ? s : pgName;
+        return _words.TryGetValue(pgName, out s) ? s : pgName;
     }
 
     void Exec(Stmt s)

@@ -379,7 +379,7 @@ static class Sql
         {
             var x = t[to];
             if (d[to] < lvl) break;
-            if (d[to] == lvl && (x.IsOp(")") || x.IsOp(";") || x.Is("FROM") || x.Is("INTO") || x.Is("WHERE") || x.Is("GROUP") || x.Is("ORDER") || x.Is("UNION") || x.Is("HAVING") || x.Is("EXCEPT") || x.Is("INTERSECT") || x.K == TK.Raw && x.T.StartsWith("LIMIT "))) break;
+            if (d[to] == lvl && (x.IsOp(";") || x.Is("FROM") || x.Is("INTO") || x.Is("WHERE") || x.Is("GROUP") || x.Is("ORDER") || x.Is("UNION") || x.Is("HAVING") || x.Is("EXCEPT") || x.Is("INTERSECT") || x.K == TK.Raw && x.T.StartsWith("LIMIT "))) break;
             to++;
         }
         return (from, to);
