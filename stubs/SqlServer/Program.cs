@@ -96,6 +96,7 @@ class Catalog
     static readonly ConcurrentDictionary<string, Catalog> All = new();
     public Dictionary<(uint, short), PgCol> Cols = new();
     public Dictionary<string, string> IdentityCol = new(StringComparer.OrdinalIgnoreCase);
+    public HashSet<string> TextCols = new(StringComparer.OrdinalIgnoreCase); // column names holding text in every table
 
     public static Catalog For(string db, NpgsqlConnection pg, bool reload = false)
     {
@@ -115,6 +116,10 @@ class Catalog
                 c.Cols[((uint)r.GetInt64(0), r.GetInt16(1))] = col;
                 if (col.Identity) c.IdentityCol[col.Table] = col.Column;
             }
+        var other = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        foreach (var col in c.Cols.Values)
+            if (col.TypName is "varchar" or "bpchar" or "text") c.TextCols.Add(col.Column); else other.Add(col.Column);
+        c.TextCols.ExceptWith(other);
         All[db] = c;
         return c;
     }
@@ -248,7 +253,7 @@ class Session
         var o = new TdsOut();
         try
         {
-            var csb = new NpgsqlConnectionStringBuilder(Program.Set["PostgreSQL"]) { Database = _db, ApplicationName = "standin " + _host, Enlist = false };
+            var csb = new NpgsqlConnectionStringBuilder(Program.Set["PostgreSQL"]) { Database = _db, ApplicationName = "standin " + _host, Enlist = false, IncludeErrorDetail = true };
             _pg = new NpgsqlConnection(csb.ConnectionString); _pg.Open();
             Catalog.For(_db, _pg);
         }
@@ -400,7 +405,7 @@ class Session
             Console.Error.WriteLine($"stand-in: error {e.Number}: {e.Message}\n   in: {what}");
             _o.Message(true, e.Number, 16, e.Message); return false;
         }
-        catch (Exception e) when (e is NpgsqlException or NotSupportedException or InvalidCastException or OverflowException or FormatException or ArgumentException or InvalidOperationException)
+        catch (Exception e) when (e is not IOException)
         {
             Console.Error.WriteLine($"stand-in: {e}\n   in: {what}");
             if (_pg.State != ConnectionState.Open) { try { _pg.Open(); _inTx = false; } catch { } }
@@ -565,6 +570,8 @@ class Session
         return r;
     }
 
+    bool TextCol(string name) => Catalog.For(_db, _pg).TextCols.Contains(name);
+
     public static string Literal(object v, string pgType)
     {
         var inv = System.Globalization.CultureInfo.InvariantCulture;
@@ -596,7 +603,7 @@ class Session
 
     object Eval(List<Tok> expr, string pgType)
     {
-        string sql = "SELECT " + (pgType != null ? $"CAST(({Sql.Rewrite(Subst(expr))}) AS {pgType})" : Sql.Rewrite(Subst(expr)));
+        string sql = "SELECT " + (pgType != null ? $"CAST(({Sql.Rewrite(TextCol, Subst(expr))}) AS {pgType})" : Sql.Rewrite(TextCol, Subst(expr)));
         if (Program.Verbose) Console.Error.WriteLine("   = " + sql);
         using var cmd = new NpgsqlCommand(sql, _pg);
         var v = cmd.ExecuteScalar();
@@ -629,7 +636,7 @@ class Session
             q.Add(new Tok(TK.Raw, "CAST((")); q.AddRange(it.Skip(2)); q.Add(new Tok(TK.Raw, $") AS {v.Type ?? "text"})"));
         }
         q.AddRange(t.Skip(to));
-        string sql = Sql.Rewrite(Subst(q));
+        string sql = Sql.Rewrite(TextCol, Subst(q));
         if (Program.Verbose) Console.Error.WriteLine("   > " + sql);
         long n = 0;
         using (var cmd = new NpgsqlCommand(sql, _pg))
@@ -652,7 +659,7 @@ class Session
     /// <summary>SELECT / INSERT / UPDATE / DELETE (and anything else handed over as is).</summary>
     void Query(List<Tok> t)
     {
-        string sql = Sql.Rewrite(Subst(t));
+        string sql = Sql.Rewrite(TextCol, Subst(t));
         int curCmd = t[0].Is("INSERT") ? 0xC3 : t[0].Is("UPDATE") ? 0xC5 : t[0].Is("DELETE") ? 0xC4 : t[0].Is("SELECT") ? 0xC1 : 0xC5;
         string idCol = null;
         if (t[0].Is("INSERT") && !Regex.IsMatch(sql, @"\bRETURNING\b", RegexOptions.IgnoreCase))
@@ -716,13 +723,15 @@ class Session
             }
             cols.Add(c);
         }
-        _o.ColMetadata(cols);
-        if (_browse) _o.BrowseInfo(tables, cols);
+        var o = new TdsOut(); // written whole or not at all (a value that can't be sent becomes an error)
+        o.ColMetadata(cols);
+        if (_browse && tables.Count > 0) o.BrowseInfo(tables, cols);
         foreach (var row in rows)
         {
-            _o.B(0xD1);
-            for (int i = 0; i < nf; i++) _o.Value(cols[i], row[i]);
+            o.B(0xD1);
+            for (int i = 0; i < nf; i++) o.Value(cols[i], row[i]);
         }
+        _o.Bytes(o.ToArray());
         return rows.Count;
     }
 
@@ -771,7 +780,7 @@ class Session
                 if (ex.Count > 2 && ex[0].K == TK.Var && ex[1].IsOp("=")) { a.Name = ex[0].T[1..].ToLowerInvariant(); ex = ex.Skip(2).ToList(); }
                 if (ex.Count > 1 && (ex[^1].Is("OUTPUT") || ex[^1].Is("OUT"))) { a.Output = true; ex = ex.Take(ex.Count - 1).ToList(); if (ex.Count == 1 && ex[0].K == TK.Var) a.OutVar = ex[0].T; }
                 if (ex.Count == 1 && ex[0].Is("DEFAULT")) continue;
-                a.Expr = Sql.Rewrite(Subst(ex));
+                a.Expr = Sql.Rewrite(TextCol, Subst(ex));
                 args.Add(a);
             }
         CallProc(proc, args, null);

@@ -257,7 +257,9 @@ static class Sql
 
     // ---------------------------------------------------------------- rewriting one statement
     /// <summary>Rewrites a simple T-SQL statement (variables already replaced) into PostgreSQL.</summary>
-    public static string Rewrite(List<Tok> input, Func<string, bool> hasIdentity = null)
+    public static string Rewrite(Func<string, bool> textCol, List<Tok> input) => Rewrite(input, textCol);
+
+    public static string Rewrite(List<Tok> input, Func<string, bool> textCol = null)
     {
         var t = new List<Tok>(input);
         // dbo. prefixes
@@ -349,6 +351,38 @@ static class Sql
         }
         // LIKE -> ILIKE (SQL Server's case-insensitive collation)
         for (int i = 0; i < t.Count; i++) if (t[i].Is("LIKE")) t[i] = W("ILIKE");
+        // string = / <> string literal: case-insensitive like SQL Server's collation (columns known to hold text only)
+        if (textCol != null)
+        {
+            var d = Depths(t); int setFrom = -1, setTo = -1;
+            if (t.Count > 0 && t[0].Is("UPDATE"))
+                for (int i = 1; i < t.Count; i++)
+                {
+                    if (d[i] != 0) continue;
+                    if (setFrom < 0 && t[i].Is("SET")) setFrom = i;
+                    else if (setFrom > 0 && (t[i].Is("FROM") || t[i].Is("WHERE"))) { setTo = i; break; }
+                }
+            if (setFrom > 0 && setTo < 0) setTo = t.Count;
+            bool IsLit(Tok x) => x.K == TK.Str || x.K == TK.Raw && x.T.StartsWith('\'') && x.T.EndsWith('\'') ;
+            for (int i = t.Count - 2; i >= 1; i--)
+            {
+                if (!(t[i].IsOp("=") || t[i].IsOp("<>") || t[i].IsOp("!=")) || (i > setFrom && i < setTo)) continue;
+                if (IsLit(t[i + 1]) && t[i - 1].IsName && textCol(t[i - 1].T) && !(i + 2 < t.Count && (t[i + 2].IsOp(".") || t[i + 2].IsOp("(") || t[i + 2].IsOp("+"))))
+                {
+                    int l = i - 1; if (l >= 2 && t[l - 1].IsOp(".") && t[l - 2].IsName) l -= 2;
+                    if (l > 0 && (t[l - 1].IsOp("+") || t[l - 1].IsOp(".") )) continue;
+                    t.Insert(i + 2, O(")")); t.Insert(i + 1, R("lower("));
+                    t.Insert(i, O(")")); t.Insert(l, R("lower("));
+                }
+                else if (IsLit(t[i - 1]) && t[i + 1].IsName && !(i >= 2 && (t[i - 2].IsOp("+") || t[i - 2].IsOp("(") && i >= 3 && t[i - 3].IsName)))
+                {
+                    int r = i + 1; if (r + 2 < t.Count && t[r + 1].IsOp(".") && t[r + 2].IsName) r += 2;
+                    if (!textCol(t[r].T) || r + 1 < t.Count && (t[r + 1].IsOp("(") || t[r + 1].IsOp("+") || t[r + 1].IsOp("."))) continue;
+                    t.Insert(r + 1, O(")")); t.Insert(i + 1, R("lower("));
+                    t.Insert(i, O(")")); t.Insert(i - 1, R("lower("));
+                }
+            }
+        }
         // ORDER BY after UNION: drop table qualifiers
         {
             var d = Depths(t); bool union = false;
