@@ -253,7 +253,7 @@ class Session
         var o = new TdsOut();
         try
         {
-            var csb = new NpgsqlConnectionStringBuilder(Program.Set["PostgreSQL"]) { Database = _db, ApplicationName = "standin " + _host, Enlist = false, IncludeErrorDetail = true };
+            var csb = new NpgsqlConnectionStringBuilder(Program.Set["PostgreSQL"]) { Database = _db, ApplicationName = "standin " + _host, Enlist = false, IncludeErrorDetail = true, Pooling = false };
             _pg = new NpgsqlConnection(csb.ConnectionString); _pg.Open();
             Catalog.For(_db, _pg);
         }
@@ -680,14 +680,14 @@ class Session
                 r.Dispose(); if (last != null) _scopeIdentity = last;
                 Done(curCmd, n);
             }
-            else if (r.FieldCount > 0) { long n = ResultSet(r, t); Done(curCmd, n); }
+            else if (r.FieldCount > 0) { long n = ResultSet(r); Done(curCmd, n); }
             else { r.Dispose(); Done(curCmd, Math.Max(0, r.RecordsAffected)); }
         }
         finally { r.Dispose(); }
     }
 
     /// <summary>Sends the reader's rows as COLMETADATA (+ browse info) and ROW tokens. Returns the row count.</summary>
-    long ResultSet(NpgsqlDataReader r, List<Tok> origin)
+    long ResultSet(NpgsqlDataReader r, List<string> declared = null)
     {
         var schema = r.GetColumnSchema();
         int nf = r.FieldCount;
@@ -709,7 +709,7 @@ class Session
         {
             var s = schema[i];
             cat.Cols.TryGetValue((s.TableOID, (short)(s.ColumnAttributeNumber ?? 0)), out var pc);
-            var c = MapType(s.DataTypeName, pc?.TypName, s.ColumnSize, s.NumericPrecision, s.NumericScale, rows, i);
+            var c = MapType(s.DataTypeName, pc?.TypName ?? (declared != null && i < declared.Count ? declared[i] : null), s.ColumnSize, s.NumericPrecision, s.NumericScale, rows, i);
             c.Name = Spell(pgNames[i]);
             if (pc != null)
             {
@@ -825,7 +825,7 @@ class Session
         var rd = c2.ExecuteReader();
         try
         {
-            if (retset) { long n = ResultSet(rd, null); Done(0xC1, n); }
+            if (retset) { long n = ResultSet(rd, Enumerable.Range(0, types.Length).Where(k => modes != null && modes[k] is "t" or "o" or "b").Select(k => types[k]).ToList()); Done(0xC1, n); }
             else if (hasOut)
             {
                 var outRow = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
@@ -846,7 +846,7 @@ class Session
                 if (v is int n) Done(0xC5, n); else Done(0xE0, 0, false);
             }
             else if (ret == "void") { rd.Dispose(); Done(0xE0, 0, false); }
-            else { long n = ResultSet(rd, null); Done(0xC1, n); }
+            else { long n = ResultSet(rd); Done(0xC1, n); }
         }
         finally { rd.Dispose(); }
     }
