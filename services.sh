@@ -10,8 +10,9 @@ cd "$(dirname "$0")"
 DB="${RENRONEX_DB:-renronex}"
 PORT="${STANDIN_PORT:-1433}"
 RUN="${TMPDIR:-/tmp}"
-PIDFILE="$RUN/renronex-standin-$PORT.pid"
-LOG="$RUN/renronex-standin-$PORT.log"
+TAG="$PORT-$(pwd | md5sum | cut -c1-8)"   # per checkout: stop only ever ends the stand-in this checkout started
+PIDFILE="$RUN/renronex-standin-$TAG.pid"
+LOG="$RUN/renronex-standin-$TAG.log"
 
 answers() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 
