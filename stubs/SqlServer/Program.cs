@@ -452,7 +452,11 @@ class Session
         {
             Pg("SAVEPOINT standin_stmt");
             try { Simple(s.T); }
-            catch (PostgresException) { Pg("ROLLBACK TO SAVEPOINT standin_stmt"); Pg("RELEASE SAVEPOINT standin_stmt"); throw; }
+            catch (Exception e) when (e is not ReturnSignal)
+            {
+                try { if (_inTx) { Pg("ROLLBACK TO SAVEPOINT standin_stmt"); Pg("RELEASE SAVEPOINT standin_stmt"); } } catch (PostgresException) { }
+                throw;
+            }
             if (_inTx) Pg("RELEASE SAVEPOINT standin_stmt");
         }
         else Simple(s.T);
