@@ -708,13 +708,16 @@ class Session
         var cat = Catalog.For(_db, _pg);
         if (schema.Any(c => c.TableOID != 0 && !cat.Cols.ContainsKey((c.TableOID, (short)(c.ColumnAttributeNumber ?? 0)))))
             cat = Catalog.For(_db, _pg, reload: true);
-        var cols = new List<TdsCol>(); var tables = new List<string>();
+        var cols = new List<TdsCol>(); var tables = new List<string>(); string main = null;
         for (int i = 0; i < nf; i++)
         {
             var s = schema[i];
             cat.Cols.TryGetValue((s.TableOID, (short)(s.ColumnAttributeNumber ?? 0)), out var pc);
             var c = MapType(s.DataTypeName, pc?.TypName ?? (declared != null && i < declared.Count ? declared[i] : null), s.ColumnSize, s.NumericPrecision, s.NumericScale, rows, i);
             c.Name = Spell(pgNames[i]);
+            // columns of any table but the first one may come from an outer join: nullable, not keys
+            if (pc != null && main == null) main = pc.Table;
+            if (pc != null && pc.Table != main) pc = pc with { NotNull = false, Key = false, Identity = false };
             if (pc != null)
             {
                 c.Flags1 = (byte)((pc.NotNull ? 0 : 0x01) | (pc.Identity ? 0x10 : 0x08));
