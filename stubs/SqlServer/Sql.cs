@@ -339,11 +339,16 @@ static class Sql
             var items = SplitCommas(t, from, to);
             bool changed = false;
             foreach (var it in items)
+            {
+                // NULL AS x is int in T-SQL (text in PostgreSQL)
+                if (it.Count is 2 or 3 && it[0].Is("NULL") && it[^1].IsName && !t[0].Is("INSERT"))
+                { it[0] = R("CAST(NULL AS integer)"); changed = true; }
                 if (it.Count > 2 && (it[0].IsName || it[0].K == TK.Str) && it[1].IsOp("=") && !it[0].Is("CASE"))
                 {
                     var alias = new Tok(it[0].K == TK.Str ? TK.Ident : it[0].K, it[0].T);
                     it.RemoveRange(0, 2); it.Add(W("AS")); it.Add(alias); changed = true;
                 }
+            }
             if (!changed) continue;
             var flat = new List<Tok>();
             for (int k = 0; k < items.Count; k++) { if (k > 0) flat.Add(O(",")); flat.AddRange(items[k]); }
