@@ -426,7 +426,13 @@ class Session
         _spell = new Dictionary<string, string>(); _words = Program.Words();
         for (int i = 0; i + 1 < toks.Count; i++)
             if (toks[i].Is("AS") && (toks[i + 1].IsName || toks[i + 1].K == TK.Str)) _spell.TryAdd(toks[i + 1].T.ToLowerInvariant(), toks[i + 1].T);
-        foreach (var t in toks) if (t.IsName) _spell.TryAdd(t.T.ToLowerInvariant(), t.T);
+        // names in select lists only: SELECT * takes the schema's spelling, not the WHERE clause's
+        for (int i = 0; i < toks.Count; i++)
+            if (toks[i].Is("SELECT"))
+            {
+                var (from, to) = Sql.SelectList(toks, i);
+                for (int j = from; j < to; j++) if (toks[j].IsName) _spell.TryAdd(toks[j].T.ToLowerInvariant(), toks[j].T);
+            }
     }
 
     string Spell(string pgName)
