@@ -406,7 +406,7 @@ static class Sql
         return Lexer.Join(t);
     }
 
-    static bool IsClauseWord(Tok x) => x.K == TK.Word && (x.Is("WHERE") || x.Is("ORDER") || x.Is("GROUP") || x.Is("LEFT") || x.Is("INNER") || x.Is("JOIN") || x.Is("CROSS") || x.Is("OUTER") || x.Is("RIGHT") || x.Is("FULL") || x.Is("ON") || x.Is("UNION") || x.Is("HAVING") || x.Is("LEFT JOIN LATERAL"));
+    static bool IsClauseWord(Tok x) => x.K == TK.Word && (x.Is("WHERE") || x.Is("ORDER") || x.Is("GROUP") || x.Is("LEFT") || x.Is("INNER") || x.Is("JOIN") || x.Is("CROSS") || x.Is("OUTER") || x.Is("RIGHT") || x.Is("FULL") || x.Is("ON") || x.Is("UNION") || x.Is("HAVING"));
 
     /// <summary>Range [from,to) of the select list of the SELECT at index i.</summary>
     public static (int, int) SelectList(List<Tok> t, int i)
