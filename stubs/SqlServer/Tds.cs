@@ -22,9 +22,9 @@ class TdsCol
 class TdsOut
 {
     public readonly MemoryStream Ms = new();
-    public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 }; // SQL_Latin1_General_CP1_CI_AS
+    public static readonly byte[] Collation = { 0x15, 0x04, 0xD0, 0x00, 0x00 }; // Polish_CI_AS (code page 1250)
     static readonly DateTime Base1900 = new(1900, 1, 1);
-    public static Encoding Ansi => Encoding.GetEncoding(1252);
+    public static Encoding Ansi => Encoding.GetEncoding(1250);
 
     public void B(byte b) => Ms.WriteByte(b);
     public void U16(int v) { B((byte)v); B((byte)(v >> 8)); }
