@@ -13,7 +13,7 @@ class TdsCol
     public int Len;            // INTN/FLTN/... byte length; NVARCHAR byte length (2 per char)
     public byte Prec, Scale;
     public bool Plp;           // (max) types
-    public byte Flags1 = 0x01; // 0x01 nullable, 0x08 updatable, 0x10 identity
+    public byte Flags1 = 0x09; // 0x01 nullable, 0x08 updatable (not read-only), 0x10 identity
     public int TableNum;       // browse mode: 1-based table number, 0 = expression
     public string BaseCol;
     public bool Key;
