@@ -244,7 +244,6 @@ class Session
 
     bool Login(byte[] d)
     {
-        var r = new TdsIn(d);
         string Field(int at) { int off = d[at] | d[at + 1] << 8, len = d[at + 2] | d[at + 3] << 8; return Encoding.Unicode.GetString(d, off, len * 2); }
         int requested = BitConverter.ToInt32(d, 8);
         _host = Field(36); _user = Field(40); _dbAsSent = Field(68);
