@@ -41,6 +41,11 @@ static class Program
         }
         foreach (var a in args) { var x = a.TrimStart('-'); int eq = x.IndexOf('='); if (eq > 0) Set[x[..eq]] = x[(eq + 1)..]; }
         Verbose = Set["Verbose"] is "1" or "true";
+        if (args.Contains("--rewrite")) // shows the PostgreSQL text of each statement read from stdin (variables left as they are)
+        {
+            foreach (var st in Sql.Parse(Lexer.Tokens(Console.In.ReadToEnd()))) Console.WriteLine(st.T.Count > 0 ? Sql.Rewrite(st.T) : st.Cond != null ? "IF " + Lexer.Join(st.Cond) : "BEGIN..END");
+            return 0;
+        }
         var listener = new TcpListener(IPAddress.Parse(Set["Host"]), int.Parse(Set["Port"]));
         listener.Start();
         Console.Error.WriteLine($"SQL Server stand-in listening on {Set["Host"]}:{Set["Port"]} -> PostgreSQL {Regex.Replace(Set["PostgreSQL"], "Password=[^;]*", "Password=***")}");
@@ -91,6 +96,7 @@ class Catalog
     static readonly ConcurrentDictionary<string, Catalog> All = new();
     public Dictionary<(uint, short), PgCol> Cols = new();
     public Dictionary<string, string> IdentityCol = new(StringComparer.OrdinalIgnoreCase);
+    public HashSet<string> TextCols = new(StringComparer.OrdinalIgnoreCase); // column names holding text in every table
 
     public static Catalog For(string db, NpgsqlConnection pg, bool reload = false)
     {
@@ -110,6 +116,10 @@ class Catalog
                 c.Cols[((uint)r.GetInt64(0), r.GetInt16(1))] = col;
                 if (col.Identity) c.IdentityCol[col.Table] = col.Column;
             }
+        var other = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        foreach (var col in c.Cols.Values)
+            if (col.TypName is "varchar" or "bpchar" or "text") c.TextCols.Add(col.Column); else other.Add(col.Column);
+        c.TextCols.ExceptWith(other);
         All[db] = c;
         return c;
     }
@@ -146,7 +156,7 @@ class Session
     bool _nocount, _browse, _fmtOnly; object _scopeIdentity; long _rowCount;
     Dictionary<string, Var> _vars = new(StringComparer.OrdinalIgnoreCase);
     TdsOut _o = new(); bool _rpc;
-    Dictionary<string, string> _spell;
+    Dictionary<string, string> _spell, _words = new();
 
     public Session(TcpClient c) { _client = c; _ns = c.GetStream(); _client.NoDelay = true; }
 
@@ -234,7 +244,6 @@ class Session
 
     bool Login(byte[] d)
     {
-        var r = new TdsIn(d);
         string Field(int at) { int off = d[at] | d[at + 1] << 8, len = d[at + 2] | d[at + 3] << 8; return Encoding.Unicode.GetString(d, off, len * 2); }
         int requested = BitConverter.ToInt32(d, 8);
         _host = Field(36); _user = Field(40); _dbAsSent = Field(68);
@@ -243,7 +252,7 @@ class Session
         var o = new TdsOut();
         try
         {
-            var csb = new NpgsqlConnectionStringBuilder(Program.Set["PostgreSQL"]) { Database = _db, ApplicationName = "standin " + _host, Enlist = false };
+            var csb = new NpgsqlConnectionStringBuilder(Program.Set["PostgreSQL"]) { Database = _db, ApplicationName = "standin " + _host, Enlist = false, IncludeErrorDetail = true, Pooling = false };
             _pg = new NpgsqlConnection(csb.ConnectionString); _pg.Open();
             Catalog.For(_db, _pg);
         }
@@ -315,6 +324,7 @@ class Session
             var args = new List<Arg>();
             for (int i = 0; i < ps.Count; i++)
                 args.Add(new Arg { Name = ps[i].Name == "" ? null : ps[i].Name.TrimStart('@').ToLowerInvariant(), Expr = Literal(ps[i].Value, PgTypeOf(ps[i].Type)), Output = ps[i].Out, Rpc = ps[i].Type, RpcName = ps[i].Name, Ordinal = i });
+            _spell = null; _words = Program.Words();
             ok = Guard(() => CallProc(bare, args, outputs), "RPC " + proc);
         }
         if (ok)
@@ -394,7 +404,7 @@ class Session
             Console.Error.WriteLine($"stand-in: error {e.Number}: {e.Message}\n   in: {what}");
             _o.Message(true, e.Number, 16, e.Message); return false;
         }
-        catch (Exception e) when (e is NpgsqlException or NotSupportedException or InvalidCastException or OverflowException or FormatException or ArgumentException or InvalidOperationException)
+        catch (Exception e) when (e is not IOException)
         {
             Console.Error.WriteLine($"stand-in: {e}\n   in: {what}");
             if (_pg.State != ConnectionState.Open) { try { _pg.Open(); _inTx = false; } catch { } }
@@ -412,10 +422,16 @@ class Session
 
     void BuildSpellings(List<Tok> toks)
     {
-        _spell = new Dictionary<string, string>();
+        _spell = new Dictionary<string, string>(); _words = Program.Words();
         for (int i = 0; i + 1 < toks.Count; i++)
             if (toks[i].Is("AS") && (toks[i + 1].IsName || toks[i + 1].K == TK.Str)) _spell.TryAdd(toks[i + 1].T.ToLowerInvariant(), toks[i + 1].T);
-        foreach (var t in toks) if (t.IsName) _spell.TryAdd(t.T.ToLowerInvariant(), t.T);
+        // names in select lists only: SELECT * takes the schema's spelling, not the WHERE clause's
+        for (int i = 0; i < toks.Count; i++)
+            if (toks[i].Is("SELECT"))
+            {
+                var (from, to) = Sql.SelectList(toks, i);
+                for (int j = from; j < to; j++) if (toks[j].IsName) _spell.TryAdd(toks[j].T.ToLowerInvariant(), toks[j].T);
+            }
     }
 
     string Spell(string pgName)
@@ -423,7 +439,7 @@ class Session
         if (pgName == "?column?") return "";
         if (pgName != pgName.ToLowerInvariant()) return pgName;
         if (_spell != null && _spell.TryGetValue(pgName, out var s)) return s;
-        return Program.Words().TryGetValue(pgName, out s) ? s : pgName;
+        return _words.TryGetValue(pgName, out s) ? s : pgName;
     }
 
     void Exec(Stmt s)
@@ -441,7 +457,11 @@ class Session
         {
             Pg("SAVEPOINT standin_stmt");
             try { Simple(s.T); }
-            catch (PostgresException) { Pg("ROLLBACK TO SAVEPOINT standin_stmt"); Pg("RELEASE SAVEPOINT standin_stmt"); throw; }
+            catch (Exception e) when (e is not ReturnSignal)
+            {
+                try { if (_inTx) { Pg("ROLLBACK TO SAVEPOINT standin_stmt"); Pg("RELEASE SAVEPOINT standin_stmt"); } } catch (PostgresException) { }
+                throw;
+            }
             if (_inTx) Pg("RELEASE SAVEPOINT standin_stmt");
         }
         else Simple(s.T);
@@ -559,6 +579,8 @@ class Session
         return r;
     }
 
+    bool TextCol(string name) => Catalog.For(_db, _pg).TextCols.Contains(name);
+
     public static string Literal(object v, string pgType)
     {
         var inv = System.Globalization.CultureInfo.InvariantCulture;
@@ -590,7 +612,7 @@ class Session
 
     object Eval(List<Tok> expr, string pgType)
     {
-        string sql = "SELECT " + (pgType != null ? $"CAST(({Sql.Rewrite(Subst(expr))}) AS {pgType})" : Sql.Rewrite(Subst(expr)));
+        string sql = "SELECT " + (pgType != null ? $"CAST(({Sql.Rewrite(TextCol, Subst(expr))}) AS {pgType})" : Sql.Rewrite(TextCol, Subst(expr)));
         if (Program.Verbose) Console.Error.WriteLine("   = " + sql);
         using var cmd = new NpgsqlCommand(sql, _pg);
         var v = cmd.ExecuteScalar();
@@ -623,7 +645,7 @@ class Session
             q.Add(new Tok(TK.Raw, "CAST((")); q.AddRange(it.Skip(2)); q.Add(new Tok(TK.Raw, $") AS {v.Type ?? "text"})"));
         }
         q.AddRange(t.Skip(to));
-        string sql = Sql.Rewrite(Subst(q));
+        string sql = Sql.Rewrite(TextCol, Subst(q));
         if (Program.Verbose) Console.Error.WriteLine("   > " + sql);
         long n = 0;
         using (var cmd = new NpgsqlCommand(sql, _pg))
@@ -646,7 +668,7 @@ class Session
     /// <summary>SELECT / INSERT / UPDATE / DELETE (and anything else handed over as is).</summary>
     void Query(List<Tok> t)
     {
-        string sql = Sql.Rewrite(Subst(t));
+        string sql = Sql.Rewrite(TextCol, Subst(t));
         int curCmd = t[0].Is("INSERT") ? 0xC3 : t[0].Is("UPDATE") ? 0xC5 : t[0].Is("DELETE") ? 0xC4 : t[0].Is("SELECT") ? 0xC1 : 0xC5;
         string idCol = null;
         if (t[0].Is("INSERT") && !Regex.IsMatch(sql, @"\bRETURNING\b", RegexOptions.IgnoreCase))
@@ -667,14 +689,14 @@ class Session
                 r.Dispose(); if (last != null) _scopeIdentity = last;
                 Done(curCmd, n);
             }
-            else if (r.FieldCount > 0) { long n = ResultSet(r, t); Done(curCmd, n); }
+            else if (r.FieldCount > 0) { long n = ResultSet(r); Done(curCmd, n); }
             else { r.Dispose(); Done(curCmd, Math.Max(0, r.RecordsAffected)); }
         }
         finally { r.Dispose(); }
     }
 
     /// <summary>Sends the reader's rows as COLMETADATA (+ browse info) and ROW tokens. Returns the row count.</summary>
-    long ResultSet(NpgsqlDataReader r, List<Tok> origin)
+    long ResultSet(NpgsqlDataReader r, List<string> declared = null)
     {
         var schema = r.GetColumnSchema();
         int nf = r.FieldCount;
@@ -691,13 +713,16 @@ class Session
         var cat = Catalog.For(_db, _pg);
         if (schema.Any(c => c.TableOID != 0 && !cat.Cols.ContainsKey((c.TableOID, (short)(c.ColumnAttributeNumber ?? 0)))))
             cat = Catalog.For(_db, _pg, reload: true);
-        var cols = new List<TdsCol>(); var tables = new List<string>();
+        var cols = new List<TdsCol>(); var tables = new List<string>(); string main = null;
         for (int i = 0; i < nf; i++)
         {
             var s = schema[i];
             cat.Cols.TryGetValue((s.TableOID, (short)(s.ColumnAttributeNumber ?? 0)), out var pc);
-            var c = MapType(s.DataTypeName, pc?.TypName, s.ColumnSize, s.NumericPrecision, s.NumericScale, rows, i);
+            var c = MapType(s.DataTypeName, pc?.TypName ?? (declared != null && i < declared.Count ? declared[i] : null), s.ColumnSize, s.NumericPrecision, s.NumericScale, rows, i);
             c.Name = Spell(pgNames[i]);
+            // columns of any table but the first one may come from an outer join: nullable, not keys
+            if (pc != null && main == null) main = pc.Table;
+            if (pc != null && pc.Table != main) pc = pc with { NotNull = false, Key = false, Identity = false };
             if (pc != null)
             {
                 c.Flags1 = (byte)((pc.NotNull ? 0 : 0x01) | (pc.Identity ? 0x10 : 0x08));
@@ -710,13 +735,15 @@ class Session
             }
             cols.Add(c);
         }
-        _o.ColMetadata(cols);
-        if (_browse) _o.BrowseInfo(tables, cols);
+        var o = new TdsOut(); // written whole or not at all (a value that can't be sent becomes an error)
+        o.ColMetadata(cols);
+        if (_browse && tables.Count > 0) o.BrowseInfo(tables, cols);
         foreach (var row in rows)
         {
-            _o.B(0xD1);
-            for (int i = 0; i < nf; i++) _o.Value(cols[i], row[i]);
+            o.B(0xD1);
+            for (int i = 0; i < nf; i++) o.Value(cols[i], row[i]);
         }
+        _o.Bytes(o.ToArray());
         return rows.Count;
     }
 
@@ -765,7 +792,7 @@ class Session
                 if (ex.Count > 2 && ex[0].K == TK.Var && ex[1].IsOp("=")) { a.Name = ex[0].T[1..].ToLowerInvariant(); ex = ex.Skip(2).ToList(); }
                 if (ex.Count > 1 && (ex[^1].Is("OUTPUT") || ex[^1].Is("OUT"))) { a.Output = true; ex = ex.Take(ex.Count - 1).ToList(); if (ex.Count == 1 && ex[0].K == TK.Var) a.OutVar = ex[0].T; }
                 if (ex.Count == 1 && ex[0].Is("DEFAULT")) continue;
-                a.Expr = Sql.Rewrite(Subst(ex));
+                a.Expr = Sql.Rewrite(TextCol, Subst(ex));
                 args.Add(a);
             }
         CallProc(proc, args, null);
@@ -810,7 +837,7 @@ class Session
         var rd = c2.ExecuteReader();
         try
         {
-            if (retset) { long n = ResultSet(rd, null); Done(0xC1, n); }
+            if (retset) { long n = ResultSet(rd, Enumerable.Range(0, types.Length).Where(k => modes != null && modes[k] is "t" or "o" or "b").Select(k => types[k]).ToList()); Done(0xC1, n); }
             else if (hasOut)
             {
                 var outRow = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
@@ -831,7 +858,7 @@ class Session
                 if (v is int n) Done(0xC5, n); else Done(0xE0, 0, false);
             }
             else if (ret == "void") { rd.Dispose(); Done(0xE0, 0, false); }
-            else { long n = ResultSet(rd, null); Done(0xC1, n); }
+            else { long n = ResultSet(rd); Done(0xC1, n); }
         }
         finally { rd.Dispose(); }
     }
