@@ -5,6 +5,7 @@ set -euo pipefail
 DB="${1:-renronex}"
 DB="${DB,,}"   # the stand-in connects to Initial Catalog lower-cased
 DIR="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
+cd /   # psql as postgres needs a readable working directory
 
 if ! pg_lsclusters -h 2>/dev/null | awk '$1=="15" && $2=="main" {print $4}' | grep -q online; then
     pg_ctlcluster 15 main start
