@@ -188,13 +188,14 @@ namespace lanroVio
 
         /// <summary>
         /// Wartość zmiennej systemowej albo defaultValue, gdy jej nie ma (lub jest NULL).
-        /// idLog: -1 = wartość wspólna dla wszystkich; tabela trzyma tylko wartości wspólne.
+        /// idContext: kontekst zmiennej (VAR_IDContext); -1 = wspólna dla całego modułu.
         /// </summary>
-        public string GetSysVarsText(string module, string group, string name, string connectionString, string defaultValue, int idLog = -1)
+        public string GetSysVarsText(string module, string group, string name, string connectionString, string defaultValue, int idContext = -1)
         {
             using (SqlConnection conn = new SqlConnection(connectionString))
-            using (SqlCommand cmd = new SqlCommand("SELECT VAR_ValueT FROM toolSysVars WHERE VAR_Module = @Module AND VAR_Group = @Group AND VAR_Name = @Name", conn))
+            using (SqlCommand cmd = new SqlCommand("SELECT VAR_ValueT FROM toolSysVars WHERE VAR_Module = @Module AND VAR_Group = @Group AND VAR_Name = @Name AND VAR_IDContext = @IDContext", conn))
             {
+                cmd.Parameters.AddWithValue("@IDContext", idContext);
                 cmd.Parameters.AddWithValue("@Module", module);
                 cmd.Parameters.AddWithValue("@Group", group);
                 cmd.Parameters.AddWithValue("@Name", name);
@@ -211,11 +212,11 @@ namespace lanroVio
             }
         }
 
-        /// <summary>Zapisuje (aktualizuje albo dodaje) zmienną systemową.</summary>
+        /// <summary>Zapisuje (aktualizuje albo dodaje) wspólną zmienną systemową (VAR_IDContext = -1).</summary>
         public void SetSysVarsText(string module, string group, string name, string description, string connectionString, string value)
         {
             using (SqlConnection conn = new SqlConnection(connectionString))
-            using (SqlCommand cmd = new SqlCommand("UPDATE toolSysVars SET VAR_ValueT = @Value, VAR_Description = @Description WHERE VAR_Module = @Module AND VAR_Group = @Group AND VAR_Name = @Name", conn))
+            using (SqlCommand cmd = new SqlCommand("UPDATE toolSysVars SET VAR_ValueT = @Value, VAR_Desc = @Description WHERE VAR_Module = @Module AND VAR_Group = @Group AND VAR_Name = @Name AND VAR_IDContext = -1", conn))
             {
                 cmd.Parameters.AddWithValue("@Module", module);
                 cmd.Parameters.AddWithValue("@Group", group);
@@ -227,7 +228,7 @@ namespace lanroVio
                     conn.Open();
                     if (cmd.ExecuteNonQuery() == 0)
                     {
-                        cmd.CommandText = "INSERT INTO toolSysVars (VAR_Module, VAR_Group, VAR_Name, VAR_Description, VAR_ValueT) VALUES (@Module, @Group, @Name, @Description, @Value)";
+                        cmd.CommandText = "INSERT INTO toolSysVars (VAR_Module, VAR_Group, VAR_Name, VAR_IDContext, VAR_Desc, VAR_ValueT) VALUES (@Module, @Group, @Name, -1, @Description, @Value)";
                         cmd.ExecuteNonQuery();
                     }
                 }
@@ -238,12 +239,12 @@ namespace lanroVio
             }
         }
 
-        /// <summary>Wartości wszystkich zmiennych grupy (w kolejności nazw), np. lista przyczyn korekt.</summary>
+        /// <summary>Wartości wspólnych zmiennych grupy (w kolejności nazw), np. lista przyczyn korekt.</summary>
         public List<string> GetSysVarsTextList(string module, string group, string connectionString)
         {
             List<string> list = new List<string>();
             using (SqlConnection conn = new SqlConnection(connectionString))
-            using (SqlCommand cmd = new SqlCommand("SELECT VAR_ValueT FROM toolSysVars WHERE VAR_Module = @Module AND VAR_Group = @Group ORDER BY VAR_Name", conn))
+            using (SqlCommand cmd = new SqlCommand("SELECT VAR_ValueT FROM toolSysVars WHERE VAR_Module = @Module AND VAR_Group = @Group AND VAR_IDContext = -1 ORDER BY VAR_Name", conn))
             {
                 cmd.Parameters.AddWithValue("@Module", module);
                 cmd.Parameters.AddWithValue("@Group", group);

@@ -1,0 +1,53 @@
+using System;
+using System.Data;
+using lanroVio;
+using Xunit;
+
+namespace RENRONEX.Tests
+{
+    [Collection(TestSession.Collection)]
+    public class SqlHelpersTests
+    {
+        [Fact]
+        public void HelpersRunOnTheSessionConnection()
+        {
+            TestSession.Start();
+            string module = "TEST-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+            // INSERT / UPDATE report the rows affected, as F_Main.3.cs:57 reads them.
+            Assert.Equal(1, CommonInfo.ExecuteNonQuerySQL(string.Format(
+                "INSERT INTO toolSysVars (VAR_Module, VAR_Group, VAR_Name, VAR_ValueT) VALUES ('{0}', 'G', 'N', 'wartość')", module)));
+            Assert.Equal(0, CommonInfo.ExecuteNonQuerySQL(string.Format(
+                "UPDATE toolSysVars SET VAR_ValueT = 'x' WHERE VAR_Module = '{0}' AND VAR_Name = 'brak'", module)));
+
+            Assert.Equal("wartość", CommonInfo.ReturnSingleValueFromSQL(string.Format(
+                "SELECT VAR_ValueT FROM toolSysVars WHERE VAR_Module = '{0}'", module)));
+            Assert.Null(CommonInfo.ReturnSingleValueFromSQL(string.Format(
+                "SELECT VAR_ValueT FROM toolSysVars WHERE VAR_Module = '{0}' AND VAR_Name = 'brak'", module)));
+
+            DataTable dt;
+            Assert.True(CommonInfo.OpenSQLDataTable(string.Format(
+                "SELECT VAR_Group, VAR_Name FROM toolSysVars WHERE VAR_Module = '{0}'", module), out dt));
+            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal("N", dt.Rows[0]["VAR_Name"]);
+        }
+
+        [Fact]
+        public void SystemVariablesRoundTrip()
+        {
+            TestSession.Start();
+            string module = "TEST-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            FormSettingStore store = new FormSettingStore("F_Main");
+
+            // F_Main.cs:596-598: the default currency is written once when missing.
+            Assert.Equal(string.Empty, store.GetSysVarsText(module, "WAL", "PL", TestSession.ConnectionString, string.Empty));
+            store.SetSysVarsText(module, "WAL", "PL", "Waluta", TestSession.ConnectionString, "PLN");
+            store.SetSysVarsText(module, "WAL", "PL", "Waluta", TestSession.ConnectionString, "EUR");
+            Assert.Equal("EUR", store.GetSysVarsText(module, "WAL", "PL", TestSession.ConnectionString, string.Empty, -1));
+
+            store.SetSysVarsText(module, "DokSprz_PK", "02", "Przyczyna", TestSession.ConnectionString, "Zwrot towaru");
+            store.SetSysVarsText(module, "DokSprz_PK", "01", "Przyczyna", TestSession.ConnectionString, "Błędna cena");
+            Assert.Equal(new[] { "Błędna cena", "Zwrot towaru" }, store.GetSysVarsTextList(module, "DokSprz_PK", TestSession.ConnectionString));
+        }
+    }
+}
