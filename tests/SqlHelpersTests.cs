@@ -49,5 +49,32 @@ namespace RENRONEX.Tests
             store.SetSysVarsText(module, "DokSprz_PK", "01", "Przyczyna", TestSession.ConnectionString, "Błędna cena");
             Assert.Equal(new[] { "Błędna cena", "Zwrot towaru" }, store.GetSysVarsTextList(module, "DokSprz_PK", TestSession.ConnectionString));
         }
+    
+        [Fact]
+        public void SpecialRightBlocksAUserWithoutIt()
+        {
+            TestSession.Start();
+            string module = "TEST-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            CommonInfo.ExecuteNonQuerySQL("INSERT INTO toolSysUzytkownicy (Login, Nazwa, Typ) VALUES ('" + module + "', 'Kasjer', 'U')");
+            CommonInfo.ExecuteNonQuerySQL("INSERT INTO toolSysLicencja (NazwaMod) VALUES ('" + module + "')");
+            CommonInfo.ExecuteNonQuerySQL("INSERT INTO toolSysAppsAccess (IDLog, IDMod, Dostep, Prawa) SELECT UZ.ID, L.IDMod, 1, 'KO' FROM toolSysUzytkownicy UZ, toolSysLicencja L WHERE UZ.Login = '" + module + "' AND L.NazwaMod = '" + module + "'");
+            try
+            {
+                CommonInfo.LoginType = TypesOfLogin.User;
+                CommonInfo.InitSpecialRightsTable(module, module);
+                // F_Klienci_Add.cs:449: true = no right, block editing
+                Assert.False(CommonInfo.LoginHasAppsRights("O", false, false));
+                Assert.True(CommonInfo.LoginHasAppsRights("Z", false, false));
+                Assert.True(CommonInfo.LoginHasAppsRights("O", false, true));
+                CommonInfo.LoginType = TypesOfLogin.Admin;
+                Assert.False(CommonInfo.LoginHasAppsRights("Z", false, false));
+            }
+            finally
+            {
+                CommonInfo.ExecuteNonQuerySQL("DELETE FROM toolSysLicencja WHERE NazwaMod = '" + module + "'");
+                CommonInfo.ExecuteNonQuerySQL("DELETE FROM toolSysUzytkownicy WHERE Login = '" + module + "'");
+                TestSession.Start();
+            }
+        }
     }
 }
