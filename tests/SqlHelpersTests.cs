@@ -76,5 +76,16 @@ namespace RENRONEX.Tests
                 TestSession.Start();
             }
         }
+    
+        [Fact]
+        public void FailedQueryShowsTheErrorAndStillGivesATable()
+        {
+            TestSession.Start();
+            DataTable dt;
+            // Callers read dt.Rows.Count without checking the result (e.g. F_ZmienKlienta.cs:72).
+            Assert.False(CommonInfo.OpenSQLDataTable("SELECT Nic FROM tblBrakTakiejTabeli", out dt));
+            Assert.Equal(0, dt.Rows.Count);
+            Assert.Contains("tblbraktakiejtabeli", string.Join("|", TestSession.ClosedMessages).ToLowerInvariant());
+        }
     }
 }

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using lanroVio;
 using Xunit;
 
@@ -14,6 +18,14 @@ namespace RENRONEX.Tests
     public static class TestSession
     {
         public const string Collection = "Baza danych";
+
+        /// <summary>
+        /// Message boxes (e.g. CommonInfo.SQLErrorHandlerMsg's) that were shown after Start and closed by the session
+        /// instead of blocking the test run: "caption: text".
+        /// </summary>
+        public static readonly List<string> ClosedMessages = new List<string>();
+
+        private static Thread closer;
 
         /// <summary>The program's connection string; STANDIN_PORT and RENRONEX_DB (as services.sh reads them) may move it.</summary>
         public static string ConnectionString
@@ -32,6 +44,11 @@ namespace RENRONEX.Tests
         /// </summary>
         public static void Start()
         {
+            if (closer == null)
+            {
+                closer = new Thread(CloseMessageBoxes) { IsBackground = true };
+                closer.Start();
+            }
             CommonInfo.LoginName = "admin";
             CommonInfo.UserName = "Administrator";
             CommonInfo.LoginType = TypesOfLogin.Admin;
@@ -45,6 +62,34 @@ namespace RENRONEX.Tests
             CommonInfo.CurrentStringContext = CommonInfo.ReturnSingleValueFromSQL(
                 "SELECT TOP 1 Symbol FROM tblOkresySpraw ORDER BY Domyslny DESC, DataOd DESC") as string;
             CommonInfo.InitSpecialRightsTable(CommonInfo.ModuleName, CommonInfo.LoginName);
+        }
+
+        /// <summary>Closes Mono's modal message-box forms and records their text.</summary>
+        private static void CloseMessageBoxes()
+        {
+            while (true)
+            {
+                Thread.Sleep(500);
+                Form[] forms;
+                try
+                {
+                    forms = new Form[Application.OpenForms.Count];
+                    ((System.Collections.ICollection)Application.OpenForms).CopyTo(forms, 0);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                foreach (Form f in forms)
+                {
+                    if (f == null || f.GetType().Name != "MessageBoxForm" || !f.IsHandleCreated)
+                        continue;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    lock (ClosedMessages)
+                        ClosedMessages.Add(f.Text + ": " + (text == null ? string.Empty : text.GetValue(f)));
+                    f.BeginInvoke(new Action(f.Close));
+                }
+            }
         }
     }
 
