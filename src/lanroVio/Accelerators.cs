@@ -72,7 +72,9 @@ namespace lanroVio
             accelHash.Add(new AcceleratorKey(Keys.F6), Accelerators.Refresh);
             accelHash.Add(new AcceleratorKey(Keys.F8), Accelerators.SpecialFunct);
             accelHash.Add(new AcceleratorKey(Keys.Insert), Accelerators.Insert);
-            accelHash.Add(new AcceleratorKey(Keys.Delete), Accelerators.Delete);
+            // Ctrl+Delete, bo formularze (KeyPreview) zjadają klawisze z tablicy, a sam Delete
+            // jest potrzebny w polach tekstowych.
+            accelHash.Add(new AcceleratorKey(Keys.Control | Keys.Delete), Accelerators.Delete);
             accelHash.Add(new AcceleratorKey(Keys.Control | Keys.P), Accelerators.Print);
             accelHash.Add(new AcceleratorKey(Keys.Control | Keys.S), Accelerators.Save);
             accelHash.Add(new AcceleratorKey(Keys.Escape), Accelerators.Exit);
