@@ -112,7 +112,7 @@ namespace FRPrintingForm
         /// before LoadTemplates enumerates it, because Directory.GetFiles throws on a missing
         /// folder.
         /// </summary>
-        private String reportPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"Wydruki\RENRONEX-OBROT");
+        private String reportPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), "Wydruki", "RENRONEX-OBROT");
         private bool currBoolValue;
         private short _JK = -1;
 
@@ -879,7 +879,7 @@ WHERE MA.Nr_Mag = " + iKontekst, out qFirma);
                                             dictPola.Add("nazwisko", String.Empty);
                                             dictPola.Add("imie", String.Empty);
 
-                                            F_SendMail f = new F_SendMail(mailToAddress, Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Szablony\\" + CommonInfo.ModuleName), mailTemplateName + ".html"), mailTitle == string.Empty ? reportFriendlyName : mailTitle, FN, dictPola, false)
+                                            F_SendMail f = new F_SendMail(mailToAddress, Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Szablony", CommonInfo.ModuleName, mailTemplateName + ".html"), mailTitle == string.Empty ? reportFriendlyName : mailTitle, FN, dictPola, false)
                                             {
                                                 EMail = CommonInfo.SMTPEmail
                                                 ,
