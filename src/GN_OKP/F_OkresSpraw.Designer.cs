@@ -59,7 +59,7 @@ namespace GN_OKP
             // 
             this.dgcSymbol.DataPropertyName = "Symbol";
             this.dgcSymbol.HeaderText = "Symbol";
-            this.dgcSymbol.MaxInputLength = 20;
+            this.dgcSymbol.MaxInputLength = 10;
             this.dgcSymbol.Name = "dgcSymbol";
             // 
             // dgcDataOd

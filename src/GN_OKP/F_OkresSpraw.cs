@@ -27,8 +27,8 @@ namespace GN_OKP
             dt = new DataTable();
             da = new SqlDataAdapter(new SqlCommand("SELECT Symbol, DataOd, DataDo, Domyslny, SposobLiczeniaFa, SposobLiczeniaPar, FakturyEksportowe FROM tblOkresySpraw ORDER BY DataOd DESC", CommonInfo.Conn));
 
-            string kolumny = "Symbol=@Symbol, DataOd=@DataOd, DataDo=@DataDo, Domyslny=@Domyslny, SposobLiczeniaFa=@SposobLiczeniaFa, SposobLiczeniaPar=@SposobLiczeniaPar, FakturyEksportowe=@FakturyEksportowe";
-            da.InsertCommand = Polecenie("INSERT INTO tblOkresySpraw (Symbol, DataOd, DataDo, Domyslny, SposobLiczeniaFa, SposobLiczeniaPar, FakturyEksportowe) VALUES (@Symbol, @DataOd, @DataDo, @Domyslny, @SposobLiczeniaFa, @SposobLiczeniaPar, @FakturyEksportowe)", true);
+            string kolumny = "Symbol=@Symbol, DataOd=@DataOd, DataDo=@DataDo, Domyslny=@Domyslny, SposobLiczeniaFa=@SposobLiczeniaFa, SposobLiczeniaPar=@SposobLiczeniaPar, FakturyEksportowe=@FakturyEksportowe, Aktualizacja=GETDATE(), Uzytkownik=@Uzytkownik";
+            da.InsertCommand = Polecenie("INSERT INTO tblOkresySpraw (Symbol, DataOd, DataDo, Domyslny, SposobLiczeniaFa, SposobLiczeniaPar, FakturyEksportowe, Aktualizacja, Uzytkownik) VALUES (@Symbol, @DataOd, @DataDo, @Domyslny, @SposobLiczeniaFa, @SposobLiczeniaPar, @FakturyEksportowe, GETDATE(), @Uzytkownik)", true);
             da.UpdateCommand = Polecenie("UPDATE tblOkresySpraw SET " + kolumny + " WHERE Symbol=@OrgSymbol", true);
             da.DeleteCommand = Polecenie("DELETE FROM tblOkresySpraw WHERE Symbol=@OrgSymbol", false);
             try
@@ -57,17 +57,18 @@ namespace GN_OKP
             SqlCommand cmd = new SqlCommand(sql, CommonInfo.Conn);
             if (wartosci)
             {
-                cmd.Parameters.Add("@Symbol", SqlDbType.NVarChar, 20, "Symbol");
+                cmd.Parameters.Add("@Symbol", SqlDbType.NVarChar, 10, "Symbol");
                 cmd.Parameters.Add("@DataOd", SqlDbType.DateTime, 8, "DataOd");
                 cmd.Parameters.Add("@DataDo", SqlDbType.DateTime, 8, "DataDo");
                 cmd.Parameters.Add("@Domyslny", SqlDbType.Bit, 1, "Domyslny");
                 cmd.Parameters.Add("@SposobLiczeniaFa", SqlDbType.Int, 4, "SposobLiczeniaFa");
                 cmd.Parameters.Add("@SposobLiczeniaPar", SqlDbType.Int, 4, "SposobLiczeniaPar");
                 cmd.Parameters.Add("@FakturyEksportowe", SqlDbType.Int, 4, "FakturyEksportowe");
+                cmd.Parameters.AddWithValue("@Uzytkownik", CommonInfo.LoginName ?? string.Empty);
             }
             if (sql.Contains("@OrgSymbol"))
             {
-                SqlParameter p = cmd.Parameters.Add("@OrgSymbol", SqlDbType.NVarChar, 20, "Symbol");
+                SqlParameter p = cmd.Parameters.Add("@OrgSymbol", SqlDbType.NVarChar, 10, "Symbol");
                 p.SourceVersion = DataRowVersion.Original;
             }
             return cmd;
