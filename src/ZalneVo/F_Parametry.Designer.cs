@@ -51,6 +51,7 @@ namespace ZalneVo
             this.tpOgolne.Controls.Add(this.tlpOgolne);
             this.tpOgolne.Location = new System.Drawing.Point(4, 22);
             this.tpOgolne.Name = "tpOgolne";
+            this.tpOgolne.AutoScroll = true;
             this.tpOgolne.Padding = new System.Windows.Forms.Padding(3);
             this.tpOgolne.Size = new System.Drawing.Size(576, 486);
             this.tpOgolne.TabIndex = 0;
@@ -59,11 +60,12 @@ namespace ZalneVo
             // 
             // tlpOgolne
             // 
-            this.tlpOgolne.AutoScroll = true;
+            this.tlpOgolne.AutoSize = true;
+            this.tlpOgolne.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tlpOgolne.ColumnCount = 2;
             this.tlpOgolne.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 230F));
             this.tlpOgolne.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tlpOgolne.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tlpOgolne.Dock = System.Windows.Forms.DockStyle.Top;
             this.tlpOgolne.Name = "tlpOgolne";
             this.tlpOgolne.TabIndex = 0;
             // 
@@ -72,6 +74,7 @@ namespace ZalneVo
             this.tpUrzadzenia.Controls.Add(this.tlpUrzadzenia);
             this.tpUrzadzenia.Location = new System.Drawing.Point(4, 22);
             this.tpUrzadzenia.Name = "tpUrzadzenia";
+            this.tpUrzadzenia.AutoScroll = true;
             this.tpUrzadzenia.Padding = new System.Windows.Forms.Padding(3);
             this.tpUrzadzenia.Size = new System.Drawing.Size(576, 486);
             this.tpUrzadzenia.TabIndex = 1;
@@ -80,11 +83,12 @@ namespace ZalneVo
             // 
             // tlpUrzadzenia
             // 
-            this.tlpUrzadzenia.AutoScroll = true;
+            this.tlpUrzadzenia.AutoSize = true;
+            this.tlpUrzadzenia.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tlpUrzadzenia.ColumnCount = 2;
             this.tlpUrzadzenia.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 230F));
             this.tlpUrzadzenia.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tlpUrzadzenia.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tlpUrzadzenia.Dock = System.Windows.Forms.DockStyle.Top;
             this.tlpUrzadzenia.Name = "tlpUrzadzenia";
             this.tlpUrzadzenia.TabIndex = 0;
             // 
@@ -93,6 +97,7 @@ namespace ZalneVo
             this.tpFiskalna.Controls.Add(this.tlpFiskalna);
             this.tpFiskalna.Location = new System.Drawing.Point(4, 22);
             this.tpFiskalna.Name = "tpFiskalna";
+            this.tpFiskalna.AutoScroll = true;
             this.tpFiskalna.Padding = new System.Windows.Forms.Padding(3);
             this.tpFiskalna.Size = new System.Drawing.Size(576, 486);
             this.tpFiskalna.TabIndex = 2;
@@ -101,11 +106,12 @@ namespace ZalneVo
             // 
             // tlpFiskalna
             // 
-            this.tlpFiskalna.AutoScroll = true;
+            this.tlpFiskalna.AutoSize = true;
+            this.tlpFiskalna.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tlpFiskalna.ColumnCount = 2;
             this.tlpFiskalna.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 230F));
             this.tlpFiskalna.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tlpFiskalna.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tlpFiskalna.Dock = System.Windows.Forms.DockStyle.Top;
             this.tlpFiskalna.Name = "tlpFiskalna";
             this.tlpFiskalna.TabIndex = 0;
             // 
