@@ -165,6 +165,31 @@ namespace RENRONEX.Tests
         }
 
         [Fact]
+        public void PrintingAnotherDocumentLeavesAnEarlierPreviewedOneUnprinted()
+        {
+            string nrA, nrB;
+            int a = NewDocument("PPA", out nrA);
+            int b = NewDocument("PPA", out nrB);
+            using (var answers = new DialogAnswers())
+            {
+                using (F_PrintFR form = Open(F_PrintFR.zest.DokumentSprzP1, a))
+                {
+                    form.Find<Button>("btnPreview").PerformClick();
+                    OpenForm("PreviewForm").Close();
+                    form.Find<Button>("btnExit").PerformClick();
+                }
+                using (F_PrintFR form = Open(F_PrintFR.zest.DokumentSprzP1, b))
+                {
+                    form.Find<Button>("btnPrint").PerformClick();
+                }
+                Assert.Empty(answers.Unanswered);
+            }
+
+            Assert.True(Convert.ToBoolean(Scalar("SELECT Druk FROM tblDokSprz WHERE ID = @id", new SqlParameter("@id", b))));
+            Assert.False(Convert.ToBoolean(Scalar("SELECT Druk FROM tblDokSprz WHERE ID = @id", new SqlParameter("@id", a))));
+        }
+
+        [Fact]
         public void MailsThePdfThroughSmtp()
         {
             int port = FreePort();

@@ -1032,6 +1032,7 @@ WHERE MA.Nr_Mag = " + iKontekst, out qFirma);
 
             frmSettings.SetSettingValue(this, _iNrZest.ToString(), this.cbSzablon.Text);
             frmSettings.SaveSettings(this);
+            FastReport.Utils.Config.ReportSettings.ReportPrinted -= new EventHandler(this.AfterPrint);
 
             this.Dispose();
         }
