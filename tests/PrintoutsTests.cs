@@ -105,7 +105,6 @@ namespace RENRONEX.Tests
                     string text = preview.Find<TextBox>("tbRaport").Text;
                     preview.Close();
                     Assert.Empty(answers.Unanswered);
-                    Assert.Contains(nr, text);
                     Assert.Contains((kind == F_PrintFR.zest.DokumentSprzP1 ? "PARAGON " : "FAKTURA VAT ") + nr, text);
                     Assert.Contains("CHLEB", text);
                     Assert.Contains("MASLO", text);
