@@ -426,7 +426,13 @@ class Session
         _spell = new Dictionary<string, string>(); _words = Program.Words();
         for (int i = 0; i + 1 < toks.Count; i++)
             if (toks[i].Is("AS") && (toks[i + 1].IsName || toks[i + 1].K == TK.Str)) _spell.TryAdd(toks[i + 1].T.ToLowerInvariant(), toks[i + 1].T);
-        foreach (var t in toks) if (t.IsName) _spell.TryAdd(t.T.ToLowerInvariant(), t.T);
+        // names in select lists only: SELECT * takes the schema's spelling, not the WHERE clause's
+        for (int i = 0; i < toks.Count; i++)
+            if (toks[i].Is("SELECT"))
+            {
+                var (from, to) = Sql.SelectList(toks, i);
+                for (int j = from; j < to; j++) if (toks[j].IsName) _spell.TryAdd(toks[j].T.ToLowerInvariant(), toks[j].T);
+            }
     }
 
     string Spell(string pgName)
@@ -452,7 +458,11 @@ class Session
         {
             Pg("SAVEPOINT standin_stmt");
             try { Simple(s.T); }
-            catch (PostgresException) { Pg("ROLLBACK TO SAVEPOINT standin_stmt"); Pg("RELEASE SAVEPOINT standin_stmt"); throw; }
+            catch (Exception e) when (e is not ReturnSignal)
+            {
+                try { if (_inTx) { Pg("ROLLBACK TO SAVEPOINT standin_stmt"); Pg("RELEASE SAVEPOINT standin_stmt"); } } catch (PostgresException) { }
+                throw;
+            }
             if (_inTx) Pg("RELEASE SAVEPOINT standin_stmt");
         }
         else Simple(s.T);
@@ -704,13 +714,16 @@ class Session
         var cat = Catalog.For(_db, _pg);
         if (schema.Any(c => c.TableOID != 0 && !cat.Cols.ContainsKey((c.TableOID, (short)(c.ColumnAttributeNumber ?? 0)))))
             cat = Catalog.For(_db, _pg, reload: true);
-        var cols = new List<TdsCol>(); var tables = new List<string>();
+        var cols = new List<TdsCol>(); var tables = new List<string>(); string main = null;
         for (int i = 0; i < nf; i++)
         {
             var s = schema[i];
             cat.Cols.TryGetValue((s.TableOID, (short)(s.ColumnAttributeNumber ?? 0)), out var pc);
             var c = MapType(s.DataTypeName, pc?.TypName ?? (declared != null && i < declared.Count ? declared[i] : null), s.ColumnSize, s.NumericPrecision, s.NumericScale, rows, i);
             c.Name = Spell(pgNames[i]);
+            // columns of any table but the first one may come from an outer join: nullable, not keys
+            if (pc != null && main == null) main = pc.Table;
+            if (pc != null && pc.Table != main) pc = pc with { NotNull = false, Key = false, Identity = false };
             if (pc != null)
             {
                 c.Flags1 = (byte)((pc.NotNull ? 0 : 0x01) | (pc.Identity ? 0x10 : 0x08));
