@@ -9,22 +9,34 @@ namespace RENRONEX.Tests
     /// <summary>
     /// Answers the modal windows a form opens while a test clicks through it, as a user would: a
     /// timer on the test's thread (it keeps ticking inside every modal loop) hands each newly shown
-    /// window to the first answer that takes it. A message box that no answer takes is noted in
-    /// Unanswered and closed with its first button, so a test never hangs on one.
+    /// window to the first answer that takes it. A message box that no answer takes is closed by
+    /// TestSession and shows up in Unanswered.
     /// </summary>
     internal sealed class DialogAnswers : IDisposable
     {
         private readonly Timer timer = new Timer { Interval = 150 };
         private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
+        private readonly int closedBefore;
         private bool busy;
-
-        public readonly List<string> Unanswered = new List<string>();
 
         public DialogAnswers()
         {
+            lock (TestSession.ClosedMessages)
+                closedBefore = TestSession.ClosedMessages.Count;
+            TestSession.LeaveOpen = f => answers.Any(a => a.Key(f));
             timer.Tick += Tick;
             timer.Start();
+        }
+
+        /// <summary>The message boxes shown since this was made that no answer took ("caption: text").</summary>
+        public List<string> Unanswered
+        {
+            get
+            {
+                lock (TestSession.ClosedMessages)
+                    return TestSession.ClosedMessages.Skip(closedBefore).ToList();
+            }
         }
 
         public DialogAnswers On(Func<Form, bool> match, Action<Form> answer)
@@ -67,12 +79,6 @@ namespace RENRONEX.Tests
                         answered.Add(f);
                         answer.Value(f);
                     }
-                    else if (IsMessageBox(f))
-                    {
-                        answered.Add(f);
-                        Unanswered.Add(MessageText(f));
-                        f.Controls.OfType<Button>().First().PerformClick();
-                    }
                 }
             }
             finally
@@ -83,6 +89,7 @@ namespace RENRONEX.Tests
 
         public void Dispose()
         {
+            TestSession.LeaveOpen = null;
             timer.Stop();
             timer.Dispose();
         }
