@@ -70,8 +70,6 @@ create function isnull(bytea, anycompatible) returns bytea
 -- date and host functions
 create function getdate() returns timestamp(3)
     language sql stable parallel safe as 'select localtimestamp(3)';
-create function getutcdate() returns timestamp(3)
-    language sql stable parallel safe as $$select (now() at time zone 'utc')::timestamp(3)$$;
 -- host_name(): the client's workstation name; the stand-in sets tds.host_name from login7
 create function host_name() returns varchar
     language sql stable parallel safe as
@@ -97,10 +95,6 @@ create function charindex(text, text, integer) returns integer
     language sql immutable strict parallel safe as
     $$select case when strpos(substr($2, greatest($3, 1)), $1) = 0 then 0
                   else strpos(substr($2, greatest($3, 1)), $1) + greatest($3, 1) - 1 end$$;
-create function space(integer) returns text
-    language sql immutable strict parallel safe as $$select repeat(' ', $1)$$;
-create function replicate(text, integer) returns text
-    language sql immutable strict parallel safe as 'select repeat($1, $2)';
 
 -- newid()
 create function newid() returns uuid
