@@ -70,7 +70,8 @@ create function isnull(bytea, anycompatible) returns bytea
 -- date and host functions
 create function getdate() returns timestamp(3)
     language sql stable parallel safe as 'select localtimestamp(3)';
--- host_name(): the client's workstation name; the stand-in sets tds.host_name from login7
+-- host_name(): the client's workstation name (a session may set tds.host_name; the stand-in
+-- replaces host_name() in the program's sql by the login7 host name itself)
 create function host_name() returns varchar
     language sql stable parallel safe as
     $$select coalesce(nullif(current_setting('tds.host_name', true), ''), host(inet_client_addr()), 'localhost')::varchar$$;
