@@ -15,7 +15,7 @@ for i in $(seq 1 30); do
     sleep 1
 done
 
-psql_pg() { runuser -u postgres -- psql -X -q -v ON_ERROR_STOP=1 -h /var/run/postgresql -p 5432 "$@"; }
+psql_pg() { PGOPTIONS="-c client_min_messages=warning" runuser -u postgres -- psql -X -q -v ON_ERROR_STOP=1 -h /var/run/postgresql -p 5432 "$@"; }
 
 psql_pg -d postgres <<SQL
 DO \$\$ BEGIN
