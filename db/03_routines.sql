@@ -519,7 +519,8 @@ BEGIN
 END
 $$;
 
--- deletes a warehouse line; an issue line gives its quantity back to its delivery. a delivery
+-- deletes a warehouse line; an issue line gives its quantity back to its delivery (a return line
+-- takes it back, refused when the delivery has less in stock). a delivery
 -- from which something has been issued is not deleted (0 rows).
 CREATE FUNCTION sp_DokMagSzcz_Del(ID integer)
 RETURNS integer LANGUAGE plpgsql AS
@@ -538,6 +539,10 @@ BEGIN
             RETURN 0;
         END IF;
     ELSE
+        -- a return line (negative quantity) cannot be taken back once its stock has been issued again
+        IF o.Ilosc < 0 AND (SELECT S.Stan FROM tblDokMagSzcz S WHERE S.ID = o.ID_Dostawy FOR UPDATE) < -o.Ilosc THEN
+            RETURN 0;
+        END IF;
         UPDATE tblDokMagSzcz S SET Stan = S.Stan + o.Ilosc WHERE S.ID = o.ID_Dostawy;
     END IF;
     DELETE FROM tblDokMagSzcz S WHERE S.ID = o.ID;
