@@ -257,7 +257,9 @@ static class Sql
 
     // ---------------------------------------------------------------- rewriting one statement
     /// <summary>Rewrites a simple T-SQL statement (variables already replaced) into PostgreSQL.</summary>
-    public static string Rewrite(List<Tok> input, Func<string, bool> hasIdentity = null)
+    public static string Rewrite(Func<string, bool> textCol, List<Tok> input) => Rewrite(input, textCol);
+
+    public static string Rewrite(List<Tok> input, Func<string, bool> textCol = null)
     {
         var t = new List<Tok>(input);
         // dbo. prefixes
@@ -337,11 +339,16 @@ static class Sql
             var items = SplitCommas(t, from, to);
             bool changed = false;
             foreach (var it in items)
+            {
+                // NULL AS x is int in T-SQL (text in PostgreSQL)
+                if (it.Count is 2 or 3 && it[0].Is("NULL") && it[^1].IsName && !t[0].Is("INSERT"))
+                { it[0] = R("CAST(NULL AS integer)"); changed = true; }
                 if (it.Count > 2 && (it[0].IsName || it[0].K == TK.Str) && it[1].IsOp("=") && !it[0].Is("CASE"))
                 {
                     var alias = new Tok(it[0].K == TK.Str ? TK.Ident : it[0].K, it[0].T);
                     it.RemoveRange(0, 2); it.Add(W("AS")); it.Add(alias); changed = true;
                 }
+            }
             if (!changed) continue;
             var flat = new List<Tok>();
             for (int k = 0; k < items.Count; k++) { if (k > 0) flat.Add(O(",")); flat.AddRange(items[k]); }
@@ -349,6 +356,38 @@ static class Sql
         }
         // LIKE -> ILIKE (SQL Server's case-insensitive collation)
         for (int i = 0; i < t.Count; i++) if (t[i].Is("LIKE")) t[i] = W("ILIKE");
+        // string = / <> string literal: case-insensitive like SQL Server's collation (columns known to hold text only)
+        if (textCol != null)
+        {
+            var d = Depths(t); int setFrom = -1, setTo = -1;
+            if (t.Count > 0 && t[0].Is("UPDATE"))
+                for (int i = 1; i < t.Count; i++)
+                {
+                    if (d[i] != 0) continue;
+                    if (setFrom < 0 && t[i].Is("SET")) setFrom = i;
+                    else if (setFrom > 0 && (t[i].Is("FROM") || t[i].Is("WHERE"))) { setTo = i; break; }
+                }
+            if (setFrom > 0 && setTo < 0) setTo = t.Count;
+            bool IsLit(Tok x) => x.K == TK.Str || x.K == TK.Raw && x.T.StartsWith('\'') && x.T.EndsWith('\'') ;
+            for (int i = t.Count - 2; i >= 1; i--)
+            {
+                if (!(t[i].IsOp("=") || t[i].IsOp("<>") || t[i].IsOp("!=")) || (i > setFrom && i < setTo)) continue;
+                if (IsLit(t[i + 1]) && t[i - 1].IsName && textCol(t[i - 1].T) && !(i + 2 < t.Count && (t[i + 2].IsOp(".") || t[i + 2].IsOp("(") || t[i + 2].IsOp("+"))))
+                {
+                    int l = i - 1; if (l >= 2 && t[l - 1].IsOp(".") && t[l - 2].IsName) l -= 2;
+                    if (l > 0 && (t[l - 1].IsOp("+") || t[l - 1].IsOp(".") )) continue;
+                    t.Insert(i + 2, O(")")); t.Insert(i + 1, R("lower("));
+                    t.Insert(i, O(")")); t.Insert(l, R("lower("));
+                }
+                else if (IsLit(t[i - 1]) && t[i + 1].IsName && !(i >= 2 && (t[i - 2].IsOp("+") || t[i - 2].IsOp("(") && i >= 3 && t[i - 3].IsName)))
+                {
+                    int r = i + 1; if (r + 2 < t.Count && t[r + 1].IsOp(".") && t[r + 2].IsName) r += 2;
+                    if (!textCol(t[r].T) || r + 1 < t.Count && (t[r + 1].IsOp("(") || t[r + 1].IsOp("+") || t[r + 1].IsOp("."))) continue;
+                    t.Insert(r + 1, O(")")); t.Insert(i + 1, R("lower("));
+                    t.Insert(i, O(")")); t.Insert(i - 1, R("lower("));
+                }
+            }
+        }
         // ORDER BY after UNION: drop table qualifiers
         {
             var d = Depths(t); bool union = false;
@@ -367,7 +406,7 @@ static class Sql
         return Lexer.Join(t);
     }
 
-    static bool IsClauseWord(Tok x) => x.K == TK.Word && (x.Is("WHERE") || x.Is("ORDER") || x.Is("GROUP") || x.Is("LEFT") || x.Is("INNER") || x.Is("JOIN") || x.Is("CROSS") || x.Is("OUTER") || x.Is("RIGHT") || x.Is("FULL") || x.Is("ON") || x.Is("UNION") || x.Is("HAVING") || x.Is("LEFT JOIN LATERAL"));
+    static bool IsClauseWord(Tok x) => x.K == TK.Word && (x.Is("WHERE") || x.Is("ORDER") || x.Is("GROUP") || x.Is("LEFT") || x.Is("INNER") || x.Is("JOIN") || x.Is("CROSS") || x.Is("OUTER") || x.Is("RIGHT") || x.Is("FULL") || x.Is("ON") || x.Is("UNION") || x.Is("HAVING"));
 
     /// <summary>Range [from,to) of the select list of the SELECT at index i.</summary>
     public static (int, int) SelectList(List<Tok> t, int i)
@@ -379,7 +418,7 @@ static class Sql
         {
             var x = t[to];
             if (d[to] < lvl) break;
-            if (d[to] == lvl && (x.IsOp(")") || x.IsOp(";") || x.Is("FROM") || x.Is("INTO") || x.Is("WHERE") || x.Is("GROUP") || x.Is("ORDER") || x.Is("UNION") || x.Is("HAVING") || x.Is("EXCEPT") || x.Is("INTERSECT") || x.K == TK.Raw && x.T.StartsWith("LIMIT "))) break;
+            if (d[to] == lvl && (x.IsOp(";") || x.Is("FROM") || x.Is("INTO") || x.Is("WHERE") || x.Is("GROUP") || x.Is("ORDER") || x.Is("UNION") || x.Is("HAVING") || x.Is("EXCEPT") || x.Is("INTERSECT") || x.K == TK.Raw && x.T.StartsWith("LIMIT "))) break;
             to++;
         }
         return (from, to);
