@@ -292,10 +292,18 @@ class Session
         if (nameLen == 0xFFFF) { procId = r.U16(); proc = "#" + procId; } else proc = r.UStr(nameLen);
         r.U16(); // option flags
         var ps = new List<(string Name, bool Out, TdsCol Type, object Value)>();
-        while (!r.End && r.D[r.P] != 0x80 && r.D[r.P] != 0xFF)
+        try
         {
-            string name = r.BVar(); byte st = r.B(); var ti = r.TypeInfo(); var v = r.Value(ti);
-            ps.Add((name, (st & 1) != 0, ti, v));
+            while (!r.End && r.D[r.P] != 0x80 && r.D[r.P] != 0xFF)
+            {
+                string name = r.BVar(); byte st = r.B(); var ti = r.TypeInfo(); var v = r.Value(ti);
+                ps.Add((name, (st & 1) != 0, ti, v));
+            }
+        }
+        catch (NotSupportedException e)
+        {
+            Console.Error.WriteLine($"stand-in: RPC {proc}: {e.Message}");
+            _o.Message(true, 8016, 16, e.Message); _o.Done(0xFE, 0x02, 0xE0, 0); Flush(); return;
         }
         _rpc = true; _vars = new(StringComparer.OrdinalIgnoreCase);
         string bare = Regex.Replace(proc, @"[\[\]]", ""); if (bare.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase)) bare = bare[4..];
