@@ -24,7 +24,7 @@ namespace lanroVio
             InitializeComponent();
             foreach (ConnectionStringSettings cs in ConfigurationManager.ConnectionStrings)
             {
-                if (cs.Name != "LocalSqlServer")
+                if (cs.Name != "LocalSqlServer" && cs.ProviderName == "System.Data.SqlClient")
                     cbPolaczenie.Items.Add(cs.Name);
             }
             if (cbPolaczenie.Items.Count > 0)
