@@ -71,7 +71,7 @@ namespace RENRONEX.Tests
             }
         }
 
-        /// <summary>The window as PrintIt opens it, its templates in the program's Wydruki folder.</summary>
+        /// <summary>The window as PrintIt opens it, its templates in the program's Wydruki folder, no data grid.</summary>
         private static F_PrintFR Open(F_PrintFR.zest kind, int id)
         {
             var form = new F_PrintFR(kind) { CurrID = id };
@@ -80,6 +80,8 @@ namespace RENRONEX.Tests
             typeof(F_PrintFR).GetField("reportPath", BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(form, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Wydruki", "RENRONEX-OBROT"));
             form.Show();
+            // The window keeps this choice in the user's settings; the tests set it themselves.
+            form.Find<CheckBox>("chbShowPreviewTable").Checked = false;
             return form;
         }
 
@@ -285,7 +287,6 @@ namespace RENRONEX.Tests
 
                 typeof(F_PrintFR).GetMethod("F_PrintFR_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form, new object[] { form, new KeyEventArgs(Keys.F8) });
-                form.Find<CheckBox>("chbShowPreviewTable").Checked = false;
                 Assert.Empty(answers.Unanswered);
             }
 

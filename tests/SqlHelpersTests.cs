@@ -44,6 +44,12 @@ namespace RENRONEX.Tests
             store.SetSysVarsText(module, "WAL", "PL", "Waluta", TestSession.ConnectionString, "PLN");
             store.SetSysVarsText(module, "WAL", "PL", "Waluta", TestSession.ConnectionString, "EUR");
             Assert.Equal("EUR", store.GetSysVarsText(module, "WAL", "PL", TestSession.ConnectionString, string.Empty, -1));
+            // A second WAL/PL row would break the printouts' company query (a scalar subquery over all modules).
+            using (var cmd = new System.Data.SqlClient.SqlCommand("DELETE FROM toolSysVars WHERE VAR_Module = @m AND VAR_Group = 'WAL'", CommonInfo.Conn))
+            {
+                cmd.Parameters.AddWithValue("@m", module);
+                cmd.ExecuteNonQuery();
+            }
 
             store.SetSysVarsText(module, "DokSprz_PK", "02", "Przyczyna", TestSession.ConnectionString, "Zwrot towaru");
             store.SetSysVarsText(module, "DokSprz_PK", "01", "Przyczyna", TestSession.ConnectionString, "Błędna cena");
