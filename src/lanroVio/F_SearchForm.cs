@@ -16,6 +16,7 @@ namespace lanroVio
     public partial class F_SearchForm : Form
     {
         private DataTable dt = new DataTable();
+        private DataRow _wybranyWiersz;
 
         public F_SearchForm()
         {
@@ -52,11 +53,14 @@ namespace lanroVio
             }
         }
 
+        /// <summary>
+        /// The current row of the grid; after the choice, the chosen row.
+        /// </summary>
         public DataRow CurrentRow()
         {
             if (dgWyniki.CurrentRow == null || !(dgWyniki.CurrentRow.DataBoundItem is DataRowView))
             {
-                return null;
+                return _wybranyWiersz;
             }
             return ((DataRowView)dgWyniki.CurrentRow.DataBoundItem).Row;
         }
@@ -183,6 +187,7 @@ namespace lanroVio
                 return;
             }
             DefaultField = cbPole.Text;
+            _wybranyWiersz = CurrentRow();
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -75,7 +75,6 @@ namespace lanroVio
             this.dgUzytkownicy.RowHeadersWidth = 25;
             this.dgUzytkownicy.Size = new System.Drawing.Size(480, 360);
             this.dgUzytkownicy.TabIndex = 0;
-            this.dgUzytkownicy.CurrentCellChanged += new System.EventHandler(this.dgUzytkownicy_CurrentCellChanged);
             this.dgUzytkownicy.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dg_DataError);
             // 
             // dgcLogin

@@ -15,6 +15,7 @@ namespace lanroVio
     {
         private SqlDataAdapter da;
         private DataTable dt = new DataTable();
+        private BindingSource bs = new BindingSource();
         private DataTable dtDostep = new DataTable();
         private readonly bool _zarzadzanieDostepem;
         private object _idMod;
@@ -25,6 +26,7 @@ namespace lanroVio
             InitializeComponent();
             _zarzadzanieDostepem = zarzadzanieDostepem;
             dgUzytkownicy.AutoGenerateColumns = false;
+            bs.CurrentChanged += new EventHandler(bs_CurrentChanged);
             dgDostep.AutoGenerateColumns = false;
 
             DataTable typy = new DataTable();
@@ -59,7 +61,8 @@ namespace lanroVio
                 dt.Columns["Typ"].DefaultValue = "U";
                 dt.Columns["Aktywny"].DefaultValue = true;
             }
-            dgUzytkownicy.DataSource = dt;
+            bs.DataSource = dt;
+            dgUzytkownicy.DataSource = bs;
             LoadDostep();
         }
 
@@ -77,7 +80,7 @@ namespace lanroVio
 
         private DataRowView BiezacyUzytkownik
         {
-            get { return dgUzytkownicy.CurrentRow == null ? null : dgUzytkownicy.CurrentRow.DataBoundItem as DataRowView; }
+            get { return bs.Current as DataRowView; }
         }
 
         /// <summary>
@@ -212,7 +215,7 @@ ORDER BY MG.Nr_Mag", CommonInfo.Conn))
             LoadData();
         }
 
-        private void dgUzytkownicy_CurrentCellChanged(object sender, EventArgs e)
+        private void bs_CurrentChanged(object sender, EventArgs e)
         {
             // The access of the user left behind is written before the next user's is shown.
             DataRowView uz = BiezacyUzytkownik;
