@@ -661,7 +661,7 @@ namespace GalvaRa
         /// </summary>
         public void IvoiceEnd(byte action, bool printPaid, string buyerName, string sellerName,
             decimal cashAmount, decimal totalAmount,
-            string line1, string line2, string line3)
+            string line1 = "", string line2 = "", string line3 = "")
         // action: 0-cancel, 1-invoice, 2-receipt with place for signature
         {
             byte parLinesCnt = 0;
@@ -898,7 +898,7 @@ namespace GalvaRa
             }
         }
 
-        public DetailedDeviceInfo SendDeviceInfo(bool detailedInfo)
+        public DetailedDeviceInfo SendDeviceInfo(bool detailedInfo = false)
         {            
             string PrinterModelName = string.Empty;
             string SoftVer = string.Empty;
