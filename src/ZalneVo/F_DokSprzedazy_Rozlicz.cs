@@ -399,9 +399,9 @@ namespace ZalneVo
 
         private void tbPozostalo_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Rejects when the summed tenders exceed the receipt amount, comparing the two
-            // read-only boxes as decimals.
-            e.Cancel = tbKwotaFaktury.TextAsDecimal() < tbZaplaconoRazem.TextAsDecimal();
+            // Rejects when the summed tenders are less than the receipt amount, comparing the two
+            // read-only boxes as decimals; paying more gives change.
+            e.Cancel = tbKwotaFaktury.TextAsDecimal() > tbZaplaconoRazem.TextAsDecimal();
             if (e.Cancel)
             {
                 errorProv.SetError(tbPozostalo, "Suma wg form płatności jest mniejsza niż kwota do zapłaty");
