@@ -35,9 +35,9 @@ namespace lanroVio
             typy.Rows.Add("A", "Administrator");
             typy.Rows.Add("S", "Serwis");
             typy.Rows.Add("U", "Użytkownik");
-            dgcTyp.DataSource = typy;
             dgcTyp.ValueMember = "Typ";
             dgcTyp.DisplayMember = "Opis";
+            dgcTyp.DataSource = typy;
         }
 
         private void LoadData()
