@@ -117,12 +117,14 @@ namespace RENRONEX.Tests
             Sql("INSERT INTO tslKartMag (WK, Nazwa, TypKartoteki) VALUES (@p0, @p1, 1)", WK, "Towary testowe");
             Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT, Asortyment) VALUES (@p0, @p1, @p2, @p3, @p4, 0)", WK, "T61-A", "Towar A", "szt", "23");
             Sql("INSERT INTO tblCennik (Typ, WK, Indeks, WazneOd, CenaZbytuNetto, CenaZbytuBrutto) VALUES (@p0, @p1, @p2, @p3, 10, 12.30)", "Centralny", WK, "T61-A", Data.AddDays(-10));
+            Sql("INSERT INTO tblCennik (Typ, IDOdbiorcy, WK, Indeks, WazneOd, CenaZbytuNetto, CenaZbytuBrutto) VALUES (@p0, 6101, @p1, @p2, @p3, 9, 11.07)", "Dla klienta", WK, "T61-A", Data.AddDays(-20));
             Sql("INSERT INTO tblUpustyKlienta (IDOdbiorcy, WK, Indeks, UpustProcent) VALUES (6101, @p0, NULL, 3)", WK);
             Sql("INSERT INTO tblUpustyKlienta (IDOdbiorcy, WK, Indeks, UpustProcent) VALUES (6101, @p0, @p1, 7)", WK, "T61-A");
 
-            Assert.Equal(12.30m, P88Obrot_HelpersClass.BiezacaCenaZbytu(Mag, WK, "T61-A", 6102, Data, string.Empty, "23"));
-            Assert.Equal(10m, P88Obrot_HelpersClass.BiezacaCenaZbytu(Mag, WK, "T61-A", 6102, Data, string.Empty, string.Empty));
-            // The recipient's discount is the payer's; the exact index comes before the whole card.
+            // The recipient's price list and discount are its payer's; the customer's price list
+            // comes before the central one, the exact index before the whole card.
+            Assert.Equal(11.07m, P88Obrot_HelpersClass.BiezacaCenaZbytu(Mag, WK, "T61-A", 6102, Data, string.Empty, "23"));
+            Assert.Equal(9m, P88Obrot_HelpersClass.BiezacaCenaZbytu(Mag, WK, "T61-A", 6102, Data, string.Empty, string.Empty));
             Assert.Equal(7m, P88Obrot_HelpersClass.BiezacyUpust(WK, "T61-A", 6102));
         }
 
