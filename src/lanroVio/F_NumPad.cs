@@ -46,8 +46,8 @@ namespace lanroVio
 
         /// <summary>
         /// Types one key into the control: "←" deletes the character before the caret, "C"
-        /// clears the text, "Enter" presses Enter in the control; anything else is inserted at the
-        /// caret in place of the selection.
+        /// clears the text, "Enter" confirms the field and moves to the next one; anything else is
+        /// inserted at the caret in place of the selection.
         /// </summary>
         internal static void WyslijKlawisz(Control control, string klawisz)
         {
@@ -66,7 +66,10 @@ namespace lanroVio
             switch (klawisz)
             {
                 case "Enter":
-                    SendKeys.Send("{ENTER}");
+                    if (okno != null)
+                    {
+                        okno.SelectNextControl(control, true, true, true, true);
+                    }
                     break;
                 case "C":
                     control.Text = string.Empty;
