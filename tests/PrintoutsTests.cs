@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using FRPrintingForm;
 using gnCommonControls;
 using lanroVio;
+using TorsaTec;
 using Xunit;
 
 namespace RENRONEX.Tests
@@ -30,7 +31,10 @@ namespace RENRONEX.Tests
             TestSession.Start();
         }
 
-        /// <summary>A sales document of the session's warehouse, year and login, with two lines.</summary>
+        /// <summary>
+        /// A sales document of the session's warehouse, year and login, with two lines, made as the sales
+        /// window makes it (P88Obrot_HelpersClass).
+        /// </summary>
         private static int NewDocument(string typ, out string nrDokum)
         {
             nrDokum = typ.Substring(0, 2) + "/" + Guid.NewGuid().ToString("N").Substring(0, 8) + "/T";
@@ -45,19 +49,14 @@ namespace RENRONEX.Tests
                 Scalar(@"INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT) SELECT 1, @ind, @ind, 'szt', '23'
                          WHERE NOT EXISTS (SELECT 1 FROM tblKartOp WHERE WK = 1 AND Indeks = @ind)", new SqlParameter("@ind", indeks));
             }
-            int id = Convert.ToInt32(Scalar(
-                @"INSERT INTO tblDokSprz (RokObr, Nr_Mag, Typ, NrDokum, DataWystawienia, DataDostawy, IDPlatnika, IDOdbiorcy, TerminZaplaty, SposobZaplaty, Uzytkownik)
-                  OUTPUT INSERTED.ID VALUES (@rok, @mag, @typ, @nr, @data, @data, @kl, @kl, @data, @sz, @uz)",
-                new SqlParameter("@rok", CommonInfo.CurrentStringContext), new SqlParameter("@mag", mag), new SqlParameter("@typ", typ),
-                new SqlParameter("@nr", nrDokum), new SqlParameter("@data", DateTime.Today), new SqlParameter("@kl", klient),
-                new SqlParameter("@sz", "gotówka"), new SqlParameter("@uz", CommonInfo.LoginName)));
+            int id = P88Obrot_HelpersClass.TworzNaglowekFaktury(CommonInfo.CurrentStringContext, mag, typ, nrDokum, DateTime.Today, DateTime.Today,
+                klient, klient, "Gotówka", 0, DateTime.Today, false, string.Empty, false, string.Empty);
+            Assert.True(id > 0);
             short lp = 1;
             foreach (var poz in new[] { new { Indeks = "CHLEB", Ilosc = 2m, Cena = 4.50m }, new { Indeks = "MASLO", Ilosc = 1m, Cena = 7.99m } })
             {
-                Scalar(@"INSERT INTO tblDokSprzSzcz (ID_DokSprz, LP, WK, Indeks, Ilosc, Cena, Upust, VAT, Uzytkownik)
-                         SELECT @id, @lp, WK, Indeks, @il, @cena, 0, VAT, @uz FROM tblKartOp WHERE WK = 1 AND Indeks = @ind",
-                    new SqlParameter("@id", id), new SqlParameter("@lp", lp++), new SqlParameter("@il", poz.Ilosc),
-                    new SqlParameter("@cena", poz.Cena), new SqlParameter("@uz", CommonInfo.LoginName), new SqlParameter("@ind", poz.Indeks));
+                Assert.Equal(string.Empty, P88Obrot_HelpersClass.TworzPozycjeFaktury(mag, klient, DateTime.Today, "PLN", true, id, lp++, 1,
+                    poz.Indeks, string.Empty, string.Empty, poz.Ilosc, poz.Cena, 0m, "23", 0m, 0m, 0m, string.Empty));
             }
             return id;
         }
