@@ -79,7 +79,7 @@ namespace GalvaRa
 
         public FiscalLib(string COMport, FiscalProtocol fProt, CodePage codePage, int baudRate)
         {
-            sPort = new System.IO.Ports.SerialPort(COMport.ToUpper())
+            sPort = new System.IO.Ports.SerialPort(COMport)
             {
                 BaudRate = baudRate,
                 Parity = System.IO.Ports.Parity.None,

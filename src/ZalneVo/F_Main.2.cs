@@ -691,6 +691,7 @@ namespace ZalneVo
 				{
 					fL.LoginCashier(GalvaRa.FiscalParams.UseLoginNameASCashierName ? CommonInfo.LoginName : CommonInfo.UserName, "0");
 				}
+				fL.CloseConnection();
 			}
 		}
 	}
