@@ -451,6 +451,7 @@ namespace ZalneVo
         {
             if (dibal != null)
                 dibal.CloseCOMPort();
+            dibal = null;
 
             if (frmWyborIndeksu != null)
             {
