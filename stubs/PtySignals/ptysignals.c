@@ -16,11 +16,14 @@
 
 static int (*real_ioctl)(int, unsigned long, ...);
 
+__attribute__((constructor)) static void find_ioctl(void)
+{
+    real_ioctl = (int (*)(int, unsigned long, ...))dlsym(RTLD_NEXT, "ioctl");
+}
+
 static int no_modem_lines(int fd)
 {
     int m;
-    if (!real_ioctl)
-        real_ioctl = (int (*)(int, unsigned long, ...))dlsym(RTLD_NEXT, "ioctl");
     return isatty(fd) && real_ioctl(fd, TIOCMGET, &m) == -1 && (errno == ENOTTY || errno == EINVAL);
 }
 
@@ -31,6 +34,8 @@ int ioctl(int fd, unsigned long req, ...)
     va_start(ap, req);
     void *arg = va_arg(ap, void *);
     va_end(ap);
+    if (!real_ioctl)
+        find_ioctl();
     if ((req == TIOCMGET || req == TIOCMSET || req == TIOCMBIS || req == TIOCMBIC) && no_modem_lines(fd)) {
         switch (req) {
         case TIOCMGET: *(int *)arg = lines; return 0;
