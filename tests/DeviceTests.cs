@@ -6,8 +6,10 @@ namespace RENRONEX.Tests
 {
     /// <summary>
     /// The fiscal printer and the scale through the program's own device classes, against the
-    /// stand-ins that tests/run starts (stubs/devices.sh) on /tmp/renronex-fiscal and /tmp/renronex-scale.
+    /// stand-ins that tests/run starts (stubs/devices.sh) on /tmp/renronex-fiscal and /tmp/renronex-scale;
+    /// one printer, so the printer tests run one at a time with the other database tests.
     /// </summary>
+    [Collection(TestSession.Collection)]
     public class FiscalPrinterTests
     {
         private const string Port = "/tmp/renronex-fiscal";
