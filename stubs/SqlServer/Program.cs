@@ -244,7 +244,6 @@ class Session
 
     bool Login(byte[] d)
     {
-        var r = new TdsIn(d);
         string Field(int at) { int off = d[at] | d[at + 1] << 8, len = d[at + 2] | d[at + 3] << 8; return Encoding.Unicode.GetString(d, off, len * 2); }
         int requested = BitConverter.ToInt32(d, 8);
         _host = Field(36); _user = Field(40); _dbAsSent = Field(68);
@@ -293,10 +292,18 @@ class Session
         if (nameLen == 0xFFFF) { procId = r.U16(); proc = "#" + procId; } else proc = r.UStr(nameLen);
         r.U16(); // option flags
         var ps = new List<(string Name, bool Out, TdsCol Type, object Value)>();
-        while (!r.End && r.D[r.P] != 0x80 && r.D[r.P] != 0xFF)
+        try
         {
-            string name = r.BVar(); byte st = r.B(); var ti = r.TypeInfo(); var v = r.Value(ti);
-            ps.Add((name, (st & 1) != 0, ti, v));
+            while (!r.End && r.D[r.P] != 0x80 && r.D[r.P] != 0xFF)
+            {
+                string name = r.BVar(); byte st = r.B(); var ti = r.TypeInfo(); var v = r.Value(ti);
+                ps.Add((name, (st & 1) != 0, ti, v));
+            }
+        }
+        catch (NotSupportedException e)
+        {
+            Console.Error.WriteLine($"stand-in: RPC {proc}: {e.Message}");
+            _o.Message(true, 8016, 16, e.Message); _o.Done(0xFE, 0x02, 0xE0, 0); Flush(); return;
         }
         _rpc = true; _vars = new(StringComparer.OrdinalIgnoreCase);
         string bare = Regex.Replace(proc, @"[\[\]]", ""); if (bare.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase)) bare = bare[4..];
@@ -426,7 +433,13 @@ class Session
         _spell = new Dictionary<string, string>(); _words = Program.Words();
         for (int i = 0; i + 1 < toks.Count; i++)
             if (toks[i].Is("AS") && (toks[i + 1].IsName || toks[i + 1].K == TK.Str)) _spell.TryAdd(toks[i + 1].T.ToLowerInvariant(), toks[i + 1].T);
-        foreach (var t in toks) if (t.IsName) _spell.TryAdd(t.T.ToLowerInvariant(), t.T);
+        // names in select lists only: SELECT * takes the schema's spelling, not the WHERE clause's
+        for (int i = 0; i < toks.Count; i++)
+            if (toks[i].Is("SELECT"))
+            {
+                var (from, to) = Sql.SelectList(toks, i);
+                for (int j = from; j < to; j++) if (toks[j].IsName) _spell.TryAdd(toks[j].T.ToLowerInvariant(), toks[j].T);
+            }
     }
 
     string Spell(string pgName)
@@ -452,7 +465,11 @@ class Session
         {
             Pg("SAVEPOINT standin_stmt");
             try { Simple(s.T); }
-            catch (PostgresException) { Pg("ROLLBACK TO SAVEPOINT standin_stmt"); Pg("RELEASE SAVEPOINT standin_stmt"); throw; }
+            catch (Exception e) when (e is not ReturnSignal)
+            {
+                try { if (_inTx) { Pg("ROLLBACK TO SAVEPOINT standin_stmt"); Pg("RELEASE SAVEPOINT standin_stmt"); } } catch (PostgresException) { }
+                throw;
+            }
             if (_inTx) Pg("RELEASE SAVEPOINT standin_stmt");
         }
         else Simple(s.T);
@@ -704,13 +721,16 @@ class Session
         var cat = Catalog.For(_db, _pg);
         if (schema.Any(c => c.TableOID != 0 && !cat.Cols.ContainsKey((c.TableOID, (short)(c.ColumnAttributeNumber ?? 0)))))
             cat = Catalog.For(_db, _pg, reload: true);
-        var cols = new List<TdsCol>(); var tables = new List<string>();
+        var cols = new List<TdsCol>(); var tables = new List<string>(); string main = null;
         for (int i = 0; i < nf; i++)
         {
             var s = schema[i];
             cat.Cols.TryGetValue((s.TableOID, (short)(s.ColumnAttributeNumber ?? 0)), out var pc);
             var c = MapType(s.DataTypeName, pc?.TypName ?? (declared != null && i < declared.Count ? declared[i] : null), s.ColumnSize, s.NumericPrecision, s.NumericScale, rows, i);
             c.Name = Spell(pgNames[i]);
+            // columns of any table but the first one may come from an outer join: nullable, not keys
+            if (pc != null && main == null) main = pc.Table;
+            if (pc != null && pc.Table != main) pc = pc with { NotNull = false, Key = false, Identity = false };
             if (pc != null)
             {
                 c.Flags1 = (byte)((pc.NotNull ? 0 : 0x01) | (pc.Identity ? 0x10 : 0x08));
