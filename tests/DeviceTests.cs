@@ -1,13 +1,18 @@
+using System;
+using System.Data.SqlClient;
 using System.IO;
 using GalvaRa;
+using lanroVio;
+using TorsaTec;
 using Xunit;
 
 namespace RENRONEX.Tests
 {
     /// <summary>
-    /// The fiscal printer and the scale through the program's own device classes, against the
-    /// stand-ins that tests/run starts (stubs/devices.sh) on /tmp/renronex-fiscal and /tmp/renronex-scale;
-    /// one printer, so the printer tests run one at a time with the other database tests.
+    /// The fiscal printer and the scale through the program's own classes, against the stand-ins that
+    /// tests/run starts (stubs/devices.sh) on /tmp/renronex-fiscal and /tmp/renronex-scale. One printer:
+    /// the printer tests run one at a time with the other database tests. Rows: card 1 items FD-*,
+    /// customer 7101, documents */FD.
     /// </summary>
     [Collection(TestSession.Collection)]
     public class FiscalPrinterTests
@@ -15,23 +20,48 @@ namespace RENRONEX.Tests
         private const string Port = "/tmp/renronex-fiscal";
         private const string Log = "/tmp/renronex-fiscal.log";
 
-        private static FiscalLib Open()
+        public FiscalPrinterTests()
         {
-            var fl = new FiscalLib(Port, FiscalLib.FiscalProtocol.Novitus, FiscalLib.CodePage.Mazovia) { DelayTime = 200 };
-            Assert.True(fl.ComPortOpened);
-            Assert.True(fl.SendDLE().ONL);
-            Assert.False(fl.SendENQ().PAR);
-            return fl;
+            TestSession.Start();
+            // F_Main.UstawDrukFisk's settings: the printer on the stand-in's port, its VAT letters A..F.
+            FiscalParams.UseFiscalPrinter = true;
+            FiscalParams.FiscalPrinterPort = Port;
+            FiscalParams.FiscalVATValues = "23|8|5|0|ZW|N/A";
+            FiscalParams.DelayFiscComm = 200;
+            Sql("DELETE FROM tblDokSprz WHERE NrDokum LIKE '%/FD'");
+            Sql("DELETE FROM tblKartOp WHERE Indeks LIKE 'FD-%'");
+            Sql("DELETE FROM tblKlienci WHERE IDOdbiorcy = 7101");
+            Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT) VALUES (1, 'FD-SER', @p0, 'kg', '23'), (1, 'FD-MLEKO', @p1, 'szt', '8')",
+                "Ser żółty", "Mleko 2%");
+            Sql("INSERT INTO tblKlienci (IDOdbiorcy, Nazwa_Firmy, Akronim, Ulica, Kod_Pocztowy, Miasto, NIP, UID) VALUES (7101, @p0, 'FD', @p1, '00-950', @p2, @p3, @p4)",
+                "Hurtownia Spożywcza Sp. z o.o.", "ul. Polna 1", "Warszawa", "526-025-09-95", Guid.NewGuid().ToString());
         }
 
-        /// <summary>Waits for the printer to confirm the close, reads its printout number, and
-        /// returns what the stand-in logged since <paramref name="from"/>.</summary>
-        private static string Finish(FiscalLib fl, long from, out string number)
+        private static object Sql(string sql, params object[] values)
         {
-            for (int i = 0; i < 20 && !fl.SendENQ().CMD; i++)
-                System.Threading.Thread.Sleep(200);
-            number = fl.GetLastParNo();
-            fl.CloseConnection();
+            using (var cmd = new SqlCommand(sql, CommonInfo.Conn))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>A settled document of the type: 0.750 kg of cheese (23%) and 2 milk (8%), 29.98 in all.</summary>
+        private static int Document(string typ, string nrDokum, int platnik)
+        {
+            int id = Convert.ToInt32(Sql("INSERT INTO tblDokSprz (RokObr, Nr_Mag, Typ, NrDokum, DataWystawienia, DataDostawy, IDPlatnika, IDOdbiorcy, " +
+                "TerminZaplaty, SposobZaplaty, Zatw) OUTPUT INSERTED.ID VALUES (@p0, 1, @p1, @p2, @p3, @p3, @p4, @p4, @p3, 'Gotówka', 1)",
+                DateTime.Today.Year.ToString(), typ, nrDokum, DateTime.Today, platnik));
+            Sql("INSERT INTO tblDokSprzSzcz (ID_DokSprz, LP, WK, Indeks, Ilosc, Cena, VAT) VALUES (@p0, 1, 1, 'FD-SER', 0.750, 32.00, '23'), " +
+                "(@p0, 2, 1, 'FD-MLEKO', 2, 2.99, '8')", id);
+            return id;
+        }
+
+        private static long LogSize() => File.Exists(Log) ? new FileInfo(Log).Length : 0;
+
+        private static string LogSince(long from)
+        {
             using (var f = new FileStream(Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 f.Seek(from, SeekOrigin.Begin);
@@ -39,45 +69,47 @@ namespace RENRONEX.Tests
             }
         }
 
-        private static long LogSize() => File.Exists(Log) ? new FileInfo(Log).Length : 0;
-
-        [Fact]
-        public void ReceiptReachesThePrinterWithItsLinesLettersAndTotal()
+        /// <summary>The printed lines, their VAT letters and the total; the document's fiscal number and date.</summary>
+        private static void AssertPrinted(string log, int id, string kind)
         {
-            long from = LogSize();
-            FiscalLib fl = Open();
-            fl.SendDeviceInfo(false);
-            fl.ParagonStart(0, FiscalLib.BuyerIDType.NIP, "", "PA/0001/26", "", "");
-            fl.ParagonLine(1, "Chleb żytni", "2.000", "A", 3.50m, 7.00m);
-            fl.ParagonLine(2, "Mleko", "1.000", "B", 2.99m, 2.99m);
-            fl.ParagonEndSimple(1, 0, 0m, 9.99m);
-            string log = Finish(fl, from, out string number);
-
-            Assert.Contains("PARAGON FISKALNY  nr wydruku " + number, log);
-            Assert.Matches(@"1\. Chleb żytni +2\.000 x +3\.50 = +7\.00 A", log);
-            Assert.Matches(@"2\. Mleko +1\.000 x +2\.99 = +2\.99 B", log);
-            Assert.Contains("SUMA PLN: 9.99", log);
-            Assert.True(int.Parse(number) > 0);
+            Assert.Matches(@"1\. Ser żółty +0\.750 x +32\.00 = +24\.00 A", log);
+            Assert.Matches(@"2\. Mleko 2% +2 x +2\.99 = +5\.98 B", log);
+            Assert.Contains("SUMA PLN: 29.98", log);
+            int number = Convert.ToInt32(Sql("SELECT NrWydrFisk FROM tblDokSprz WHERE ID = @p0", id));
+            Assert.Contains(kind + "  nr wydruku " + number, log);
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Sql("SELECT DataFisk FROM tblDokSprz WHERE ID = @p0", id)));
         }
 
         [Fact]
-        public void InvoiceReachesThePrinter()
+        public void SettledReceiptPrintsAndGetsItsFiscalNumberAndDate()
         {
+            int id = Document("PPA", "PA/0001/FD", 1);
             long from = LogSize();
-            FiscalLib fl = Open();
-            fl.InvoiceStart(0, "5260250995", new[] { "Sklep Testowy Sp. z o.o.", "ul. Polna 1", "00-001 Warszawa" }, true, false,
-                "FVP/0001/26", "31-12-2026", "gotówka", "", "", "FVP/0001/26");
-            fl.ParagonLine(1, "Kawa", "3.000", "A", 4.10m, 12.30m);
-            fl.IvoiceEnd(1, false, "", "Jan Kowalski", 12.30m, 12.30m, "", "", "");
-            string log = Finish(fl, from, out string number);
 
-            Assert.Contains("FAKTURA  nr wydruku " + number, log);
-            Assert.Contains("Faktura nr FVP/0001/26", log);
-            Assert.Contains("Nabywca: Sklep Testowy Sp. z o.o.", log);
-            Assert.Contains("NIP nabywcy: 5260250995", log);
-            Assert.Matches(@"1\. Kawa +3\.000 x +4\.10 = +12\.30 A", log);
-            Assert.Contains("SUMA PLN: 12.30", log);
-            Assert.Contains("Wystawił: Jan Kowalski", log);
+            Assert.True(P88Obrot_HelpersClass.CreateFiscalBill(false, id, "", 30.00M, 0M, 0M, 0.02M, ""), string.Join("; ", TestSession.ClosedMessages));
+
+            string log = LogSince(from);
+            AssertPrinted(log, id, "PARAGON FISKALNY");
+            Assert.Contains("PA/0001/FD", log);
+            Assert.Contains("Gotówka: 30.00", log);
+            Assert.Contains("Reszta: 0.02", log);
+        }
+
+        [Fact]
+        public void InvoicePrintsAsFiscalWithItsBuyer()
+        {
+            int id = Document("FVP", "FV/0001/FD", 7101);
+            long from = LogSize();
+
+            Assert.True(P88Obrot_HelpersClass.CreateFiscalBill(true, id, "", 29.98M), string.Join("; ", TestSession.ClosedMessages));
+
+            string log = LogSince(from);
+            AssertPrinted(log, id, "FAKTURA");
+            Assert.Contains("Faktura nr FV/0001/FD", log);
+            Assert.Contains("Nabywca: Hurtownia Spożywcza Sp. z o.o.", log);
+            Assert.Contains("Nabywca: 00-950 Warszawa", log);
+            Assert.Contains("NIP nabywcy: 526-025-09-95", log);
+            Assert.Contains("Zapłata: w całości", log);
         }
 
         [Fact]
@@ -87,8 +119,10 @@ namespace RENRONEX.Tests
             var fl = new FiscalLib(Port, FiscalLib.FiscalProtocol.Novitus, FiscalLib.CodePage.Mazovia);
             fl.LoginCashier("Anna Wiśniewska", "0");
             fl.LogoutCashier("Anna Wiśniewska", "0");
-            string log = Finish(fl, from, out _);
+            fl.SendENQ();
+            fl.CloseConnection();
 
+            string log = LogSince(from);
             Assert.Contains("Kasjer zalogowany: Anna Wiśniewska (kasa 0)", log);
             Assert.Contains("Kasjer wylogowany: Anna Wiśniewska (kasa 0)", log);
         }
@@ -100,10 +134,10 @@ namespace RENRONEX.Tests
         public void WeightIsReadFromTheScale()
         {
             File.WriteAllText("/tmp/renronex-scale.weight", "1.250");
-            var dibal = new lanroVio.DibalAP1("/tmp/renronex-scale");
+            var dibal = new DibalAP1("/tmp/renronex-scale");
             Assert.True(dibal.ComPortOpened);
             Assert.True(dibal.SendENQ());
-            lanroVio.DibalAP1.WeightInfo w = dibal.GetWeight();
+            DibalAP1.WeightInfo w = dibal.GetWeight();
             dibal.CloseCOMPort();
 
             Assert.True(w.state);
