@@ -2215,7 +2215,7 @@ WHERE WK =@WK AND Indeks = @Indeks", CommonInfo.Conn))
                     // 2.5 with Precyzja 3 gives "2.500". Price and value are made positive with
                     // Math.Abs, so correction documents print as positive amounts. The total below
                     // is built from the same absolute values.
-                    fiscPrinter.ParagonLine(nrItem, row["Nazwa"] as string ?? string.Empty, Convert.ToDecimal(row["Ilosc"]).ToString(string.Format("N{0}", Convert.ToInt16(row["Precyzja"])), CultureInfo.InvariantCulture), AssignLetter4VAT(row["VAT"] as string ?? string.Empty, isFVpbrF), Math.Abs((decimal)row["CenaReal"]), Math.Abs((decimal)row["WartoscZVAT"]));
+                    fiscPrinter.ParagonLine(nrItem, row["Nazwa"] as string ?? string.Empty, Convert.ToDecimal(row["Ilosc"]).ToString(string.Format("F{0}", Convert.ToInt16(row["Precyzja"])), CultureInfo.InvariantCulture), AssignLetter4VAT(row["VAT"] as string ?? string.Empty, isFVpbrF), Math.Abs((decimal)row["CenaReal"]), Math.Abs((decimal)row["WartoscZVAT"]));
                     nrItem++;
                     // wartosc must equal the sum of the printed line values, because it is passed
                     // to the closing call as the document total.
