@@ -380,11 +380,11 @@ namespace TorsaTec
                         // below, so one Edit key press can trigger more than one of them.
                         if (cbTypKlienta.Focused && cbTypKlienta.SelectedItem != null)
                         {
-                            OtworzOknoTypyKlienta(((String)cbTypKlienta.SelectedItem));
+                            OtworzOknoTypyKlienta(((String)cbTypKlienta.SelectedValue));
                         }
                         if (cbStatusKlienta.Focused && cbStatusKlienta.SelectedItem != null)
                         {
-                            OtworzOknoStatusy(((String)cbStatusKlienta.SelectedItem));
+                            OtworzOknoStatusy(((String)cbStatusKlienta.SelectedValue));
                         }
                         if (this.tabCtrl.SelectedTab == this.tabPlatnosc && (this.dgBanki.Focused || bindingNaviBanki.Focused || gbBankiKlienta.Focused))
                         {
@@ -418,7 +418,7 @@ namespace TorsaTec
                         {
                             DeleteIt_LK();
                         }
-                        else if (this.tabCtrl.SelectedTab == this.tabPg_ZmianaDanych)
+                        else if (this.tabCtrl.SelectedTab == this.tabPg_Historia)
                         {
                             DeleteIt_Historia();
                         }

@@ -548,7 +548,7 @@ namespace TorsaTec
             {
                 System.Reflection.Assembly asm = System.Reflection.Assembly.Load(File.ReadAllBytes(pathToGUSLib));
                 Version ver = asm.GetName().Version;
-                if (ver.Major < 2019 && ver.Minor < 9 && ver.Revision < 20)
+                if (new Version(ver.Major, ver.Minor, 0, ver.Revision) < new Version(2019, 9, 0, 20))
                 {
                     MessageBox.Show("Zbyt niska wersja biblioteki GUSLib.DLL");
                     return;
@@ -625,7 +625,7 @@ namespace TorsaTec
             {
                 System.Reflection.Assembly asm = System.Reflection.Assembly.Load(File.ReadAllBytes(pathToGUSLib));
                 Version ver = asm.GetName().Version;
-                if (ver.Major < 2019 && ver.Minor < 9 && ver.Revision < 20)
+                if (new Version(ver.Major, ver.Minor, 0, ver.Revision) < new Version(2019, 9, 0, 20))
                 {
                     MessageBox.Show("Zbyt niska wersja biblioteki GUSLib.DLL");
                     return;
