@@ -17,7 +17,7 @@ namespace TorsaTec
     {
         private int _ID;
         private int _IDOdbiorcy;
-        // obrazy dokumentu: ID (null - jeszcze nie zapisany), NazwaPliku, Obraz
+        // obrazy dokumentu: ID (null - jeszcze nie zapisany), LP, Obraz
         private DataTable dtObrazy = new DataTable();
         private List<int> usunieteObrazy = new List<int>();
 
@@ -37,7 +37,7 @@ namespace TorsaTec
         {
             try
             {
-                using (SqlDataAdapter da = new SqlDataAdapter("SELECT ID, NazwaPliku, Obraz FROM tblKlienciDok_Images WHERE ID_KlienciDok=@ID ORDER BY ID", CommonInfo.Conn))
+                using (SqlDataAdapter da = new SqlDataAdapter("SELECT ID, LP, Obraz FROM tblKlienciDok_Images WHERE ID_KlienciDok=@ID ORDER BY LP", CommonInfo.Conn))
                 {
                     da.SelectCommand.Parameters.AddWithValue("@ID", _ID);
                     da.Fill(dtObrazy);
@@ -61,7 +61,8 @@ namespace TorsaTec
             {
                 CommonInfo.SQLErrorHandlerMsg(ex);
             }
-            lbObrazy.DisplayMember = "NazwaPliku";
+            dtObrazy.Columns.Add("Opis", typeof(string), "'Obraz nr ' + LP");
+            lbObrazy.DisplayMember = "Opis";
             lbObrazy.DataSource = dtObrazy;
         }
 
@@ -79,7 +80,8 @@ namespace TorsaTec
 
         private void DodajObraz(string plik)
         {
-            dtObrazy.Rows.Add(DBNull.Value, Path.GetFileName(plik), File.ReadAllBytes(plik));
+            object lp = dtObrazy.Compute("MAX(LP)", string.Empty);
+            dtObrazy.Rows.Add(DBNull.Value, (lp == DBNull.Value ? 0 : Convert.ToInt32(lp)) + 1, File.ReadAllBytes(plik));
         }
 
         private void btnUsunObraz_Click(object sender, EventArgs e)
@@ -125,11 +127,11 @@ SELECT @ID";
                 usunieteObrazy.Clear();
                 foreach (DataRow obraz in dtObrazy.Select("ID IS NULL"))
                 {
-                    using (SqlCommand cmd = new SqlCommand(@"INSERT INTO tblKlienciDok_Images (ID_KlienciDok, NazwaPliku, Obraz, Aktualizacja, Uzytkownik)
-VALUES (@ID_KlienciDok, @NazwaPliku, @Obraz, GETDATE(), @Uzytkownik)", CommonInfo.Conn))
+                    using (SqlCommand cmd = new SqlCommand(@"INSERT INTO tblKlienciDok_Images (ID_KlienciDok, LP, Obraz, Aktualizacja, Uzytkownik)
+VALUES (@ID_KlienciDok, @LP, @Obraz, GETDATE(), @Uzytkownik)", CommonInfo.Conn))
                     {
                         cmd.Parameters.AddWithValue("@ID_KlienciDok", _ID);
-                        cmd.Parameters.AddWithValue("@NazwaPliku", obraz["NazwaPliku"]);
+                        cmd.Parameters.AddWithValue("@LP", Convert.ToInt16(obraz["LP"]));
                         cmd.Parameters.Add("@Obraz", SqlDbType.VarBinary, -1).Value = obraz["Obraz"];
                         cmd.Parameters.AddWithValue("@Uzytkownik", CommonInfo.LoginName ?? string.Empty);
                         cmd.ExecuteNonQuery();

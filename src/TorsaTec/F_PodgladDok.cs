@@ -40,7 +40,7 @@ namespace TorsaTec
                 DataTable dt = new DataTable();
                 try
                 {
-                    using (SqlDataAdapter da = new SqlDataAdapter("SELECT NazwaPliku, Obraz FROM tblKlienciDok_Images WHERE ID_KlienciDok=@ID ORDER BY ID", CommonInfo.Conn))
+                    using (SqlDataAdapter da = new SqlDataAdapter("SELECT LP, Obraz FROM tblKlienciDok_Images WHERE ID_KlienciDok=@ID ORDER BY LP", CommonInfo.Conn))
                     {
                         da.SelectCommand.Parameters.AddWithValue("@ID", _ID);
                         da.Fill(dt);
@@ -52,7 +52,7 @@ namespace TorsaTec
                 }
                 foreach (DataRow dr in dt.Rows)
                 {
-                    obrazy.Add(new KeyValuePair<string, byte[]>(dr["NazwaPliku"] as string ?? string.Empty, (byte[])dr["Obraz"]));
+                    obrazy.Add(new KeyValuePair<string, byte[]>("Obraz nr " + Convert.ToString(dr["LP"]), dr["Obraz"] as byte[] ?? new byte[0]));
                 }
             }
             PokazObraz();

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace RENRONEX.Tests
+{
+    /// <summary>
+    /// Answers the windows that a form opens modally while a test clicks through it: a timer on
+    /// the test's thread (it ticks inside every modal loop) posts each newly shown window to the
+    /// first answer that takes it. A message box that no answer takes is closed with its first
+    /// button and noted in Unanswered, so a test never hangs on one.
+    /// </summary>
+    internal sealed class ModalWindows : IDisposable
+    {
+        private readonly Timer timer = new Timer { Interval = 100 };
+        private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        public readonly List<string> Unanswered = new List<string>();
+
+        public ModalWindows()
+        {
+            timer.Tick += Tick;
+            timer.Start();
+        }
+
+        /// <summary>Answers every window of type T that opens (T may be a base type).</summary>
+        public ModalWindows On<T>(Action<T> answer) where T : Form
+        {
+            return On(f => f is T, f => answer((T)f));
+        }
+
+        public ModalWindows On(Func<Form, bool> match, Action<Form> answer)
+        {
+            answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, answer));
+            return this;
+        }
+
+        /// <summary>Answers a message box whose text contains the given words with the named button.</summary>
+        public ModalWindows OnMessage(string contains, string button)
+        {
+            return On(f => IsMessageBox(f) && MessageText(f).Contains(contains), f => Click(f, button));
+        }
+
+        public static bool IsMessageBox(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm";
+        }
+
+        public static string MessageText(Form f)
+        {
+            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return text == null ? f.Text : (string)text.GetValue(f);
+        }
+
+        /// <summary>Clicks a message box button by its text ("Yes", "No", "OK").</summary>
+        public static void Click(Form f, string buttonText)
+        {
+            f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "").Equals(buttonText, StringComparison.OrdinalIgnoreCase)).PerformClick();
+        }
+
+        private void Tick(object sender, EventArgs e)
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Visible || !f.Modal || seen.Contains(f))
+                    continue;
+                seen.Add(f);
+                var answer = answers.FirstOrDefault(a => a.Key(f));
+                if (answer.Value != null)
+                {
+                    // posted, so the answer may itself open a modal window while the timer goes on ticking
+                    f.BeginInvoke(answer.Value, f);
+                }
+                else if (IsMessageBox(f))
+                {
+                    Unanswered.Add(MessageText(f));
+                    f.BeginInvoke((Action)(() => f.Controls.OfType<Button>().First().PerformClick()));
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}
