@@ -14,7 +14,6 @@ namespace RENRONEX.Tests
     /// The customer jobs as the sales window opens them: "Zmień klienta" (F_ZmienKlienta) → "+"
     /// → the customer form (F_Klienci_Add) and the dialogs it opens.
     /// </summary>
-    [Collection("Baza")]
     public class KlienciTests
     {
         public KlienciTests()
@@ -47,6 +46,38 @@ namespace RENRONEX.Tests
             k.Find<TextBox>("tbMiasto").Text = "Poznań";
         }
 
+        /// <summary>
+        /// Saves the new customer the way the form offers before bank editing ("Płatność" tab, Yes),
+        /// which reopens it as an existing customer.
+        /// </summary>
+        private static void ZapiszPrzedEdycja(F_Klienci_Add k, ModalWindows okna)
+        {
+            okna.OnMessage("Zapisać dane przed edycją banków", "Yes");
+            k.Find<TabControl>("tabCtrl").SelectedTab = k.Find<TabPage>("tabPlatnosc");
+            Assert.True(k.CurrIDOdbiorcy > 0);
+        }
+
+        /// <summary>Where the program finds GUSLib.dll when it lies beside it (the test host lies elsewhere).</summary>
+        private static void GUSLibObok(F_Klienci_Add k)
+        {
+            k.GetType().GetField("pathToGUSLib", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(k, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GUSLib.dll"));
+            foreach (string b in new[] { "btnPobierzZGUS", "btnPobierzZKAS", "btnCheckVIES", "btnCheckVATWL" })
+                k.Find<Button>(b).Enabled = true;
+        }
+
+        /// <summary>Opens the customer form from F_ZmienKlienta's "+" and runs the job in it.</summary>
+        private static void ZKlientem(ModalWindows okna, Action<F_Klienci_Add> praca)
+        {
+            okna.On<F_Klienci_Add>(praca);
+            using (var zmien = new ZalneVo.F_ZmienKlienta(-1, false))
+            {
+                zmien.Show();
+                zmien.Find<Button>("btnKlientAdd").PerformClick();
+            }
+            okna.Check();
+        }
+
         [Fact]
         public void NowyKlientZapisanyINumerowanyWracaDoZmianyKlienta()
         {
@@ -66,6 +97,222 @@ namespace RENRONEX.Tests
                 Assert.Equal("Klient Nowy Jeden", Skalar("SELECT Nazwa_Firmy FROM tblKlienci WHERE IDOdbiorcy=@p0", id));
                 Assert.Empty(okna.Unanswered);
             }
+        }
+        [Fact]
+        public void ZmianaNazwyZapisujeDawneDaneWHistorii()
+        {
+            using (var okna = new ModalWindows())
+            {
+                int id = 0;
+                ZKlientem(okna, k =>
+                {
+                    Wpisz(k, "ZMIANA", "Nazwa Przed Zmianą");
+                    ZapiszPrzedEdycja(k, okna);
+                    id = k.CurrIDOdbiorcy;
+                    k.Find<TabControl>("tabCtrl").SelectedTab = k.Find<TabPage>("tabDanePodst");
+                    k.Find<TextBox>("tbNazwaFirmy").Text = "Nazwa Po Zmianie";
+                    okna.When(() => k.Find<TabPage>("tabPg_ZmianaDanych").Parent != null,
+                              () => k.Find<Button>("btnZmianaTak").PerformClick());
+                    k.Find<Button>("btnSave").PerformClick();
+                });
+                Assert.Equal("Nazwa Po Zmianie", Skalar("SELECT Nazwa_Firmy FROM tblKlienci WHERE IDOdbiorcy=@p0", id));
+                Assert.Equal("Nazwa Przed Zmianą", Skalar("SELECT Nazwa_Firmy FROM tblKlienciZmiany WHERE IDOdbiorcy=@p0", id));
+                Assert.Empty(okna.Unanswered);
+            }
+        }
+
+        [Fact]
+        public void KontoBankoweDodaneSprawdzoneNaBialejLiscieIUsuniete()
+        {
+            const string konto = "PL61109010140000071219812874";
+            using (var okna = new ModalWindows())
+            {
+                string uid = null;
+                object stan = null;
+                okna.OnMessage("Taki NIP już istnieje", "No")
+                    .On<F_Klienci_Banki_Add>(b =>
+                    {
+                        b.Find<TextBox>("tbNazwa").Text = "Bank Testowy";
+                        b.Find<TextBox>("tbKonto").Text = konto;
+                        b.Find<Button>("btnSave").PerformClick();
+                    })
+                    .On(f => f.GetType().FullName == "GUSLib.F_CheckWLBankAccount", f => f.Find<Button>("btnOK").PerformClick())
+                    .OnMessage("Czy na pewno chcesz usunąć", "Yes");
+                ZKlientem(okna, k =>
+                {
+                    Wpisz(k, "BANK", "Klient Z Kontem");
+                    k.Find<TextBox>("tbNIP").Text = "1234563218";
+                    ZapiszPrzedEdycja(k, okna);
+                    GUSLibObok(k);
+                    uid = k.CurrUIDOdbiorcy.ToString("B");
+                    var navi = k.Find<BindingNavigator>("bindingNaviBanki");
+                    navi.Items["btnAdd"].PerformClick();
+                    Assert.Equal(1, k.Find<DataGridView>("dgBanki").Rows.Count);
+                    navi.Items["btnCheckAccount"].PerformClick();
+                    stan = Skalar("SELECT Stan FROM tslBanki WHERE UID_MainTab=@p0", uid);
+                    navi.Items["btnDelete"].PerformClick();
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Equal(1, Convert.ToInt32(stan));
+                Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM tslBanki WHERE UID_MainTab=@p0", uid)));
+                Assert.Empty(okna.Unanswered);
+            }
+        }
+
+        [Fact]
+        public void DokumentZObrazemDodanyIPokazany()
+        {
+            string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "skan_testowy.png");
+            using (var bmp = new System.Drawing.Bitmap(20, 10))
+                bmp.Save(plik, System.Drawing.Imaging.ImageFormat.Png);
+            using (var okna = new ModalWindows())
+            {
+                System.Drawing.Size pokazany = System.Drawing.Size.Empty;
+                okna.On<F_Klienci_Dok_Add>(d =>
+                    {
+                        d.Find<TextBox>("tbNazwa").Text = "Umowa";
+                        // the file the user picks in the open-file dialog
+                        d.GetType().GetMethod("DodajObraz", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, new object[] { plik });
+                        d.Find<Button>("btnSave").PerformClick();
+                    })
+                    .On<F_PodgladDok>(p =>
+                    {
+                        pokazany = p.Find<PictureBox>("pbObraz").Image.Size;
+                        p.Close();
+                    });
+                ZKlientem(okna, k =>
+                {
+                    Wpisz(k, "DOKUM", "Klient Z Dokumentem");
+                    ZapiszPrzedEdycja(k, okna);
+                    k.Find<TabControl>("tabCtrl").SelectedTab = k.Find<TabPage>("tabPg_Docs");
+                    k.Find<BindingNavigator>("bindingNaviDocs").Items["btnAddDocs"].PerformClick();
+                    var dg = k.Find<DataGridView>("dgDocs");
+                    Assert.Equal("Umowa", dg.Rows[0].Cells[0].Value);
+                    // double-click on the image count opens the preview
+                    k.GetType().GetMethod("dgDocs_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(k, new object[] { dg, new DataGridViewCellEventArgs(1, 0) });
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Equal(new System.Drawing.Size(20, 10), pokazany);
+                Assert.Empty(okna.Unanswered);
+            }
+        }
+
+        [Fact]
+        public void FormaPrawnaPobranaDodanaUsunietaIWybrana()
+        {
+            var serwer = SerwerSlownikow.Start();
+            try
+            {
+                using (var okna = new ModalWindows())
+                {
+                    string kod = null, nazwa = null;
+                    string nowy = "T" + DateTime.Now.ToString("HHmmssfff");
+                    okna.On<F_ListaPlikow>(l => l.Find<Button>("btnChoose").PerformClick())
+                        .On<F_FormaPrawna_Add>(a =>
+                        {
+                            a.Find<TextBox>("tbKod").Text = nowy;
+                            a.Find<TextBox>("tbNazwa").Text = "Forma testowa";
+                            a.Find<Button>("btnSave").PerformClick();
+                        })
+                        .OnMessage("Czy na pewno chcesz usunąć", "Yes")
+                        .On<F_FormaPrawna>(fp =>
+                        {
+                            var navi = fp.Find<BindingNavigator>("bindingNavi");
+                            var dg = fp.Find<DataGridView>("dgMain");
+                            ((ToolStripDropDownButton)navi.Items["btnWczytaj"]).DropDownItems["btnPobierzZInt"].PerformClick();
+                            Assert.Equal(6, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM tslFormyPrawne WHERE Kod IN ('SA','SPZOO','SJ','SK','SC','DG')")));
+                            int wierszy = dg.Rows.Count;
+                            navi.Items["btnAdd"].PerformClick();
+                            Assert.Equal(wierszy + 1, dg.Rows.Count);
+                            dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "SC").Cells[0];
+                            navi.Items["btnDelete"].PerformClick();
+                            Assert.Equal(wierszy, dg.Rows.Count);
+                            dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == nowy).Cells[0];
+                            navi.Items["btnChoose"].PerformClick();
+                        });
+                    ZKlientem(okna, k =>
+                    {
+                        k.Find<Button>("btnSearchFormaPrawna").PerformClick();
+                        kod = k.Find<TextBox>("tbFormaPrawna").Text;
+                        nazwa = k.Find<Label>("lblFormaPrawnaInfo").Text;
+                        k.Find<Button>("btnExit").PerformClick();
+                    });
+                    Assert.Equal(nowy, kod);
+                    Assert.Equal("Forma testowa", nazwa);
+                    Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM tslFormyPrawne WHERE Kod='SC'")));
+                    Assert.Empty(okna.Unanswered);
+                }
+            }
+            finally
+            {
+                serwer.Kill();
+            }
+        }
+
+        [Fact]
+        public void DaneZGUSBialejListyIVIESWypelniajaPola()
+        {
+            using (var okna = new ModalWindows())
+            {
+                string nazwa = null, nip = null, vat = null, vatUE = null;
+                bool podatnikUE = false;
+                okna.OnMessage("Taki NIP już istnieje", "No")
+                    .On(f => f.GetType().FullName == "GUSLib.F_DaneZGUS", f =>
+                    {
+                        f.Find<TextBox>("tbZapytanie").Text = "123456785";
+                        f.Find<Button>("btnSzukaj").PerformClick();
+                        f.Find<Button>("btnOK").PerformClick();
+                    })
+                    .On(f => f.GetType().Namespace == "GUSLib", f => f.Find<Button>("btnOK").PerformClick());
+                ZKlientem(okna, k =>
+                {
+                    GUSLibObok(k);
+                    k.Find<ComboBox>("cbIDKraju").SelectedValue = "PL";
+                    k.Find<Button>("btnPobierzZGUS").PerformClick();
+                    k.Find<TextBox>("tbNazwaFirmy").Text = string.Empty;
+                    k.Find<Button>("btnPobierzZKAS").PerformClick();
+                    nazwa = k.Find<TextBox>("tbNazwaFirmy").Text;
+                    nip = k.Find<TextBox>("tbNIP").Text;
+                    k.Find<Button>("btnCheckVATWL").PerformClick();
+                    vat = k.Find<Label>("lblStatusVAT").Text;
+                    k.Find<Button>("btnCheckVIES").PerformClick();
+                    vatUE = k.Find<Label>("lblStatusVATUE").Text;
+                    podatnikUE = k.Find<CheckBox>("chbPodatnikUE").Checked;
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Equal("Hurtownia Przykładowa Sp. z o.o.", nazwa);
+                Assert.Equal("1234563218", nip);
+                Assert.StartsWith("VAT aktywny na", vat);
+                Assert.StartsWith("VAT UE aktywny na", vatUE);
+                Assert.True(podatnikUE);
+                Assert.Empty(okna.Unanswered);
+            }
+        }
+    }
+
+    /// <summary>The dictionary server: stubs/Slowniki served on the port of the tests' SlownikiURL setting.</summary>
+    internal static class SerwerSlownikow
+    {
+        public static System.Diagnostics.Process Start()
+        {
+            string katalog = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Slowniki"));
+            var uri = new Uri(System.Configuration.ConfigurationManager.AppSettings["SlownikiURL"]);
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3",
+                string.Format("-m http.server {0} --bind 127.0.0.1 --directory \"{1}\"", uri.Port, katalog)) { UseShellExecute = false, RedirectStandardError = true });
+            for (int i = 0; i < 50; i++)
+            {
+                try
+                {
+                    using (var c = new System.Net.Sockets.TcpClient("127.0.0.1", uri.Port))
+                        return p;
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            return p;
         }
     }
 }

@@ -17,7 +17,16 @@ namespace RENRONEX.Tests
         private readonly Timer timer = new Timer { Interval = 100 };
         private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly List<KeyValuePair<Func<bool>, Action>> whens = new List<KeyValuePair<Func<bool>, Action>>();
         public readonly List<string> Unanswered = new List<string>();
+        public readonly List<Exception> Errors = new List<Exception>();
+
+        /// <summary>Fails the test with the first failure inside an answer.</summary>
+        public void Check()
+        {
+            if (Errors.Count > 0)
+                throw new Exception("In a modal window: " + Errors[0].Message, Errors[0]);
+        }
 
         public ModalWindows()
         {
@@ -29,6 +38,13 @@ namespace RENRONEX.Tests
         public ModalWindows On<T>(Action<T> answer) where T : Form
         {
             return On(f => f is T, f => answer((T)f));
+        }
+
+        /// <summary>Runs the action once, on the first tick where the condition holds (for a panel a form shows while it waits).</summary>
+        public ModalWindows When(Func<bool> condition, Action action)
+        {
+            whens.Add(new KeyValuePair<Func<bool>, Action>(condition, action));
+            return this;
         }
 
         public ModalWindows On(Func<Form, bool> match, Action<Form> answer)
@@ -62,6 +78,11 @@ namespace RENRONEX.Tests
 
         private void Tick(object sender, EventArgs e)
         {
+            foreach (var when in whens.Where(w => w.Key()).ToList())
+            {
+                whens.Remove(when);
+                when.Value();
+            }
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Visible || !f.Modal || seen.Contains(f))
@@ -70,8 +91,14 @@ namespace RENRONEX.Tests
                 var answer = answers.FirstOrDefault(a => a.Key(f));
                 if (answer.Value != null)
                 {
-                    // posted, so the answer may itself open a modal window while the timer goes on ticking
-                    f.BeginInvoke(answer.Value, f);
+                    // posted, so the answer may itself open a modal window while the timer goes on ticking;
+                    // an answer that fails closes its window, so the test goes on to report it
+                    Form form = f;
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        try { answer.Value(form); }
+                        catch (Exception ex) { Errors.Add(ex); form.Close(); }
+                    }));
                 }
                 else if (IsMessageBox(f))
                 {

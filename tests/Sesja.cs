@@ -22,7 +22,4 @@ namespace RENRONEX.Tests
             Assert.True(CommonInfo.OpenConnection());
         }
     }
-
-    [CollectionDefinition("Baza", DisableParallelization = true)]
-    public class BazaCollection { }
 }

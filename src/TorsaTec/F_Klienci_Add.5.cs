@@ -49,7 +49,7 @@ namespace TorsaTec
                 drv["NIP"] = searchForm.CurrentRow()["NIP"];
                 // The row was changed directly rather than through the controls, so the bound
                 // controls must re-read the current item to show the new values.
-                tblKlienciBS.ResetCurrentItem();
+                tblKlienciBS.ResetBindings(false);
 
                 tbIDPlatnika.Focus();
             }
@@ -283,7 +283,7 @@ namespace TorsaTec
                                 // searches on that column.
                                 drv["NIP_BEZ"] = fn.NIP;
 
-                                tblKlienciBS.ResetCurrentItem();
+                                tblKlienciBS.ResetBindings(false);
                             }
                         }
                     }
@@ -519,7 +519,7 @@ namespace TorsaTec
                 drv["DokToz_Nr"] = DBNull.Value;
                 drv["DokToz_DataWydania"] = DBNull.Value;
                 drv["DokToz_WydanyPrzez"] = DBNull.Value;
-                tblKlienciBS.ResetCurrentItem();
+                tblKlienciBS.ResetBindings(false);
             }
         }
 

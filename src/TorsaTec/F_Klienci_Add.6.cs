@@ -4,7 +4,7 @@
  * change and sets an errorProv message when the value breaks a rule, and a Validated handler that
  * clears that message once the value passes. Company data, EU and domestic VAT status and bank
  * account status come from forms created by reflection from the assembly at pathToGUSLib; the
- * results are written into drv and the bound controls are refreshed with ResetCurrentItem. For a
+ * results are written into drv and the bound controls are refreshed with ResetBindings. For a
  * saved customer (_ID > 0) statuses are stored at once, while for a new one the VAT result is kept
  * in the VATstan, VATtypStatusu, VATValidationDate and VATRefID fields. Tabs load their tables the
  * first time they are shown, and closing the form offers to save unsaved notes.
@@ -387,9 +387,9 @@ namespace TorsaTec
                         // the VAT and bank checks matches what was fetched.
                         drv["NIP"] = dane.NIP;
                         drv["NIP_BEZ"] = dane.NIP;
-                        // ResetCurrentItem makes the controls bound through tblKlienciBS show the
+                        // ResetBindings makes the controls bound through tblKlienciBS show the
                         // values just written into drv.
-                        this.tblKlienciBS.ResetCurrentItem();
+                        this.tblKlienciBS.ResetBindings(false);
                     }
                 }
             }
@@ -440,7 +440,7 @@ namespace TorsaTec
                         drv["REGON"] = dane.REGON;
                         drv["NIP"] = dane.NIP;
                         drv["NIP_BEZ"] = dane.NIP;
-                        this.tblKlienciBS.ResetCurrentItem();
+                        this.tblKlienciBS.ResetBindings(false);
                     }
                 }
             }
@@ -524,7 +524,7 @@ namespace TorsaTec
                             // VATInformation.Zarejestrowany.
                             drv["PodatnikUE"] = vatWL == (int)(VATInformation.Zarejestrowany);
                         }
-                        this.tblKlienciBS.ResetCurrentItem();
+                        this.tblKlienciBS.ResetBindings(false);
                    }
                 }
             }
@@ -601,7 +601,7 @@ namespace TorsaTec
                             UstawStatusVAT((byte)VATStatusEntry.VATWL, DateTime.Now.Date, Convert.ToByte(vatWL));
                         }
 
-                        this.tblKlienciBS.ResetCurrentItem();
+                        this.tblKlienciBS.ResetBindings(false);
                     }
                 }
             }
