@@ -66,6 +66,20 @@ namespace RENRONEX.Tests
                 k.Find<Button>(b).Enabled = true;
         }
 
+        /// <summary>A saved customer, as an earlier session left it; returns its ID.</summary>
+        private static int Klient(string nazwa)
+        {
+            string uid = Guid.NewGuid().ToString("B");
+            Skalar(@"INSERT INTO tblKlienci (IDOdbiorcy, Akronim, Nazwa_Firmy, Ulica, Kod_Pocztowy, Miasto, IDKraju, StatusKlienta, Rodzaj, UID, Uzytkownik, Aktualizacja)
+                     VALUES (0, @p0, @p0, 'ul. Stara 1', '60-101', 'Poznań', 'PL', 'A', 'F', @p1, 'admin', GETDATE())", nazwa, uid);
+            return Convert.ToInt32(Skalar("SELECT IDOdbiorcy FROM tblKlienci WHERE UID=@p0", uid));
+        }
+
+        private static void Klawisz(F_Klienci_Add k, Keys klawisz)
+        {
+            k.GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(k, new object[] { new KeyEventArgs(klawisz) });
+        }
+
         /// <summary>Opens the customer form from F_ZmienKlienta's "+" and runs the job in it.</summary>
         private static void ZKlientem(ModalWindows okna, Action<F_Klienci_Add> praca)
         {
@@ -288,6 +302,82 @@ namespace RENRONEX.Tests
                 Assert.True(podatnikUE);
                 Assert.Empty(okna.Unanswered);
             }
+        }
+        [Fact]
+        public void KlawiszDeleteNaHistoriiUsuwaOstatniaZmianeIPrzywracaNazwe()
+        {
+            int id = Klient("Nazwa Nowa");
+            Skalar("INSERT INTO tblKlienciZmiany (IDOdbiorcy, DataDo, Nazwa_Firmy, Ulica, Miasto, Kod_Pocztowy, NIP, NIP_BEZ, Aktualizacja, Uzytkownik) VALUES (@p0, @p1, 'Nazwa Dawna', 'ul. Stara 1', 'Poznań', '60-101', '', '', GETDATE(), 'admin')",
+                   id, DateTime.Today.AddDays(-1));
+            using (var okna = new ModalWindows())
+            using (var k = new F_Klienci_Add(id))
+            {
+                okna.OnMessage("Czy na pewno chcesz usunąć", "Yes")
+                    .On<F_Klienci_Add>(f =>
+                    {
+                        f.Find<TabControl>("tabCtrl").SelectedTab = f.Find<TabPage>("tabPg_Historia");
+                        Assert.Equal(1, f.Find<DataGridView>("dgKlienciZmiany").Rows.Count);
+                        Klawisz(f, Keys.Delete);
+                        f.Close();
+                    });
+                k.ShowDialog();
+                okna.Check();
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM tblKlienciZmiany WHERE IDOdbiorcy=@p0", id)));
+            Assert.Equal("Nazwa Dawna", Skalar("SELECT Nazwa_Firmy FROM tblKlienci WHERE IDOdbiorcy=@p0", id));
+        }
+
+        [Fact]
+        public void KlawiszEdycjiNaStatusieOtwieraWybranyStatus()
+        {
+            string symbol = null;
+            using (var okna = new ModalWindows())
+            {
+                okna.On<F_StatusKlienta_Add>(st =>
+                    {
+                        symbol = st.Find<TextBox>("tbSymbol").Text;
+                        st.Find<TextBox>("tbOpis").Text = "Aktywny klient";
+                        st.Find<Button>("btnSave").PerformClick();
+                    });
+                ZKlientem(okna, k =>
+                {
+                    var status = k.Find<ComboBox>("cbStatusKlienta");
+                    status.SelectedValue = "A";
+                    status.Focus();
+                    Klawisz(k, Keys.F4);
+                    Assert.Equal("Aktywny klient", status.Text);
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Equal("A", symbol);
+        }
+
+        [Fact]
+        public void NotatkaZapisanaIUsunieta()
+        {
+            int id = Klient("Klient Z Notatka");
+            object zapisana = null;
+            using (var okna = new ModalWindows())
+            using (var k = new F_Klienci_Add(id))
+            {
+                okna.On<F_Klienci_Add>(f =>
+                {
+                    f.Find<TabControl>("tabCtrl").SelectedTab = f.Find<TabPage>("tabPg_Notes");
+                    f.Find<TextBox>("tbNotatki").Text = "Dzwonić po 10:00";
+                    var navi = f.Find<BindingNavigator>("bindingNavigator1");
+                    navi.Items["btnNotatki_Zapisz"].PerformClick();
+                    zapisana = Skalar("SELECT Uwagi FROM fktKlienci_uwagi WHERE IDOdbiorcy=@p0", id);
+                    navi.Items["btnNotatki_Usun"].PerformClick();
+                    f.Close();
+                });
+                k.ShowDialog();
+                okna.Check();
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Equal("Dzwonić po 10:00", zapisana);
+            Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM fktKlienci_uwagi WHERE IDOdbiorcy=@p0", id)));
         }
     }
 
