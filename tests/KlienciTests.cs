@@ -14,11 +14,12 @@ namespace RENRONEX.Tests
     /// The customer jobs as the sales window opens them: "Zmień klienta" (F_ZmienKlienta) → "+"
     /// → the customer form (F_Klienci_Add) and the dialogs it opens.
     /// </summary>
+    [Collection(TestSession.Collection)]
     public class KlienciTests
     {
         public KlienciTests()
         {
-            Sesja.Otworz();
+            TestSession.Start();
         }
 
         private static object Pole(Form f, string nazwa)
@@ -73,6 +74,15 @@ namespace RENRONEX.Tests
             Skalar(@"INSERT INTO tblKlienci (IDOdbiorcy, Akronim, Nazwa_Firmy, Ulica, Kod_Pocztowy, Miasto, IDKraju, StatusKlienta, Rodzaj, UID, Uzytkownik, Aktualizacja)
                      VALUES (0, @p0, @p0, 'ul. Stara 1', '60-101', 'Poznań', 'PL', 'A', 'F', @p1, 'admin', GETDATE())", nazwa, uid);
             return Convert.ToInt32(Skalar("SELECT IDOdbiorcy FROM tblKlienci WHERE UID=@p0", uid));
+        }
+
+        /// <summary>The key the accelerator table gives an action.</summary>
+        private static Keys Skrot(Accelerators akcja)
+        {
+            foreach (System.Collections.DictionaryEntry e in Parametry.accelHash)
+                if ((Accelerators)e.Value == akcja)
+                    return (Keys)Enum.Parse(typeof(Keys), e.Key.ToString());
+            throw new InvalidOperationException("no key for " + akcja);
         }
 
         private static void Klawisz(F_Klienci_Add k, Keys klawisz)
@@ -304,7 +314,7 @@ namespace RENRONEX.Tests
             }
         }
         [Fact]
-        public void KlawiszDeleteNaHistoriiUsuwaOstatniaZmianeIPrzywracaNazwe()
+        public void KlawiszUsunNaHistoriiUsuwaOstatniaZmianeIPrzywracaNazwe()
         {
             int id = Klient("Nazwa Nowa");
             Skalar("INSERT INTO tblKlienciZmiany (IDOdbiorcy, DataDo, Nazwa_Firmy, Ulica, Miasto, Kod_Pocztowy, NIP, NIP_BEZ, Aktualizacja, Uzytkownik) VALUES (@p0, @p1, 'Nazwa Dawna', 'ul. Stara 1', 'Poznań', '60-101', '', '', GETDATE(), 'admin')",
@@ -317,7 +327,7 @@ namespace RENRONEX.Tests
                     {
                         f.Find<TabControl>("tabCtrl").SelectedTab = f.Find<TabPage>("tabPg_Historia");
                         Assert.Equal(1, f.Find<DataGridView>("dgKlienciZmiany").Rows.Count);
-                        Klawisz(f, Keys.Delete);
+                        Klawisz(f, Skrot(Accelerators.Delete));
                         f.Close();
                     });
                 k.ShowDialog();
@@ -345,7 +355,7 @@ namespace RENRONEX.Tests
                     var status = k.Find<ComboBox>("cbStatusKlienta");
                     status.SelectedValue = "A";
                     status.Focus();
-                    Klawisz(k, Keys.F4);
+                    Klawisz(k, Skrot(Accelerators.Edit));
                     Assert.Equal("Aktywny klient", status.Text);
                     k.Find<Button>("btnExit").PerformClick();
                 });

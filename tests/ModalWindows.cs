@@ -30,6 +30,8 @@ namespace RENRONEX.Tests
 
         public ModalWindows()
         {
+            // this one answers or closes every message box itself
+            TestSession.LeaveOpen = f => true;
             timer.Tick += Tick;
             timer.Start();
         }
@@ -110,6 +112,7 @@ namespace RENRONEX.Tests
 
         public void Dispose()
         {
+            TestSession.LeaveOpen = null;
             timer.Stop();
             timer.Dispose();
         }

@@ -27,6 +27,9 @@ namespace RENRONEX.Tests
 
         private static Thread closer;
 
+        /// <summary>Message boxes a test answers itself (see DialogAnswers): the session leaves them open.</summary>
+        public static volatile Func<Form, bool> LeaveOpen;
+
         /// <summary>The program's connection string; STANDIN_PORT and RENRONEX_DB (as services.sh reads them) may move it.</summary>
         public static string ConnectionString
         {
@@ -83,6 +86,9 @@ namespace RENRONEX.Tests
                 foreach (Form f in forms)
                 {
                     if (f == null || f.GetType().Name != "MessageBoxForm" || !f.IsHandleCreated)
+                        continue;
+                    Func<Form, bool> leaveOpen = LeaveOpen;
+                    if (leaveOpen != null && leaveOpen(f))
                         continue;
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     lock (ClosedMessages)
