@@ -115,6 +115,7 @@ namespace RENRONEX.Tests
                 });
                 zmien.Show();
                 zmien.Find<Button>("btnKlientAdd").PerformClick();
+                okna.Check();
 
                 int id = int.Parse(zmien.Find<TextBox>("tbIDPlatnika").Text);
                 Assert.True(id > 0);

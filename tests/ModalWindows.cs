@@ -17,6 +17,8 @@ namespace RENRONEX.Tests
         private readonly Timer timer = new Timer { Interval = 100 };
         private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly Dictionary<Form, DateTime> opened = new Dictionary<Form, DateTime>();
+        private static readonly TimeSpan Deadline = TimeSpan.FromSeconds(30);
         private readonly List<KeyValuePair<Func<bool>, Action>> whens = new List<KeyValuePair<Func<bool>, Action>>();
         public readonly List<string> Unanswered = new List<string>();
         public readonly List<Exception> Errors = new List<Exception>();
@@ -87,6 +89,16 @@ namespace RENRONEX.Tests
             }
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
+                if (f.Modal && !opened.ContainsKey(f))
+                    opened[f] = DateTime.Now;
+                if (f.Modal && DateTime.Now - opened[f] > Deadline)
+                {
+                    // a window nobody closes (even one that never became visible) would hang the run
+                    opened[f] = DateTime.MaxValue - Deadline - Deadline;
+                    Errors.Add(new TimeoutException(f.Name + " was still open after " + Deadline.TotalSeconds + " s"));
+                    Shut(f);
+                    continue;
+                }
                 if (!f.Visible || !f.Modal || seen.Contains(f))
                     continue;
                 seen.Add(f);
@@ -98,8 +110,13 @@ namespace RENRONEX.Tests
                     Form form = f;
                     f.BeginInvoke((Action)(() =>
                     {
-                        try { answer.Value(form); }
-                        catch (Exception ex) { Errors.Add(ex); form.Close(); }
+                        try
+                        {
+                            answer.Value(form);
+                            if (form.DialogResult == DialogResult.None)
+                                throw new InvalidOperationException(form.Name + " stayed open after its answer");
+                        }
+                        catch (Exception ex) { Errors.Add(ex); Shut(form); }
                     }));
                 }
                 else if (IsMessageBox(f))
@@ -108,6 +125,16 @@ namespace RENRONEX.Tests
                     f.BeginInvoke((Action)(() => f.Controls.OfType<Button>().First().PerformClick()));
                 }
             }
+        }
+
+        /// <summary>Closes a window even when a field that fails validation would keep it open.</summary>
+        private static void Shut(Form f)
+        {
+            f.AutoValidate = AutoValidate.Disable;
+            f.Close();
+            // Mono can keep a modal window whose Close was refused; a result ends its loop
+            if (f.DialogResult == DialogResult.None)
+                f.DialogResult = DialogResult.Abort;
         }
 
         public void Dispose()
