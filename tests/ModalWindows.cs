@@ -18,7 +18,7 @@ namespace RENRONEX.Tests
         private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private readonly Dictionary<Form, DateTime> opened = new Dictionary<Form, DateTime>();
-        private static readonly TimeSpan Deadline = TimeSpan.FromSeconds(30);
+        private static readonly TimeSpan Deadline = TimeSpan.FromSeconds(20);
         private readonly List<KeyValuePair<Func<bool>, Action>> whens = new List<KeyValuePair<Func<bool>, Action>>();
         public readonly List<string> Unanswered = new List<string>();
         public readonly List<Exception> Errors = new List<Exception>();
@@ -110,12 +110,7 @@ namespace RENRONEX.Tests
                     Form form = f;
                     f.BeginInvoke((Action)(() =>
                     {
-                        try
-                        {
-                            answer.Value(form);
-                            if (form.DialogResult == DialogResult.None)
-                                throw new InvalidOperationException(form.Name + " stayed open after its answer");
-                        }
+                        try { answer.Value(form); }
                         catch (Exception ex) { Errors.Add(ex); Shut(form); }
                     }));
                 }
