@@ -392,13 +392,13 @@ namespace RENRONEX.Tests
         }
     }
 
-    /// <summary>The dictionary server: stubs/Slowniki served on the port of the tests' SlownikiURL setting.</summary>
+    /// <summary>The dictionary server: stubs/Slowniki served on the port of the SlownikiURL setting (default 8088).</summary>
     internal static class SerwerSlownikow
     {
         public static System.Diagnostics.Process Start()
         {
             string katalog = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Slowniki"));
-            var uri = new Uri(System.Configuration.ConfigurationManager.AppSettings["SlownikiURL"]);
+            var uri = new Uri(System.Configuration.ConfigurationManager.AppSettings["SlownikiURL"] ?? "http://127.0.0.1:8088/");
             var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3",
                 string.Format("-m http.server {0} --bind 127.0.0.1 --directory \"{1}\"", uri.Port, katalog)) { UseShellExecute = false, RedirectStandardError = true });
             for (int i = 0; i < 50; i++)
