@@ -90,6 +90,14 @@ namespace RENRONEX.Tests
             k.GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(k, new object[] { new KeyEventArgs(klawisz) });
         }
 
+        /// <summary>Answers Mono's open/save file window: types the path and confirms.</summary>
+        private static void Plik(Form okno, string sciezka)
+        {
+            var nazwa = okno.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList && c.GetType() == typeof(ComboBox));
+            nazwa.Text = sciezka;
+            okno.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        }
+
         /// <summary>Opens the customer form from F_ZmienKlienta's "+" and runs the job in it.</summary>
         private static void ZKlientem(ModalWindows okna, Action<F_Klienci_Add> praca)
         {
@@ -389,6 +397,45 @@ namespace RENRONEX.Tests
             }
             Assert.Equal("Dzwonić po 10:00", zapisana);
             Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM fktKlienci_uwagi WHERE IDOdbiorcy=@p0", id)));
+        }
+        [Fact]
+        public void FormyPrawneEksportowaneDoCSVIXMLIWczytaneZXML()
+        {
+            string katalog = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "formy_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(katalog);
+            string xml = System.IO.Path.Combine(katalog, "FormyPrawne.xml"), csv = System.IO.Path.Combine(katalog, "FormyPrawne.csv");
+            string usuniety = null;
+            using (var okna = new ModalWindows())
+            {
+                int przed = Convert.ToInt32(Skalar("SELECT COUNT(*) FROM tslFormyPrawne"));
+                // the file windows in the order the form opens them: XML export, CSV export, XML import
+                var pliki = new System.Collections.Generic.Queue<string>(new[] { xml, csv, xml });
+                okna.On(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", f => Plik(f, pliki.Dequeue()))
+                    .OnMessage("Plik został zapisany", "OK")
+                    .OnMessage("Zapisano plik", "OK")
+                    .OnMessage("Czy na pewno chcesz usunąć", "Yes");
+                okna.On<F_FormaPrawna>(fp =>
+                {
+                    var navi = fp.Find<BindingNavigator>("bindingNavi");
+                    navi.Items["btnXML"].PerformClick();
+                    navi.Items["btnExportToCSV"].PerformClick();
+                    var dg = fp.Find<DataGridView>("dgMain");
+                    usuniety = (string)dg.CurrentRow.Cells[0].Value;
+                    navi.Items["btnDelete"].PerformClick();
+                    ((ToolStripDropDownButton)navi.Items["btnWczytaj"]).DropDownItems["btnWczytXML"].PerformClick();
+                    navi.Items["btnExit"].PerformClick();
+                });
+                ZKlientem(okna, k =>
+                {
+                    k.Find<Button>("btnSearchFormaPrawna").PerformClick();
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Equal(przed, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM tslFormyPrawne")));
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Contains("KodSystemowy=\"P88XML_FormyPrawne\"", System.IO.File.ReadAllText(xml));
+            Assert.Contains(usuniety, System.IO.File.ReadAllText(csv));
+            System.IO.Directory.Delete(katalog, true);
         }
     }
 
