@@ -437,6 +437,34 @@ namespace RENRONEX.Tests
             Assert.Contains(usuniety, System.IO.File.ReadAllText(csv));
             System.IO.Directory.Delete(katalog, true);
         }
+        [Fact]
+        public void PlatnikWybranyZWyszukiwaniaWypelniaDane()
+        {
+            string nazwa = "Płatnik " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int idPlatnika = Klient(nazwa);
+            string id = null, akronim = null, firma = null;
+            using (var okna = new ModalWindows())
+            {
+                okna.On<lanroVio.F_SearchForm>(sf =>
+                {
+                    sf.Find<TextBox>("tbSzukaj").Text = nazwa;
+                    sf.Find<Button>("btnSzukaj").PerformClick();
+                    sf.Find<Button>("btnWybierz").PerformClick();
+                });
+                ZKlientem(okna, k =>
+                {
+                    k.Find<Button>("btnZnajdzPlatnika").PerformClick();
+                    id = k.Find<TextBox>("tbIDPlatnika").Text;
+                    akronim = k.Find<TextBox>("tbAkronim").Text;
+                    firma = k.Find<TextBox>("tbNazwaFirmy").Text;
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Equal(idPlatnika.ToString(), id);
+            Assert.Equal(nazwa, akronim);
+            Assert.Equal(nazwa, firma);
+        }
     }
 
     /// <summary>The dictionary server: stubs/Slowniki served on the port of the SlownikiURL setting (default 8088).</summary>
