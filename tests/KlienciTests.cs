@@ -465,6 +465,28 @@ namespace RENRONEX.Tests
             Assert.Equal(nazwa, akronim);
             Assert.Equal(nazwa, firma);
         }
+        [Fact]
+        public void NowyTypKlientaDodanyPrzyciskiemPlusIWybrany()
+        {
+            string typ = "T" + DateTime.Now.ToString("mmssfff"), wybrany = null;
+            using (var okna = new ModalWindows())
+            {
+                okna.On<F_TypyKlientow_Add>(t =>
+                {
+                    t.Find<TextBox>("tbTypKlienta").Text = typ;
+                    t.Find<TextBox>("tbNazwa").Text = "Typ " + typ;
+                    t.Find<Button>("btnSave").PerformClick();
+                });
+                ZKlientem(okna, k =>
+                {
+                    k.Find<Button>("btnTypKlienta").PerformClick();
+                    wybrany = k.Find<ComboBox>("cbTypKlienta").SelectedValue as string;
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Equal(typ, wybrany);
+        }
     }
 
     /// <summary>The dictionary server: stubs/Slowniki served on the port of the SlownikiURL setting (default 8088).</summary>
