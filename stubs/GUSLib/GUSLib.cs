@@ -29,7 +29,7 @@ namespace GUSLib
 
         public static XElement PoNIP(string nip)
         {
-            string n = Cyfry(nip);
+            string n = BezKraju(nip);
             return n.Length == 0 ? null : Znajdz(f => (string)f.Attribute("NIP") == n);
         }
 
@@ -39,17 +39,17 @@ namespace GUSLib
             return n.Length == 0 ? null : Znajdz(f => (string)f.Attribute("REGON") == n);
         }
 
-        /// <summary>The account number without spaces and without its country letters.</summary>
-        public static string Konto(string konto)
+        /// <summary>A NIP or account number without spaces and without its country letters (PL...).</summary>
+        public static string BezKraju(string numer)
         {
-            string n = Cyfry(konto);
+            string n = Cyfry(numer);
             return (n.Length > 2 && char.IsLetter(n[0]) && char.IsLetter(n[1])) ? n.Substring(2) : n;
         }
 
         public static XElement PoKoncie(string konto)
         {
-            string n = Konto(konto);
-            return n.Length == 0 ? null : Znajdz(f => f.Elements("Konto").Any(k => Konto(k.Value) == n));
+            string n = BezKraju(konto);
+            return n.Length == 0 ? null : Znajdz(f => f.Elements("Konto").Any(k => BezKraju(k.Value) == n));
         }
 
         /// <summary>DaneFirmy XML as the customer form deserializes it.</summary>
@@ -244,7 +244,7 @@ namespace GUSLib
         {
             if (Rejestr.Cyfry(zapytanie).Length == 0) return null;
             XElement f = Rejestr.PoKoncie(_konto);
-            int status = (f != null && (string)f.Attribute("NIP") == Rejestr.Cyfry(zapytanie)) ? 1 : 0;
+            int status = (f != null && (string)f.Attribute("NIP") == Rejestr.BezKraju(zapytanie)) ? 1 : 0;
             AccountStatus = Rejestr.Odpowiedz(status, zapytanie);
             return (status == 1 ? "Rachunek jest w wykazie dla tego NIP" : "Rachunku nie ma w wykazie dla tego NIP") + "\r\n" + AccountStatus;
         }
