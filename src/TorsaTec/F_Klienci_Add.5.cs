@@ -49,7 +49,7 @@ namespace TorsaTec
                 drv["NIP"] = searchForm.CurrentRow()["NIP"];
                 // The row was changed directly rather than through the controls, so the bound
                 // controls must re-read the current item to show the new values.
-                tblKlienciBS.ResetCurrentItem();
+                tblKlienciBS.ResetBindings(false);
 
                 tbIDPlatnika.Focus();
             }
@@ -283,7 +283,7 @@ namespace TorsaTec
                                 // searches on that column.
                                 drv["NIP_BEZ"] = fn.NIP;
 
-                                tblKlienciBS.ResetCurrentItem();
+                                tblKlienciBS.ResetBindings(false);
                             }
                         }
                     }
@@ -380,11 +380,11 @@ namespace TorsaTec
                         // below, so one Edit key press can trigger more than one of them.
                         if (cbTypKlienta.Focused && cbTypKlienta.SelectedItem != null)
                         {
-                            OtworzOknoTypyKlienta(((String)cbTypKlienta.SelectedItem));
+                            OtworzOknoTypyKlienta(((String)cbTypKlienta.SelectedValue));
                         }
                         if (cbStatusKlienta.Focused && cbStatusKlienta.SelectedItem != null)
                         {
-                            OtworzOknoStatusy(((String)cbStatusKlienta.SelectedItem));
+                            OtworzOknoStatusy(((String)cbStatusKlienta.SelectedValue));
                         }
                         if (this.tabCtrl.SelectedTab == this.tabPlatnosc && (this.dgBanki.Focused || bindingNaviBanki.Focused || gbBankiKlienta.Focused))
                         {
@@ -418,7 +418,7 @@ namespace TorsaTec
                         {
                             DeleteIt_LK();
                         }
-                        else if (this.tabCtrl.SelectedTab == this.tabPg_ZmianaDanych)
+                        else if (this.tabCtrl.SelectedTab == this.tabPg_Historia)
                         {
                             DeleteIt_Historia();
                         }
@@ -519,7 +519,7 @@ namespace TorsaTec
                 drv["DokToz_Nr"] = DBNull.Value;
                 drv["DokToz_DataWydania"] = DBNull.Value;
                 drv["DokToz_WydanyPrzez"] = DBNull.Value;
-                tblKlienciBS.ResetCurrentItem();
+                tblKlienciBS.ResetBindings(false);
             }
         }
 
