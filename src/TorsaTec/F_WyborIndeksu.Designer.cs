@@ -632,6 +632,7 @@ namespace TorsaTec
             this.Text = "Wybierz indeks";
             this.TopMost = true;
             this.Activated += new System.EventHandler(this.F_WyborIndeksu_Activated);
+            this.VisibleChanged += new System.EventHandler(this.F_WyborIndeksu_VisibleChanged);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.F_WyborIndeksu_FormClosing);
             this.Load += new System.EventHandler(this.F_WyborIndeksu_Load);
             this.Shown += new System.EventHandler(this.F_WyborIndeksu_Shown);

@@ -568,7 +568,6 @@ namespace TorsaTec
             // The batch panel needs both purchase prices enabled and the full mode; the sale-only
             // query has no batch data.
             panBottom.Visible = _showPurchisePrice && !_tylkoSprzedaz;
-            indeksInfo.dataOK = false;
             if (Owner != null)
             {
                 // Places the form 30 px inside the owner on every side, e.g. an 800x600 owner
@@ -584,6 +583,14 @@ namespace TorsaTec
                     dgMain.Focus();
                 }
             }
+        }
+
+        private void F_WyborIndeksu_VisibleChanged(object sender, EventArgs e)
+        {
+            // Shown fires only on the first showing, and the sales window shows the same hidden
+            // picker again: every showing starts without a pick.
+            if (Visible)
+                indeksInfo.dataOK = false;
         }
 
         private void chbSzukajOdPocz_CheckedChanged(object sender, EventArgs e)
