@@ -115,7 +115,7 @@ namespace RENRONEX.Tests
 
                 FileDialog(answers, "Save", csv);
                 Item(picker, "btnExportToCSV").PerformClick();
-                Assert.Empty(answers.Unanswered.Where(m => !m.Contains("Zapisano plik")));
+                Assert.All(answers.Unanswered, m => Assert.Contains("Zapisano plik", m));
             }
 
             string[] lines = File.ReadAllLines(csv, Encoding.UTF8);
@@ -142,6 +142,43 @@ namespace RENRONEX.Tests
                     .Invoke(picker, new object[] { new KeyEventArgs(Keys.Escape) });
                 Assert.False(picker.Visible);
                 Assert.False(picker.GetIndeksInfo.dataOK);
+            }
+        }
+
+        [Fact]
+        public void PickerLoadingWithTheTimerLeavesTheWindowsConnectionFree()
+        {
+            NewItem("Cukier " + Guid.NewGuid().ToString("N").Substring(0, 8), null, 3.20m);
+            var errors = new List<string>();
+            int queries = 0;
+            // The sales window's own queries on CommonInfo.Conn, run while the picker's wait loop pumps messages.
+            var window = new Timer { Interval = 1 };
+            window.Tick += (s, e) =>
+            {
+                try
+                {
+                    CommonInfo.ReturnSingleValueFromSQL("SELECT COUNT(*) FROM tblKartOp");
+                    queries++;
+                }
+                catch (Exception ex)
+                {
+                    errors.Add(ex.Message);
+                }
+            };
+            using (var answers = new DialogAnswers())
+            using (var picker = new F_WyborIndeksu(true, false))
+            {
+                window.Start();
+                for (int i = 0; i < 20; i++)
+                    picker.WypelnijDaneStanow();
+                window.Stop();
+                var grid = picker.Controls.Find("dgMain", true).OfType<DataGridView>().Single();
+                // The worker marks the data filled before RunWorkerCompleted binds it.
+                for (DateTime end = DateTime.Now.AddSeconds(5); grid.DataSource == null && DateTime.Now < end; )
+                    Application.DoEvents();
+                Assert.Empty(errors);
+                Assert.Empty(answers.Unanswered);
+                Assert.True(((BindingSource)grid.DataSource).Count > 0);
             }
         }
     }

@@ -317,7 +317,9 @@ namespace TorsaTec
                 q = string.Format(q, CommonInfo.CurrentIDContext, WKCond, szukCond, DateTime.Now.Date.ToString("yyyyMMdd"), IndNazwCond);
             }
 
-            SqlCommand cmd = new SqlCommand(q, CommonInfo.Conn) { CommandTimeout = CommonInfo.SQLCommandTimeout };
+            // A connection of its own (Fill opens and closes it): with the timer this runs on the
+            // BackgroundWorker while the window goes on using CommonInfo.Conn.
+            SqlCommand cmd = new SqlCommand(q, new SqlConnection(CommonInfo.ConnectionString)) { CommandTimeout = CommonInfo.SQLCommandTimeout };
             if (_filtrWysz != string.Empty)
             {
                 // Server-side counterpart of the local filter, using % instead of *. For "abc"
@@ -370,9 +372,10 @@ namespace TorsaTec
                 indeks = drv["Indeks"] as string ?? string.Empty;
             }
 
+            // Its own connection too: LoadData calls this on the BackgroundWorker.
             SqlCommand cmd = new SqlCommand(string.Format(@"SELECT DS.ID, DM.NrDokum, DM.KodDok, DS.Stan, DS.CenaEwid, DM.DataWystawienia AS DataDostawy, DS.NrPartii FROM tblDokMagSzcz DS
                                                             INNER JOIN tblDokMag DM ON DM.ID = DS.ID_DokMag
-                                                            WHERE DM.Nr_Mag={0} AND DS.ID_DOstawy IS NULL AND DS.WK={1} AND DS.Indeks=@indeks AND DS.Stan > 0", CommonInfo.CurrentIDContext, wk), CommonInfo.Conn)
+                                                            WHERE DM.Nr_Mag={0} AND DS.ID_DOstawy IS NULL AND DS.WK={1} AND DS.Indeks=@indeks AND DS.Stan > 0", CommonInfo.CurrentIDContext, wk), new SqlConnection(CommonInfo.ConnectionString))
                 { CommandTimeout = CommonInfo.SQLCommandTimeout };
             cmd.Parameters.AddWithValue("@indeks", indeks);
             da = new SqlDataAdapter(cmd);
