@@ -266,9 +266,10 @@ namespace TorsaTec
                                     name = (dtDaneKolektora.Rows[itRow][1] as String ?? String.Empty).Replace(",", String.Empty);
                                     name = name.Substring(0, (Int32)nudDlNazwy.Value < name.Length ? (Int32)nudDlNazwy.Value : name.Length).PadRight((Int32)nudDlNazwy.Value, ' ');
 
-                                    // Empty cells are written as zero instead of failing the cast.
+                                    // Empty cells are written as zero instead of failing the cast. The
+                                    // quantity is converted: the sales-only query gives it as an int.
                                     price = dtDaneKolektora.Rows[itRow][2] == DBNull.Value ? 0 : (Decimal)dtDaneKolektora.Rows[itRow][2];
-                                    ilosc = dtDaneKolektora.Rows[itRow][3] == DBNull.Value ? 0 : (Decimal)dtDaneKolektora.Rows[itRow][3];
+                                    ilosc = dtDaneKolektora.Rows[itRow][3] == DBNull.Value ? 0 : Convert.ToDecimal(dtDaneKolektora.Rows[itRow][3]);
 
                                     // In grosze mode 12.5 is written as "1250 ", and otherwise as
                                     // "12.50". The price is padded to at least five characters.

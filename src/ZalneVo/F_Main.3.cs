@@ -669,8 +669,8 @@ namespace ZalneVo
                 if (!Path.GetDirectoryName(ofd.FileName).Equals(fldrPath, StringComparison.CurrentCultureIgnoreCase))
                     formSettings.SetGlobalAppSettingValue("XMLImpFldr", Path.GetDirectoryName(ofd.FileName));
 
-                // Only the folder is passed on, not the selected file name.
-                P88Obrot_HelpersClass.ImportCennikaXML(Path.GetDirectoryName(ofd.FileName), DetalParams.walutaDomyslna);
+                // The chosen file is imported.
+                P88Obrot_HelpersClass.ImportCennikaXML(ofd.FileName, DetalParams.walutaDomyslna);
             }
         }
 
