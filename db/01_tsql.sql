@@ -28,6 +28,11 @@ create operator <> (leftarg = integer, rightarg = boolean, function = tsql_int_n
 -- 0/1 written into bit columns (insert ... values (1), update ... set x = 0)
 update pg_cast set castcontext = 'a'
  where castsource = 'integer'::regtype and casttarget = 'boolean'::regtype;
+-- a tinyint parameter (a byte sent with AddWithValue, e.g. F_ImportIndeksow's product-group flags)
+-- written into a bit column: the stand-in types it smallint, which postgresql has no cast for
+create function tsql_int2_bool(smallint) returns boolean
+    language sql immutable strict parallel safe as 'select $1 <> 0';
+create cast (smallint as boolean) with function tsql_int2_bool(smallint) as assignment;
 -- the numbers that a formatted statement writes into integer-typed columns may be decimals
 -- in t-sql (e.g. an int parameter carrying 2.000): numeric -> integer is already an assignment cast.
 
