@@ -82,5 +82,53 @@ namespace RENRONEX.Tests
             Assert.Equal("Nowa nazwa " + tag + "|8", TowaryTests.Exec(
                 "SELECT Nazwa + '|' + VAT FROM tblKartOp WHERE WK = 1 AND Indeks = @i", new SqlParameter("@i", stary)));
         }
+
+        [Fact]
+        public void ExportsThePeriodsSalesInvoicesToXml()
+        {
+            string tag = Tag();
+            int klient = Convert.ToInt32(TowaryTests.Exec(@"INSERT INTO tblKlienci (IDOdbiorcy, Nazwa_Firmy, Akronim, Ulica, Miasto, Kod_Pocztowy, NIP, UID)
+                OUTPUT INSERTED.IDOdbiorcy VALUES (0, @naz, @akr, 'Polna 1', 'Radom', '26-600', '7960000000', @uid)",
+                new SqlParameter("@naz", "Hurtownia " + tag), new SqlParameter("@akr", tag), new SqlParameter("@uid", "{" + Guid.NewGuid() + "}")));
+            string kawa = TowaryTests.NewItem("Kawa " + tag, null, 20m);
+            string chleb = TowaryTests.NewItem("Chleb " + tag, null, 4m);
+            TowaryTests.Exec("UPDATE tblKartOp SET GTU = 'GTU_06' WHERE Indeks = @i", new SqlParameter("@i", kawa));
+            string nr = "FV/" + tag;
+            int id = Convert.ToInt32(TowaryTests.Exec(
+                @"INSERT INTO tblDokSprz (RokObr, Nr_Mag, Typ, NrDokum, DataWystawienia, DataDostawy, IDPlatnika, IDOdbiorcy, TerminZaplaty, SposobZaplaty, Uzytkownik)
+                  OUTPUT INSERTED.ID VALUES (@rok, @mag, 'FVP', @nr, @data, @data, @kl, @kl, @data, 'przelew', @uz)",
+                new SqlParameter("@rok", CommonInfo.CurrentStringContext), new SqlParameter("@mag", CommonInfo.CurrentIDContext),
+                new SqlParameter("@nr", nr), new SqlParameter("@data", DateTime.Today), new SqlParameter("@kl", klient), new SqlParameter("@uz", CommonInfo.LoginName)));
+            short lp = 1;
+            foreach (var poz in new[] { new { Indeks = kawa, Ilosc = 2m, Cena = 20m, VAT = "23" }, new { Indeks = chleb, Ilosc = 3m, Cena = 4m, VAT = "8" } })
+                TowaryTests.Exec("INSERT INTO tblDokSprzSzcz (ID_DokSprz, LP, WK, Indeks, Ilosc, Cena, Upust, VAT) VALUES (@id, @lp, 1, @ind, @il, @cena, 0, @vat)",
+                    new SqlParameter("@id", id), new SqlParameter("@lp", lp++), new SqlParameter("@ind", poz.Indeks),
+                    new SqlParameter("@il", poz.Ilosc), new SqlParameter("@cena", poz.Cena), new SqlParameter("@vat", poz.VAT));
+            string xml = Path.Combine(Path.GetTempPath(), "Faktury-" + tag + ".xml");
+
+            var proposed = new List<string>();
+            using (var answers = new DialogAnswers())
+            using (var form = new F_TransmisjaSprzedazy())
+            {
+                TowaryTests.FileDialog(answers, "Save", xml, proposed);
+                // The payer typed into "Wybrany płatnik"; the period is the form's own (this month up to today).
+                form.Load += (s, e) => form.Controls.Find("tbPlatnik", true).Single().Text = klient.ToString();
+                SaveIn(form, answers);
+                Assert.Empty(answers.Unanswered);
+            }
+            Assert.Equal(string.Format("Faktury_{0:yyyyMMdd}_{1:yyyyMMdd}", new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), DateTime.Today), proposed.Single());
+
+            P88XMLFaktury plik;
+            using (var sr = new StreamReader(xml))
+                plik = (P88XMLFaktury)new XmlSerializer(typeof(P88XMLFaktury)).Deserialize(sr);
+            File.Delete(xml);
+            P88XMLFaktury.Faktura faktura = plik.faktury.Single();
+            Assert.Equal(nr, faktura.NrDokumentu);
+            Assert.Equal("Hurtownia " + tag, faktura.Nabywca.Nazwa);
+            Assert.Equal(new[] { kawa, chleb }, faktura.PozycjeFaktury.Select(p => p.Indeks));
+            Assert.Equal(52m, faktura.WartoscFaktury);
+            Assert.Equal(new[] { "23:32.52:7.48", "8:11.11:0.89" }, faktura.PodliczeniaVAT.Select(v => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}:{1}:{2}", v.StawkaVAT, v.Netto, v.Vat)));
+            Assert.Equal(1, faktura.JPKAttrib.GTU.GTU_06);
+        }
     }
 }
