@@ -130,5 +130,34 @@ namespace RENRONEX.Tests
             Assert.Equal(new[] { "23:32.52:7.48", "8:11.11:0.89" }, faktura.PodliczeniaVAT.Select(v => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}:{1}:{2}", v.StawkaVAT, v.Netto, v.Vat)));
             Assert.Equal(1, faktura.JPKAttrib.GTU.GTU_06);
         }
+
+        [Fact]
+        public void ImportsAPriceListFromXml()
+        {
+            string tag = Tag();
+            string stary = TowaryTests.NewItem("Cena stara " + tag, null, 5m);
+            Guid uidStarej = (Guid)TowaryTests.Exec("SELECT UID FROM tblCennik WHERE WK = 1 AND Indeks = @i", new SqlParameter("@i", stary));
+            // The default currency as the sales window reads it at its start (F_Main.cs:554).
+            string waluta = new FormSettingStore("F_Main").GetSysVarsText("RENRONEX-OBROT", "WAL", "PL", CommonInfo.ConnectionString, string.Empty);
+            var plik = new P88XMLCennik { TypCennika = "Centralny", IDWaluty = waluta };
+            plik.Cenniki.Add(new P88XMLCenaIndeksu { UID = uidStarej, WK = 1, Indeks = stary, Nazwa = "Cena stara " + tag, JM = "szt", VAT = "23",
+                AsortymentSciezka = "", AsortymentNazwa = "", WazneOd = DateTime.Today.AddDays(-1), CenaZbytuNetto = 4.88m, CenaZbytuBrutto = 6m });
+            plik.Cenniki.Add(new P88XMLCenaIndeksu { UID = Guid.NewGuid(), WK = 1, Indeks = "C" + tag, KodKreskowy = "66" + tag, Nazwa = "Nowa cena " + tag, JM = "szt", VAT = "8",
+                AsortymentSciezka = "", AsortymentNazwa = "", WazneOd = DateTime.Today, CenaZbytuNetto = 10m, CenaZbytuBrutto = 10.80m });
+            string xml = WriteXml(plik);
+
+            using (var answers = new DialogAnswers())
+            {
+                // "Import cennika z pliku": the chosen file goes to the import (F_Main.3.cs:673).
+                Assert.True(P88Obrot_HelpersClass.ImportCennikaXML(xml, waluta));
+                Assert.Empty(answers.Unanswered);
+            }
+            File.Delete(xml);
+
+            Assert.Equal(6m, TowaryTests.Exec("SELECT CenaZbytuBrutto FROM tblCennik WHERE UID = @u", new SqlParameter("@u", uidStarej)));
+            Assert.Equal("Nowa cena " + tag, TowaryTests.Exec("SELECT Nazwa FROM tblKartOp WHERE WK = 1 AND Indeks = @i", new SqlParameter("@i", "C" + tag)));
+            Assert.Equal(10.80m, TowaryTests.Exec("SELECT CenaZbytuBrutto FROM tblCennik WHERE Typ = 'Centralny' AND Waluta IS NULL AND WK = 1 AND Indeks = @i",
+                new SqlParameter("@i", "C" + tag)));
+        }
     }
 }
