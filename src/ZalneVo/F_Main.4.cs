@@ -584,14 +584,5 @@ namespace ZalneVo
             }
         }
         #endregion
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a T-SQL string literal; null input
-        /// returns null, which string.Format and interpolation render as an empty string.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value?.Replace("'", "''");
-        }
     }
 }

@@ -1180,6 +1180,7 @@ public partial class F_Main
             // timerLic
             // 
             this.timerLic.Interval = 30000;
+            this.timerLic.Tick += new System.EventHandler(this.timerLic_Tick);
             // 
             // statusStrip
             // 

@@ -498,7 +498,7 @@ namespace ZalneVo
                         using (TorsaTec.F_Magazyn_Add f_magadd = new TorsaTec.F_Magazyn_Add(-1, -1))
                         {
 
-                            if (f_magadd.DialogResult == DialogResult.OK)
+                            if (f_magadd.ShowDialog() == DialogResult.OK)
                             {
                                 lanroVio.CommonInfo.CurrentIDContext = f_magadd.CurrNrMag;
                             }
@@ -563,6 +563,18 @@ namespace ZalneVo
 
             return true;
         }
+        private void timerLic_Tick(object sender, EventArgs e)
+        {
+            // The licence is read again; once it is no longer valid (expired, removed, or moved
+            // to another workstation) the program ends.
+            if (!new lanroVio.Licence(lanroVio.CommonInfo.ConnectionString).LicenceIsValid())
+            {
+                timerLic.Stop();
+                gnMsgBox.MsgBox.Show("Licencja utraciła ważność, program zostanie zamknięty", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Application.Exit();
+            }
+        }
+
         private void StartUpApplication()
         {
             // The form stays disabled during login, so nothing can be clicked until start-up
@@ -602,7 +614,7 @@ namespace ZalneVo
                 // The enabled state is kept in Tag so it can be restored later from the configured
                 // value.
                 btnGetWeight.Tag = btnGetWeight.Enabled;
-                LoadData();
+                LoadData(-1, false);
 
 
                 UstawDrukFisk();
