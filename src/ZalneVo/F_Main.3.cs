@@ -544,7 +544,8 @@ namespace ZalneVo
         private void F_Main_Shown(object sender, EventArgs e)
         {
             StartUpApplication();
-            ZmianyInfo(false, true);
+            if (_loggedIn)
+                ZmianyInfo(false, true);
         }
 
         private void btnExit_Click(object sender, EventArgs e)
