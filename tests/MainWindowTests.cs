@@ -63,6 +63,7 @@ namespace RENRONEX.Tests
         public void TheStartLogsInShowsTheUserAndConnectionAndStopsAtTheActivationOfTheDemoLicence()
         {
             CommonInfo.ExecuteNonQuerySQL("DELETE FROM toolSysLicencja");
+            StartTests.PolaczenieDoBazyTestowej();
             bool aktywacja = false;
             using (var okno = new F_Main(new string[0]))
             using (var answers = new DialogAnswers()

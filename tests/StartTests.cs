@@ -16,14 +16,19 @@ namespace RENRONEX.Tests
             TestSession.Start();
         }
 
-        private static F_Login Zaloguj(string login, string haslo)
+        /// <summary>The login offers the program's configured connections: here the test database's.</summary>
+        internal static void PolaczenieDoBazyTestowej()
         {
-            // The login offers the program's configured connections: here the test database's.
             var cs = System.Configuration.ConfigurationManager.ConnectionStrings["RENRONEX"];
             foreach (var pole in typeof(System.Configuration.ConfigurationElement).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
                 if (pole.FieldType == typeof(bool) && pole.Name.ToLower().Contains("readonly"))
                     pole.SetValue(cs, false);
             cs.ConnectionString = TestSession.ConnectionString;
+        }
+
+        private static F_Login Zaloguj(string login, string haslo)
+        {
+            PolaczenieDoBazyTestowej();
             var form = new F_Login();
             form.Show();
             form.Find<TextBox>("tbLogin").Text = login;
