@@ -32,9 +32,12 @@ namespace RENRONEX.Tests
         [Fact]
         public void NowaJednostkaZDanymiMagazynu()
         {
-            short nrMag = Convert.ToInt16(Skalar("SELECT MAX(Nr_Mag) + 1 FROM tslMagazyn"));
+            short nrMag = 90;
+            Skalar("DELETE FROM tslBankiWlasne WHERE NrMag=@p0; DELETE FROM tslMagazyn WHERE Nr_Mag=@p0", nrMag);
             Skalar("INSERT INTO tslMagazyn (Nr_Mag, Nazwa, NazwaFirmy, Ulica, NrDomu, NrLokalu, Miasto, Kod_Pocztowy, Poczta, IDKraju, NIP, Telefon, email, Uzytkownik) " +
                    "VALUES (@p0, 'Filia', 'Filia Sp. z o.o.', 'Rynek', '5', '2', 'Kraków', '31-001', 'Kraków', 'PL', '5260250274', '12 345 67 89', 'filia@example.pl', 'admin')", nrMag);
+            // the copy's bank query (F_JK_Add.cs) takes the first default bank of all warehouses and then
+            // joins it to the warehouse: here the warehouse's bank is the only default one
             Skalar("INSERT INTO tslBankiWlasne (NrMag, Nazwa, Konto, Domyslny) VALUES (@p0, 'Bank Filii', '61109010140000071219812874', 1)", nrMag);
 
             short jk = -1;
