@@ -31,7 +31,7 @@ namespace ZalneVo
         }
         private void mnuUstawuienia_PomocZdalna_Click(object sender, EventArgs e)
         {
-            string pomocRENRONEX = Path.Combine(Application.StartupPath, "Pomoc\\PomocRENRONEX.exe");
+            string pomocRENRONEX = Path.Combine(Application.StartupPath, "Pomoc", "PomocRENRONEX.exe");
             if (File.Exists(pomocRENRONEX))
             {
                 Process.Start(pomocRENRONEX);
