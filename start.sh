@@ -30,4 +30,6 @@ fi
 export PATH="$here/stubs/MailClient:$PATH"
 dotnet build src -c Release -nologo -v q || exit 1
 cd src/bin/Release/net48
+# Remote help: Windows' quickassist.exe is looked up on PATH (its stand-in lies in Pomoc/).
+export PATH="$PWD/Pomoc:$PATH"
 LD_PRELOAD=/tmp/renronex-devices/ptysignals.so mono RENRONEX-Detal.exe "$@"
