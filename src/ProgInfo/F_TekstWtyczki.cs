@@ -25,7 +25,7 @@ namespace ProgInfo
             tbTekst.ScrollBars = ScrollBars.Vertical;
             tbTekst.Dock = DockStyle.Fill;
             Controls.Add(tbTekst);
-            string sciezka = Path.Combine(Path.Combine(Path.Combine(Application.StartupPath, "ProgInfo"), module), plik);
+            string sciezka = Path.Combine(Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProgInfo"), module), plik);
             tbTekst.Text = File.Exists(sciezka) ? Sekcja(File.ReadAllLines(sciezka, Encoding.UTF8), sekcja) : "Brak pliku " + sciezka;
         }
 
