@@ -16,7 +16,7 @@ namespace RENRONEX.Tests
     /// program's build puts into its Novitus folder; the collector's memory is the stand-in's pamiec.txt there.
     /// </summary>
     [Collection(TestSession.Collection)]
-    public class KolektorTests : IDisposable
+    public class KolektorTests
     {
         private static readonly Encoding Cp1250 = Encoding.GetEncoding("windows-1250");
         private static readonly string Novitus = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Novitus");
@@ -32,12 +32,6 @@ namespace RENRONEX.Tests
             settings.SetSettingValue("WymianaImport", wymiana);
             settings.SetSettingValue("WymianaExport", wymiana);
             settings.SetSettingValue("CenaWGroszach", "N");
-        }
-
-        public void Dispose()
-        {
-            if (Directory.Exists(wymiana))
-                Directory.Delete(wymiana, true);
         }
 
         /// <summary>ShowDialog as the sales window does it, with the given button pressed in the dialog.</summary>
