@@ -21,7 +21,7 @@ namespace RENRONEX.Tests
         private static readonly Encoding Cp1250 = Encoding.GetEncoding("windows-1250");
         private static readonly string Novitus = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Novitus");
         private static readonly string Pamiec = Path.Combine(Novitus, "pamiec.txt");
-        private readonly string wymiana = Path.Combine(Path.GetTempPath(), "NovTrans-" + Guid.NewGuid().ToString("N"));
+        private static readonly string Wymiana = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NovTrans");
 
         public KolektorTests()
         {
@@ -29,8 +29,8 @@ namespace RENRONEX.Tests
             // The collector's settings as a user leaves them: the tools' folder and the exchange folders.
             var settings = new FormSettingStore("F_KolektorCipherLab");
             settings.SetSettingValue("Kolektor", Novitus);
-            settings.SetSettingValue("WymianaImport", wymiana);
-            settings.SetSettingValue("WymianaExport", wymiana);
+            settings.SetSettingValue("WymianaImport", Wymiana);
+            settings.SetSettingValue("WymianaExport", Wymiana);
             settings.SetSettingValue("CenaWGroszach", "N");
         }
 
@@ -45,6 +45,8 @@ namespace RENRONEX.Tests
         [Fact]
         public void ImportTurnsTheCollectorsMemoryIntoLines()
         {
+            Directory.CreateDirectory(Wymiana);
+            int files = Directory.GetFiles(Wymiana).Length;
             File.WriteAllLines(Pamiec, new[] { "Żółty ser,5901234567890 ,2.5,12.99", "Kawa,KAWA01,1,39.99" }, Cp1250);
             using (var answers = new DialogAnswers())
             using (var form = new F_KolektorCipherLab(F_KolektorCipherLab.TransDirection.Import))
@@ -56,7 +58,7 @@ namespace RENRONEX.Tests
                 Assert.Equal(new object[] { "Żółty ser", "5901234567890", 12.99m, 2.5m }, lines.Rows[0].ItemArray);
                 Assert.Equal(new object[] { "Kawa", "KAWA01", 39.99m, 1m }, lines.Rows[1].ItemArray);
             }
-            Assert.Empty(Directory.GetFiles(wymiana));
+            Assert.Equal(files, Directory.GetFiles(Wymiana).Length);
         }
 
         /// <summary>The items table that the sales window hands the export (its query, F_Main.3.cs:700-724).</summary>
