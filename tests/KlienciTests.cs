@@ -435,7 +435,7 @@ namespace RENRONEX.Tests
             }
             Assert.Contains("KodSystemowy=\"P88XML_FormyPrawne\"", System.IO.File.ReadAllText(xml));
             Assert.Contains(usuniety, System.IO.File.ReadAllText(csv));
-            System.IO.Directory.Delete(katalog, true);
+            // The folder stays: Mono's file dialog opens the next time in the folder it used last.
         }
         [Fact]
         public void PlatnikWybranyZWyszukiwaniaWypelniaDane()
