@@ -378,8 +378,8 @@ namespace ZalneVo
         /// <summary>
         /// Removes the selected receipt line. It also reduces the matching warehouse lines, newest
         /// Aktualizacja first, until the removed quantity is covered. A line larger than the
-        /// remainder is updated to the remainder and the loop ends. For example, removing 3 from
-        /// lines of 2 and 5 deletes the 2-unit line and sets the 5-unit line to 1.
+        /// remainder keeps its quantity less the remainder and the loop ends. For example, removing 3 from
+        /// lines of 2 and 5 deletes the 2-unit line and sets the 5-unit line to 4.
         /// </summary>
         private void RemovePos()
         {
@@ -420,13 +420,11 @@ namespace ZalneVo
                             }
                             else
                             {
-                                // The remainder toRemove is written as the new quantity of this
-                                // line. This follows only the branch where the line holds more
-                                // than the amount still to remove.
+                                // The line keeps its quantity less the remainder toRemove.
                                 P88Obrot_HelpersClass.AktualizujPozycjeSzczegolowDokumentu((int)dt.Rows[i]["ID"], (int)dt.Rows[i]["ID_DokMag"],
                                     (short)dt.Rows[i]["LP"], (short)dt.Rows[i]["WK"], (string)dt.Rows[i]["indeks"],
-                                    (dt.Rows[i]["ID_Dostawy"] == DBNull.Value) ? (int?)null : (int)dt.Rows[i]["ID_Dostawy"], toRemove,
-                                    String.Empty, toRemove, (decimal)dt.Rows[i]["CenaDok"], (decimal)dt.Rows[i]["CenaEwid"], (decimal)dt.Rows[i]["Upust"], (string)dt.Rows[i]["VAT"],
+                                    (dt.Rows[i]["ID_Dostawy"] == DBNull.Value) ? (int?)null : (int)dt.Rows[i]["ID_Dostawy"], (decimal)dt.Rows[i]["Ilosc"] - toRemove,
+                                    String.Empty, (decimal)dt.Rows[i]["Ilosc"] - toRemove, (decimal)dt.Rows[i]["CenaDok"], (decimal)dt.Rows[i]["CenaEwid"], (decimal)dt.Rows[i]["Upust"], (string)dt.Rows[i]["VAT"],
                                     (string)dt.Rows[i]["Opis"], null, String.Empty, String.Empty, String.Empty);
 
                                 break;

@@ -190,10 +190,9 @@ namespace ZalneVo
                                         for (int i = 0; i < dtPozycjeMag.Rows.Count; i++)
                                         {
                                             logW.AddLogPos(i, $"Dodaję indeks {(string)dtPozycjeMag.Rows[i]["Indeks"]}");
-                                            // When prices run from gross the quantity is passed
-                                            // unchanged, otherwise converted with the line VAT;
-                                            // the value argument takes the quantity, not a price.
-                                            generalErr = P88Obrot_HelpersClass.DodajPozycjeSzczegolowDokumentu(newIDDok, Convert.ToInt32(dtPozycjeMag.Rows[i]["ID_Dostawy"]), (short)dtPozycjeMag.Rows[i]["WK"], (string)dtPozycjeMag.Rows[i]["Indeks"], (decimal)dtPozycjeMag.Rows[i]["Ilosc"], string.Empty, (decimal)dtPozycjeMag.Rows[i]["Ilosc"], _kodSprz_OdBrutto ? (decimal)dtPozycjeMag.Rows[i]["Ilosc"] : CommonInfo.CalculateNetValue((decimal)dtPozycjeMag.Rows[i]["Ilosc"], (string)dtPozycjeMag.Rows[i]["VAT"]), (decimal)dtPozycjeMag.Rows[i]["CenaEwid"], (decimal)dtPozycjeMag.Rows[i]["Upust"], (string)dtPozycjeMag.Rows[i]["VAT"], string.Empty, null, string.Empty, string.Empty, string.Empty, out newIDDokSzcz);
+                                            // When prices run from gross the price is passed
+                                            // unchanged, otherwise converted with the line VAT.
+                                            generalErr = P88Obrot_HelpersClass.DodajPozycjeSzczegolowDokumentu(newIDDok, Convert.ToInt32(dtPozycjeMag.Rows[i]["ID_Dostawy"]), (short)dtPozycjeMag.Rows[i]["WK"], (string)dtPozycjeMag.Rows[i]["Indeks"], (decimal)dtPozycjeMag.Rows[i]["Ilosc"], string.Empty, (decimal)dtPozycjeMag.Rows[i]["Ilosc"], _kodSprz_OdBrutto ? (decimal)dtPozycjeMag.Rows[i]["CenaDok"] : CommonInfo.CalculateNetValue((decimal)dtPozycjeMag.Rows[i]["CenaDok"], (string)dtPozycjeMag.Rows[i]["VAT"]), (decimal)dtPozycjeMag.Rows[i]["CenaEwid"], (decimal)dtPozycjeMag.Rows[i]["Upust"], (string)dtPozycjeMag.Rows[i]["VAT"], string.Empty, null, string.Empty, string.Empty, string.Empty, out newIDDokSzcz);
                                             if (generalErr != string.Empty)
                                             {
                                                 logW.PosStateError(generalErr);
