@@ -1,0 +1,226 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
+using System.Reflection;
+using System.Windows.Forms;
+using gnCommonControls;
+using lanroVio;
+using Xunit;
+using ZalneVo;
+
+namespace RENRONEX.Tests
+{
+    /// <summary>
+    /// The sales window's jobs through F_Main as Program builds it, with stock documents on (sale code 2 WZ,
+    /// correction code 3 KWZ). The session is the test's own (behind the licence): the window's login on Shown is
+    /// left out and the steps StartAppLogin and StartUpApplication take after it are run in their order. Each test
+    /// makes its item (card 1, central price 10.00) and a delivery of 10 at 5.00.
+    /// </summary>
+    [Collection(TestSession.Collection)]
+    public class SalesTests : IDisposable
+    {
+        private const BindingFlags Prywatne = BindingFlags.Instance | BindingFlags.NonPublic;
+        private readonly string indeks = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly int idDostawy;
+        private readonly F_Main okno;
+
+        public SalesTests()
+        {
+            TestSession.Start();
+            Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT) VALUES (1, @p0, @p1, 'szt', '23')", indeks, "Towar " + indeks);
+            Sql("INSERT INTO tblCennik (Typ, WK, Indeks, WazneOd, CenaZbytuNetto, CenaZbytuBrutto) VALUES ('Centralny', 1, @p0, @p1, 8.13, 10)", indeks, DateTime.Today.AddDays(-1));
+            int pz = Convert.ToInt32(Sql("INSERT INTO tblDokMag (Nr_Mag, KodDok, RokObr, NrDokum, DataWystawienia) VALUES (@p0, 1, @p1, @p2, @p3); SELECT CAST(SCOPE_IDENTITY() AS INT)",
+                (short)CommonInfo.CurrentIDContext, CommonInfo.CurrentStringContext, "PZ/" + indeks, DateTime.Today.AddDays(-1)));
+            idDostawy = Convert.ToInt32(Sql("INSERT INTO tblDokMagSzcz (ID_DokMag, LP, WK, Indeks, Ilosc, Stan, CenaDok, CenaEwid, VAT) VALUES (@p0, 1, 1, @p1, 10, 10, 5, 5, '23'); SELECT CAST(SCOPE_IDENTITY() AS INT)", pz, indeks));
+            okno = Otworz();
+        }
+
+        public void Dispose()
+        {
+            okno.Dispose();
+        }
+
+        private static object Sql(string sql, params object[] values)
+        {
+            using (var cmd = new SqlCommand(sql, CommonInfo.Conn))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        private static object Wywolaj(F_Main f, string metoda, params object[] args)
+        {
+            return typeof(F_Main).GetMethod(metoda, Prywatne | BindingFlags.Public, null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(f, args);
+        }
+
+        private static void Pole(F_Main f, string nazwa, object wartosc)
+        {
+            typeof(F_Main).GetField(nazwa, Prywatne).SetValue(f, wartosc);
+        }
+
+        private static F_Main Otworz()
+        {
+            var ustawienia = new FormSettingStore("F_Main");
+            foreach (var u in new[] { "DefaultCustomer=1", "Cash=Gotówka", "CreditCard=Karta", "OtherPay=Przelew", "UseDocMag=T", "SaleCode=2", "SaleCorCode=3", "UseFiscalPrinter=N" })
+                ustawienia.SetGlobalAppSettingValue(u.Split('=')[0], u.Split('=')[1]);
+
+            var f = new F_Main(new string[0]);
+            typeof(Form).GetEvent("Shown").RemoveEventHandler(f, Delegate.CreateDelegate(typeof(EventHandler), f, typeof(F_Main).GetMethod("F_Main_Shown", Prywatne)));
+            f.Show();
+            // StartAppLogin after the licence and the warehouse (F_Main.cs:521-565), then StartUpApplication.
+            Wywolaj(f, "UstawRokObrotowy");
+            Wywolaj(f, "UstawMaske");
+            Pole(f, "_domyslnyKlient", int.Parse(ustawienia.GetGlobalAppSettingValue("DefaultCustomer", "-1")));
+            Wywolaj(f, "UstawInfoMagazyn");
+            Wywolaj(f, "UstawKodyDok");
+            DetalParams.walutaDomyslna = ustawienia.GetSysVarsText("RENRONEX-OBROT", "WAL", "PL", CommonInfo.ConnectionString, string.Empty);
+            Wywolaj(f, "UstawCenySegmentowe");
+            f.Find<ComboBox>("cbMiesiac").SelectedIndex = 0;
+            Wywolaj(f, "LoadData", -1, false);
+            Wywolaj(f, "UstawDrukFisk");
+            Pole(f, "_sz_gotowka", "Gotówka");
+            Pole(f, "_sz_karta", "Karta");
+            return f;
+        }
+
+        private DataRowView Biezacy => (DataRowView)((BindingSource)typeof(F_Main).GetField("bs", Prywatne).GetValue(okno)).Current;
+
+        private int NowyParagon()
+        {
+            okno.Find<Button>("btnNew").PerformClick();
+            Assert.Equal("PPA", Biezacy["Typ"]);
+            return (int)Biezacy["ID"];
+        }
+
+        /// <summary>Types the index, leaves the field (its check fills the line), types the quantity and adds.</summary>
+        private void DodajPozycje(int ilosc)
+        {
+            TextBox tbIndeks = okno.Find<TextBox>("tbIndeks");
+            tbIndeks.Text = indeks;
+            var e = new CancelEventArgs();
+            typeof(F_Main).GetMethod("tbIndeks_Validating", Prywatne).Invoke(okno, new object[] { tbIndeks, e });
+            Assert.False(e.Cancel);
+            okno.Find<TextBox>("tbIlosc").Text = ilosc.ToString();
+            okno.Find<Button>("btnAddPos").PerformClick();
+        }
+
+        private decimal StanDostawy => Convert.ToDecimal(Sql("SELECT Stan FROM tblDokMagSzcz WHERE ID = @p0", idDostawy));
+
+        private decimal Suma => (decimal)okno.Find<Label>("lblSumaWartosc").Tag;
+
+        [Fact]
+        public void NewReceiptGetsItsStockDocument()
+        {
+            int id = NowyParagon();
+            Assert.Equal(Convert.ToInt32(Biezacy["ID_DokMag"]), Convert.ToInt32(Sql("SELECT ID FROM tblDokMag WHERE ID_DokSprz = @p0 AND KodDok = 2", id)));
+        }
+
+        [Fact]
+        public void FoundItemFillsTheLineAndIsAddedWithItsStockLine()
+        {
+            int id = NowyParagon();
+            TextBox tbIndeks = okno.Find<TextBox>("tbIndeks");
+            tbIndeks.Text = indeks;
+            typeof(F_Main).GetMethod("tbIndeks_Validating", Prywatne).Invoke(okno, new object[] { tbIndeks, new CancelEventArgs() });
+            Assert.Equal("Towar " + indeks, okno.Find<TextBox>("tbNazwa").Text);
+            Assert.Equal(10m, okno.Find<gnTextBoxCtrl>("tbCena").TextAsDecimal());
+
+            DodajPozycje(4);
+
+            Assert.Equal(40m, Suma);
+            Assert.Equal(4m, Convert.ToDecimal(Sql("SELECT SUM(Ilosc) FROM tblDokSprzSzcz WHERE ID_DokSprz = @p0", id)));
+            Assert.Equal(6m, StanDostawy);
+        }
+
+        [Fact]
+        public void RemovingALineTakesItsQuantityOffTheStockLines()
+        {
+            int id = NowyParagon();
+            DodajPozycje(5);
+            DodajPozycje(3);
+            // The line of 5: its stock lines, newest first, are the 3 (deleted) and the 5, which keeps 5 - 2.
+            var detal = (BindingSource)typeof(F_Main).GetField("bsDetail", Prywatne).GetValue(okno);
+            detal.Position = detal.Find("Ilosc", 5m);
+            okno.Find<Button>("btnRemovePos").PerformClick();
+
+            Assert.Equal(30m, Suma);
+            Assert.Equal(3m, Convert.ToDecimal(Sql("SELECT SUM(S.Ilosc) FROM tblDokMagSzcz S JOIN tblDokMag D ON D.ID = S.ID_DokMag WHERE D.ID_DokSprz = @p0", id)));
+            Assert.Equal(7m, StanDostawy);
+        }
+
+        [Fact]
+        public void DiscountOnTheWholeDocument()
+        {
+            int id = NowyParagon();
+            DodajPozycje(5);
+            using (new DialogAnswers().On(f => f is F_WyliczUpust, f =>
+            {
+                f.Find<gnTextBoxCtrl>("tbWysokoscUpustu").Text = "10";
+                f.Find<Button>("btnRefresh").PerformClick();
+                f.Find<Button>("btnSetDiscount").PerformClick();
+            }))
+                okno.Find<Button>("btnUpustTotal").PerformClick();
+
+            Assert.Equal(10m, Convert.ToDecimal(Sql("SELECT Upust FROM tblDokSprzSzcz WHERE ID_DokSprz = @p0", id)));
+            Assert.Equal(45m, Suma);
+        }
+
+        [Fact]
+        public void SettlingBooksThePaymentAndOpensThePrintout()
+        {
+            int id = NowyParagon();
+            DodajPozycje(2);
+            bool wydruk = false;
+            using (new DialogAnswers()
+                .On(f => f is F_DokSprzedazy_Rozlicz, f =>
+                {
+                    f.Find<gnTextBoxCtrl>("tbKwotaZaplatyGlowna").Text = "50";
+                    f.Find<Button>("btnSave").PerformClick();
+                })
+                .On(f => f is FRPrintingForm.F_PrintFR, f => { wydruk = true; f.DialogResult = DialogResult.Cancel; }))
+                okno.Find<Button>("btnPrint").PerformClick();
+
+            Assert.True(wydruk);
+            Assert.Equal(20m, Convert.ToDecimal(Sql("SELECT SUM(W.Kwota) FROM tblRejestrVATspWplaty W JOIN tblDokSprz D ON D.ID_RejestrVATsp = W.ID_RejestrVATsp WHERE D.ID = @p0 AND W.SposobZaplaty = 'Gotówka'", id)));
+        }
+
+        [Fact]
+        public void ReturnMakesACorrectionWithItsStockReturnAtThePrice()
+        {
+            int id = NowyParagon();
+            DodajPozycje(2);
+            using (new DialogAnswers().On(f => f is F_Korekta, f =>
+            {
+                f.Find<DataGridView>("dgMain").Rows[0].Cells["dgcNowaIlosc"].Value = 0m;
+                f.Find<gnComboBoxCtrl>("cbPrzyczynaKorekty").Text = "Zwrot towaru";
+                f.Find<Button>("btnSaveHdrData").PerformClick();
+            }))
+                okno.Find<Button>("btnReturn").PerformClick();
+            foreach (Form f in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.OfType<Form>(Application.OpenForms)))
+                if (f is TorsaTec.F_LogWindow)
+                    f.Close();
+
+            Assert.Equal("KPA", Biezacy["Typ"]);
+            int idKor = (int)Biezacy["ID"];
+            Assert.Equal(id, Convert.ToInt32(Sql("SELECT ID_DokSprzKor FROM tblDokSprz WHERE ID = @p0", idKor)));
+            Assert.Equal("-2.000 10.00", Sql("SELECT CAST(S.Ilosc AS varchar(20)) + ' ' + CAST(CAST(S.CenaDok AS numeric(10,2)) AS varchar(20)) FROM tblDokMagSzcz S JOIN tblDokMag D ON D.ID = S.ID_DokMag WHERE D.ID_DokSprz = @p0 AND D.KodDok = 3", idKor));
+            Assert.Equal(10m, StanDostawy);
+        }
+
+        [Fact]
+        public void DeletingADocumentDeletesItsStockDocument()
+        {
+            int id = NowyParagon();
+            DodajPozycje(2);
+            using (new DialogAnswers().On(f => DialogAnswers.IsMessageBox(f) && DialogAnswers.MessageText(f).StartsWith("Paragon zawiera pozycje"), f => DialogAnswers.Click(f, "Yes")))
+                okno.Find<Button>("btnRemove").PerformClick();
+
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblDokSprz WHERE ID = @p0", id)));
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblDokMag WHERE ID_DokSprz = @p0", id)));
+            Assert.Equal(10m, StanDostawy);
+        }
+    }
+}
