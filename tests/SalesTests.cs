@@ -222,5 +222,64 @@ namespace RENRONEX.Tests
             Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblDokMag WHERE ID_DokSprz = @p0", id)));
             Assert.Equal(10m, StanDostawy);
         }
+        /// <summary>A customer made for the test; its number from the largest one in use.</summary>
+        private static int NowyKlient()
+        {
+            int id = Convert.ToInt32(Sql("SELECT MAX(IDOdbiorcy) FROM tblKlienci")) + 1;
+            Sql("INSERT INTO tblKlienci (IDOdbiorcy, Nazwa_Firmy, Akronim, Miasto, UID) VALUES (@p0, @p1, @p2, @p3, @p4)",
+                id, "Firma " + id, "K" + id, "Kraków", Guid.NewGuid().ToString());
+            return id;
+        }
+
+        /// <summary>Answers the customer dialog (F_ZmienKlienta) with the customer's number.</summary>
+        private static DialogAnswers WybierzKlienta(int id)
+        {
+            return new DialogAnswers().On(f => f is F_ZmienKlienta, f =>
+            {
+                f.Find<gnTextBoxCtrl>("tbIDPlatnika").Text = id.ToString();
+                f.Find<Button>("btnSave").PerformClick();
+            });
+        }
+
+        [Fact]
+        public void NewInvoiceForTheChosenCustomer()
+        {
+            int klient = NowyKlient();
+            using (WybierzKlienta(klient))
+                okno.Find<Button>("btnNewFV").PerformClick();
+
+            Assert.Equal("FVP", Biezacy["Typ"]);
+            Assert.Equal(klient, (int)Biezacy["IDPlatnika"]);
+            Assert.Equal(klient, Convert.ToInt32(Sql("SELECT IDOdbiorcy FROM tblDokMag WHERE ID_DokSprz = @p0 AND KodDok = 2", (int)Biezacy["ID"])));
+        }
+
+        [Fact]
+        public void ChangingTheCustomerOfADocument()
+        {
+            int id = NowyParagon();
+            int klient = NowyKlient();
+            using (WybierzKlienta(klient))
+                okno.Find<Button>("btnZmienKlienta").PerformClick();
+
+            Assert.Equal(klient, Convert.ToInt32(Sql("SELECT IDOdbiorcy FROM tblDokSprz WHERE ID = @p0", id)));
+            Assert.Equal("Klient: " + klient + " - K" + klient, okno.Find<Label>("lblKlient").Text);
+        }
+
+        [Fact]
+        public void PriceAfterDiscountGivesTheDiscountOfTheAddedLine()
+        {
+            int id = NowyParagon();
+            TextBox tbIndeks = okno.Find<TextBox>("tbIndeks");
+            tbIndeks.Text = indeks;
+            typeof(F_Main).GetMethod("tbIndeks_Validating", Prywatne).Invoke(okno, new object[] { tbIndeks, new CancelEventArgs() });
+            var poUpuscie = okno.Find<gnTextBoxCtrl>("tbCenaPoUp");
+            poUpuscie.Focus();
+            poUpuscie.Text = "8";
+            Assert.Equal(20m, okno.Find<gnTextBoxCtrl>("tbUpust").TextAsDecimal());
+
+            okno.Find<Button>("btnAddPos").PerformClick();
+            Assert.Equal(20m, Convert.ToDecimal(Sql("SELECT Upust FROM tblDokSprzSzcz WHERE ID_DokSprz = @p0", id)));
+            Assert.Equal(8m, Suma);
+        }
     }
 }
