@@ -281,5 +281,31 @@ namespace RENRONEX.Tests
             Assert.Equal(20m, Convert.ToDecimal(Sql("SELECT Upust FROM tblDokSprzSzcz WHERE ID_DokSprz = @p0", id)));
             Assert.Equal(8m, Suma);
         }
+        [Fact]
+        public void ImportFromTheStockBufferAddsItsLinesAndRemovesIt()
+        {
+            int id = NowyParagon();
+            string opis = "Bufor " + indeks;
+            int idBuf = Convert.ToInt32(Sql("INSERT INTO tblDokMagBuf (Nr_Mag, DataPrzyg, Opis) VALUES (@p0, @p1, @p2); SELECT CAST(SCOPE_IDENTITY() AS INT)",
+                (short)CommonInfo.CurrentIDContext, DateTime.Now, opis));
+            Sql("INSERT INTO tblDokMagSzczBuf (ID_DokMagBuf, LP, WK, Indeks, Ilosc, Cena) VALUES (@p0, 1, 1, @p1, 3, 2.50)", idBuf, indeks);
+            using (new DialogAnswers().On(f => f is RENRONEX_Obrot.F_DokMagSzcz_Add_ZBuf, f =>
+            {
+                var grid = f.Find<DataGridView>("dgMain");
+                foreach (DataGridViewRow r in grid.Rows)
+                    if (r.DataBoundItem is DataRowView w && w["Opis"] as string == opis)
+                        grid.CurrentCell = System.Linq.Enumerable.First(System.Linq.Enumerable.Cast<DataGridViewCell>(r.Cells), c => c.Visible);
+                ((ToolStripButton)f.Find<ToolStrip>("bindingNavi").Items["btnChoose"]).PerformClick();
+            }))
+                okno.Find<Button>("btnImportBufor").PerformClick();
+            foreach (Form f in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.OfType<Form>(Application.OpenForms)))
+                if (f is TorsaTec.F_LogWindow)
+                    f.Close();
+
+            // The line is priced from the price list (10.00), its stock taken off the delivery; the buffer is gone.
+            Assert.Equal(30m, Suma);
+            Assert.Equal(7m, StanDostawy);
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblDokMagBuf WHERE ID = @p0", idBuf)));
+        }
     }
 }
