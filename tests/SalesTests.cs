@@ -307,5 +307,25 @@ namespace RENRONEX.Tests
             Assert.Equal(7m, StanDostawy);
             Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblDokMagBuf WHERE ID = @p0", idBuf)));
         }
+        [Fact]
+        public void FiscalFlagSetByHandWithAFiscalPrinter()
+        {
+            int id = NowyParagon();
+            var grid = okno.Find<DataGridView>("dgParagony");
+            int kolumna = grid.Columns["dgcpDF"].Index;
+            GalvaRa.FiscalParams.UseFiscalPrinter = true;
+            try
+            {
+                using (new DialogAnswers().On(f => DialogAnswers.IsMessageBox(f) && DialogAnswers.MessageText(f).StartsWith("Czy chcesz zminenić status dokumentu z niefiskalnego"), f => DialogAnswers.Click(f, "Yes")))
+                    typeof(F_Main).GetMethod("dgParagony_CellDoubleClick", Prywatne).Invoke(okno, new object[] { grid, new DataGridViewCellEventArgs(kolumna, grid.CurrentCell.RowIndex) });
+            }
+            finally
+            {
+                GalvaRa.FiscalParams.UseFiscalPrinter = false;
+            }
+
+            Assert.Equal("T", Biezacy["DF"]);
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM toolTraceChanges WHERE Przyczyna = 'zmiana statusu fiskalizacji' AND Komunikat LIKE @p0", "Dokument ID=" + id + " %")));
+        }
     }
 }
