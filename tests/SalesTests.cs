@@ -327,5 +327,25 @@ namespace RENRONEX.Tests
             Assert.Equal("T", Biezacy["DF"]);
             Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM toolTraceChanges WHERE Przyczyna = 'zmiana statusu fiskalizacji' AND Komunikat LIKE @p0", "Dokument ID=" + id + " %")));
         }
+        [Fact]
+        public void ImportFromTheCollectorAddsItsLines()
+        {
+            int id = NowyParagon();
+            string novitus = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Novitus");
+            var ustawienia = new FormSettingStore("F_KolektorCipherLab");
+            ustawienia.SetSettingValue("Kolektor", novitus);
+            ustawienia.SetSettingValue("WymianaImport", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NovTrans-" + indeks));
+            ustawienia.SetSettingValue("CenaWGroszach", "N");
+            System.IO.File.WriteAllLines(System.IO.Path.Combine(novitus, "pamiec.txt"), new[] { "Towar," + indeks + ",4,9.99" }, System.Text.Encoding.GetEncoding("windows-1250"));
+            using (new DialogAnswers().On(f => f is TorsaTec.F_KolektorCipherLab, f => f.BeginInvoke(new Action(f.Find<Button>("btnSave").PerformClick))))
+                okno.Find<Button>("btnImportKolektor").PerformClick();
+            foreach (Form f in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.OfType<Form>(Application.OpenForms)))
+                if (f is TorsaTec.F_LogWindow)
+                    f.Close();
+
+            // The collector's quantity at the price list's price (10.00), its stock taken off the delivery.
+            Assert.Equal(40m, Suma);
+            Assert.Equal(6m, StanDostawy);
+        }
     }
 }
