@@ -166,6 +166,9 @@ namespace RENRONEX.Tests
 
             Assert.Equal(10m, Convert.ToDecimal(Sql("SELECT Upust FROM tblDokSprzSzcz WHERE ID_DokSprz = @p0", id)));
             Assert.Equal(45m, Suma);
+            // The line removed after the discount gives its stock back.
+            okno.Find<Button>("btnRemovePos").PerformClick();
+            Assert.Equal(10m, StanDostawy);
         }
 
         [Fact]

@@ -374,6 +374,14 @@ namespace ZalneVo
                         // One discount is applied to every line of the document; invariant culture
                         // keeps the decimal point SQL expects.
                         CommonInfo.ExecuteNonQuerySQL(string.Format("UPDATE tblDokSprzSzcz SET Upust = {0} WHERE ID_DokSprz = {1}", f_WyliczUpust.CurrDiscount.ToString("0.00", CultureInfo.InvariantCulture), idDokMag));
+                        // The linked stock lines take the same discount, so that removing a line later finds them.
+                        if (!_tylkoSprzedaz && ((DataRowView)bs.Current)["ID_DokMag"] != DBNull.Value)
+                            using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("UPDATE tblDokMagSzcz SET Upust = @Upust WHERE ID_DokMag = @ID_DokMag", CommonInfo.Conn))
+                            {
+                                cmd.Parameters.AddWithValue("@Upust", f_WyliczUpust.CurrDiscount);
+                                cmd.Parameters.AddWithValue("@ID_DokMag", (int)((DataRowView)bs.Current)["ID_DokMag"]);
+                                cmd.ExecuteNonQuery();
+                            }
                         LoadDetailData(-1);
                     }
                 }
