@@ -24,6 +24,7 @@ namespace RENRONEX.Tests
         private readonly string indeks = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
         private readonly int idDostawy;
         private readonly F_Main okno;
+        private readonly System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
 
         public SalesTests()
         {
@@ -39,6 +40,10 @@ namespace RENRONEX.Tests
         public void Dispose()
         {
             okno.Dispose();
+            // F_Main sets its own culture on the thread (day-month-year dates); the other tests run with the usual one.
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = kultura;
+            // Other tests read the window's settings with their defaults: stock documents off.
+            new FormSettingStore("F_Main").SetGlobalAppSettingValue("UseDocMag", "N");
         }
 
         private static object Sql(string sql, params object[] values)
