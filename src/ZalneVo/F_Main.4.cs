@@ -190,10 +190,9 @@ namespace ZalneVo
                                         for (int i = 0; i < dtPozycjeMag.Rows.Count; i++)
                                         {
                                             logW.AddLogPos(i, $"Dodaję indeks {(string)dtPozycjeMag.Rows[i]["Indeks"]}");
-                                            // When prices run from gross the quantity is passed
-                                            // unchanged, otherwise converted with the line VAT;
-                                            // the value argument takes the quantity, not a price.
-                                            generalErr = P88Obrot_HelpersClass.DodajPozycjeSzczegolowDokumentu(newIDDok, Convert.ToInt32(dtPozycjeMag.Rows[i]["ID_Dostawy"]), (short)dtPozycjeMag.Rows[i]["WK"], (string)dtPozycjeMag.Rows[i]["Indeks"], (decimal)dtPozycjeMag.Rows[i]["Ilosc"], string.Empty, (decimal)dtPozycjeMag.Rows[i]["Ilosc"], _kodSprz_OdBrutto ? (decimal)dtPozycjeMag.Rows[i]["Ilosc"] : CommonInfo.CalculateNetValue((decimal)dtPozycjeMag.Rows[i]["Ilosc"], (string)dtPozycjeMag.Rows[i]["VAT"]), (decimal)dtPozycjeMag.Rows[i]["CenaEwid"], (decimal)dtPozycjeMag.Rows[i]["Upust"], (string)dtPozycjeMag.Rows[i]["VAT"], string.Empty, null, string.Empty, string.Empty, string.Empty, out newIDDokSzcz);
+                                            // When prices run from gross the price is passed
+                                            // unchanged, otherwise converted with the line VAT.
+                                            generalErr = P88Obrot_HelpersClass.DodajPozycjeSzczegolowDokumentu(newIDDok, Convert.ToInt32(dtPozycjeMag.Rows[i]["ID_Dostawy"]), (short)dtPozycjeMag.Rows[i]["WK"], (string)dtPozycjeMag.Rows[i]["Indeks"], (decimal)dtPozycjeMag.Rows[i]["Ilosc"], string.Empty, (decimal)dtPozycjeMag.Rows[i]["Ilosc"], _kodSprz_OdBrutto ? (decimal)dtPozycjeMag.Rows[i]["CenaDok"] : CommonInfo.CalculateNetValue((decimal)dtPozycjeMag.Rows[i]["CenaDok"], (string)dtPozycjeMag.Rows[i]["VAT"]), (decimal)dtPozycjeMag.Rows[i]["CenaEwid"], (decimal)dtPozycjeMag.Rows[i]["Upust"], (string)dtPozycjeMag.Rows[i]["VAT"], string.Empty, null, string.Empty, string.Empty, string.Empty, out newIDDokSzcz);
                                             if (generalErr != string.Empty)
                                             {
                                                 logW.PosStateError(generalErr);
@@ -375,6 +374,14 @@ namespace ZalneVo
                         // One discount is applied to every line of the document; invariant culture
                         // keeps the decimal point SQL expects.
                         CommonInfo.ExecuteNonQuerySQL(string.Format("UPDATE tblDokSprzSzcz SET Upust = {0} WHERE ID_DokSprz = {1}", f_WyliczUpust.CurrDiscount.ToString("0.00", CultureInfo.InvariantCulture), idDokMag));
+                        // The linked stock lines take the same discount, so that removing a line later finds them.
+                        if (!_tylkoSprzedaz && ((DataRowView)bs.Current)["ID_DokMag"] != DBNull.Value)
+                            using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("UPDATE tblDokMagSzcz SET Upust = @Upust WHERE ID_DokMag = @ID_DokMag", CommonInfo.Conn))
+                            {
+                                cmd.Parameters.AddWithValue("@Upust", f_WyliczUpust.CurrDiscount);
+                                cmd.Parameters.AddWithValue("@ID_DokMag", (int)((DataRowView)bs.Current)["ID_DokMag"]);
+                                cmd.ExecuteNonQuery();
+                            }
                         LoadDetailData(-1);
                     }
                 }
