@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Security.Cryptography;
-using System.Text;
 using System.Windows.Forms;
 
 namespace lanroVio
@@ -174,7 +172,7 @@ ORDER BY MG.Nr_Mag", CommonInfo.Conn))
         }
 
         /// <summary>
-        /// The password is kept as the lower-case hex SHA-256 of its UTF-8 text.
+        /// The password is kept as the login checks it (F_Login.SkrotHasla).
         /// </summary>
         private void btnUstawHaslo_Click(object sender, EventArgs e)
         {
@@ -183,15 +181,7 @@ ORDER BY MG.Nr_Mag", CommonInfo.Conn))
             {
                 return;
             }
-            using (SHA256 sha = SHA256.Create())
-            {
-                StringBuilder sb = new StringBuilder();
-                foreach (byte b in sha.ComputeHash(Encoding.UTF8.GetBytes(tbHaslo.Text)))
-                {
-                    sb.Append(b.ToString("x2"));
-                }
-                uz["Haslo"] = sb.ToString();
-            }
+            uz["Haslo"] = F_Login.SkrotHasla(tbHaslo.Text);
             uz.EndEdit();
             tbHaslo.Clear();
             lblHasloUstawione.Text = string.Format("Hasło dla {0} zostanie zapisane", uz["Login"]);
