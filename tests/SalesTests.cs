@@ -20,7 +20,7 @@ namespace RENRONEX.Tests
     [Collection(TestSession.Collection)]
     public class SalesTests : IDisposable
     {
-        private const BindingFlags Prywatne = BindingFlags.Instance | BindingFlags.NonPublic;
+        internal const BindingFlags Prywatne = BindingFlags.Instance | BindingFlags.NonPublic;
         private readonly string indeks = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
         private readonly int idDostawy;
         private readonly F_Main okno;
@@ -46,7 +46,7 @@ namespace RENRONEX.Tests
             new FormSettingStore("F_Main").SetGlobalAppSettingValue("UseDocMag", "N");
         }
 
-        private static object Sql(string sql, params object[] values)
+        internal static object Sql(string sql, params object[] values)
         {
             using (var cmd = new SqlCommand(sql, CommonInfo.Conn))
             {
@@ -56,17 +56,17 @@ namespace RENRONEX.Tests
             }
         }
 
-        private static object Wywolaj(F_Main f, string metoda, params object[] args)
+        internal static object Wywolaj(F_Main f, string metoda, params object[] args)
         {
             return typeof(F_Main).GetMethod(metoda, Prywatne | BindingFlags.Public, null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(f, args);
         }
 
-        private static void Pole(F_Main f, string nazwa, object wartosc)
+        internal static void Pole(F_Main f, string nazwa, object wartosc)
         {
             typeof(F_Main).GetField(nazwa, Prywatne).SetValue(f, wartosc);
         }
 
-        private static F_Main Otworz()
+        internal static F_Main Otworz()
         {
             var ustawienia = new FormSettingStore("F_Main");
             foreach (var u in new[] { "DefaultCustomer=1", "Cash=Gotówka", "CreditCard=Karta", "OtherPay=Przelew", "UseDocMag=T", "SaleCode=2", "SaleCorCode=3", "UseFiscalPrinter=N" })
