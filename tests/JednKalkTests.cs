@@ -41,7 +41,7 @@ namespace RENRONEX.Tests
             Skalar("INSERT INTO tslBankiWlasne (NrMag, Nazwa, Konto, Domyslny) VALUES (@p0, 'Bank Filii', '61109010140000071219812874', 1)", nrMag);
 
             short jk = -1;
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             {
                 okna.On<F_JK_Add>(f =>
                 {

@@ -51,7 +51,7 @@ namespace RENRONEX.Tests
         /// Saves the new customer the way the form offers before bank editing ("Płatność" tab, Yes),
         /// which reopens it as an existing customer.
         /// </summary>
-        private static void ZapiszPrzedEdycja(F_Klienci_Add k, ModalWindows okna)
+        private static void ZapiszPrzedEdycja(F_Klienci_Add k, DialogAnswers okna)
         {
             okna.OnMessage("Zapisać dane przed edycją banków", "Yes");
             k.Find<TabControl>("tabCtrl").SelectedTab = k.Find<TabPage>("tabPlatnosc");
@@ -99,7 +99,7 @@ namespace RENRONEX.Tests
         }
 
         /// <summary>Opens the customer form from F_ZmienKlienta's "+" and runs the job in it.</summary>
-        private static void ZKlientem(ModalWindows okna, Action<F_Klienci_Add> praca)
+        private static void ZKlientem(DialogAnswers okna, Action<F_Klienci_Add> praca)
         {
             okna.On<F_Klienci_Add>(praca);
             using (var zmien = new ZalneVo.F_ZmienKlienta(-1, false))
@@ -113,7 +113,7 @@ namespace RENRONEX.Tests
         [Fact]
         public void NowyKlientZapisanyINumerowanyWracaDoZmianyKlienta()
         {
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             using (var zmien = new ZalneVo.F_ZmienKlienta(-1, false))
             {
                 okna.On<F_Klienci_Add>(k =>
@@ -134,7 +134,7 @@ namespace RENRONEX.Tests
         [Fact]
         public void ZmianaNazwyZapisujeDawneDaneWHistorii()
         {
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             {
                 int id = 0;
                 ZKlientem(okna, k =>
@@ -158,7 +158,7 @@ namespace RENRONEX.Tests
         public void KontoBankoweDodaneSprawdzoneNaBialejLiscieIUsuniete()
         {
             const string konto = "PL61109010140000071219812874";
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             {
                 string uid = null;
                 object stan = null;
@@ -198,7 +198,7 @@ namespace RENRONEX.Tests
             string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "skan_testowy.png");
             using (var bmp = new System.Drawing.Bitmap(20, 10))
                 bmp.Save(plik, System.Drawing.Imaging.ImageFormat.Png);
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             {
                 System.Drawing.Size pokazany = System.Drawing.Size.Empty;
                 okna.On<F_Klienci_Dok_Add>(d =>
@@ -237,7 +237,7 @@ namespace RENRONEX.Tests
             var serwer = SerwerSlownikow.Start();
             try
             {
-                using (var okna = new ModalWindows())
+                using (var okna = new DialogAnswers())
                 {
                     string kod = null, nazwa = null;
                     string nowy = "T" + DateTime.Now.ToString("HHmmssfff");
@@ -286,7 +286,7 @@ namespace RENRONEX.Tests
         [Fact]
         public void DaneZGUSBialejListyIVIESWypelniajaPola()
         {
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             {
                 string nazwa = null, nip = null, vat = null, vatUE = null;
                 bool podatnikUE = false;
@@ -328,7 +328,7 @@ namespace RENRONEX.Tests
             int id = Klient("Nazwa Nowa");
             Skalar("INSERT INTO tblKlienciZmiany (IDOdbiorcy, DataDo, Nazwa_Firmy, Ulica, Miasto, Kod_Pocztowy, NIP, NIP_BEZ, Aktualizacja, Uzytkownik) VALUES (@p0, @p1, 'Nazwa Dawna', 'ul. Stara 1', 'Poznań', '60-101', '', '', GETDATE(), 'admin')",
                    id, DateTime.Today.AddDays(-1));
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             using (var k = new F_Klienci_Add(id))
             {
                 okna.OnMessage("Czy na pewno chcesz usunąć", "Yes")
@@ -351,7 +351,7 @@ namespace RENRONEX.Tests
         public void KlawiszEdycjiNaStatusieOtwieraWybranyStatus()
         {
             string symbol = null;
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             {
                 okna.On<F_StatusKlienta_Add>(st =>
                     {
@@ -378,7 +378,7 @@ namespace RENRONEX.Tests
         {
             int id = Klient("Klient Z Notatka");
             object zapisana = null;
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             using (var k = new F_Klienci_Add(id))
             {
                 okna.On<F_Klienci_Add>(f =>
@@ -405,7 +405,7 @@ namespace RENRONEX.Tests
             System.IO.Directory.CreateDirectory(katalog);
             string xml = System.IO.Path.Combine(katalog, "FormyPrawne.xml"), csv = System.IO.Path.Combine(katalog, "FormyPrawne.csv");
             string usuniety = null;
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             {
                 int przed = Convert.ToInt32(Skalar("SELECT COUNT(*) FROM tslFormyPrawne"));
                 // the file windows in the order the form opens them: XML export, CSV export, XML import
@@ -443,7 +443,7 @@ namespace RENRONEX.Tests
             string nazwa = "Płatnik " + Guid.NewGuid().ToString("N").Substring(0, 8);
             int idPlatnika = Klient(nazwa);
             string id = null, akronim = null, firma = null;
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             {
                 okna.On<lanroVio.F_SearchForm>(sf =>
                 {
@@ -469,7 +469,7 @@ namespace RENRONEX.Tests
         public void NowyTypKlientaDodanyPrzyciskiemPlusIWybrany()
         {
             string typ = "T" + DateTime.Now.ToString("mmssfff"), wybrany = null;
-            using (var okna = new ModalWindows())
+            using (var okna = new DialogAnswers())
             {
                 okna.On<F_TypyKlientow_Add>(t =>
                 {
