@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using FRPrintingForm;
+using GN_OKP;
+using lanroVio;
+using TorsaTec;
+using Xunit;
+using ZalneVo;
+
+namespace RENRONEX.Tests
+{
+    /// <summary>
+    /// The main window's top bar and its settings menu (the gear's drop-down): cash settlement, price check,
+    /// settings, fiscal years, users, imports and exports. The dialogs' own work is tested with them; here the
+    /// window opens them with its data and takes their result. Each test has its item (central price 10.00)
+    /// with a delivery of 10 in the window's warehouse.
+    /// </summary>
+    [Collection(TestSession.Collection)]
+    public class MainMenuTests : IDisposable
+    {
+        private readonly string indeks = "M" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+        private readonly F_Main okno;
+        private readonly System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+        private readonly FormSettingStore ustawienia = new FormSettingStore("F_Main");
+        private readonly string folderImportu;
+
+        public MainMenuTests()
+        {
+            TestSession.Start();
+            SalesTests.Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT) VALUES (1, @p0, @p1, 'szt', '23')", indeks, "Towar " + indeks);
+            SalesTests.Sql("INSERT INTO tblCennik (Typ, WK, Indeks, WazneOd, CenaZbytuNetto, CenaZbytuBrutto) VALUES ('Centralny', 1, @p0, @p1, 8.13, 10)", indeks, DateTime.Today.AddDays(-1));
+            int pz = Convert.ToInt32(SalesTests.Sql("INSERT INTO tblDokMag (Nr_Mag, KodDok, RokObr, NrDokum, DataWystawienia) VALUES (@p0, 1, @p1, @p2, @p3); SELECT CAST(SCOPE_IDENTITY() AS INT)",
+                (short)CommonInfo.CurrentIDContext, CommonInfo.CurrentStringContext, "PZ/" + indeks, DateTime.Today.AddDays(-1)));
+            SalesTests.Sql("INSERT INTO tblDokMagSzcz (ID_DokMag, LP, WK, Indeks, Ilosc, Stan, CenaDok, CenaEwid, VAT) VALUES (@p0, 1, 1, @p1, 10, 10, 5, 5, '23')", pz, indeks);
+            folderImportu = ustawienia.GetGlobalAppSettingValue("XMLImpFldr", Path.GetDirectoryName(Application.ExecutablePath));
+            okno = SalesTests.Otworz();
+        }
+
+        public void Dispose()
+        {
+            okno.Dispose();
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = kultura;
+            foreach (var u in new[] { "UseDocMag=N", "BezFaktur=T", "UseScale=N", "DefaultCustomer=1", "XMLImpFldr=" + folderImportu })
+                ustawienia.SetGlobalAppSettingValue(u.Split('=')[0], u.Substring(u.IndexOf('=') + 1));
+        }
+
+        /// <summary>An entry of the settings drop-down (the gear button's menu).</summary>
+        private ToolStripItem Menu(string nazwa)
+        {
+            return okno.Find<DropDownButton>("btnUstawienia").Menu.Items[nazwa];
+        }
+
+        [Fact]
+        public void CashSettlementOpensForTheWarehousesCashRegister()
+        {
+            short kasa = -2;
+            bool zakresDat = false;
+            using (new DialogAnswers().On(f => f is F_PrintFR, f =>
+            {
+                kasa = ((F_PrintFR)f).CurrShortID;
+                zakresDat = f.Find<Panel>("panZakresDat").Visible;
+                f.Close();
+            }))
+                okno.Find<Button>("btnRozliczenie").PerformClick();
+
+            Assert.Equal(Convert.ToInt16(SalesTests.Sql("SELECT JK FROM tslMagazyn WHERE Nr_Mag = @p0", (short)CommonInfo.CurrentIDContext)), kasa);
+            Assert.True(zakresDat);
+        }
+
+        [Fact]
+        public void CheckingPricesShowsThePickerWithThePriceUntilItIsClosed()
+        {
+            // The picker as the window's start builds it (F_Main.cs:633).
+            using (var picker = new F_WyborIndeksu(false, true))
+            {
+                picker.WypelnijDaneStanow();
+                SalesTests.Pole(okno, "frmWyborIndeksu", picker);
+                object cena = null;
+                var uzytkownik = new Timer { Interval = 200 };
+                uzytkownik.Tick += (s, e) =>
+                {
+                    if (!picker.Visible)
+                        return;
+                    uzytkownik.Stop();
+                    try
+                    {
+                        picker.SetFilter(indeks);
+                        cena = picker.Find<DataGridView>("dgMain").Rows.Cast<DataGridViewRow>().Single().Cells["dgcCenaZbytuBrutto"].Value;
+                    }
+                    finally
+                    {
+                        typeof(Control).GetMethod("OnKeyDown", SalesTests.Prywatne).Invoke(picker, new object[] { new KeyEventArgs(Keys.Escape) });
+                    }
+                };
+                uzytkownik.Start();
+                okno.Find<Button>("btnSprawdzCeny").PerformClick();
+                uzytkownik.Dispose();
+
+                Assert.Equal(10m, Convert.ToDecimal(cena));
+                Assert.False(picker.Visible);
+                Assert.Equal(string.Empty, okno.Find<TextBox>("tbIndeks").Text);
+            }
+        }
+
+        [Fact]
+        public void SavedSettingsAreTakenByTheWindow()
+        {
+            int klient = Convert.ToInt32(SalesTests.Sql(@"INSERT INTO tblKlienci (IDOdbiorcy, Nazwa_Firmy, Akronim, Ulica, Miasto, Kod_Pocztowy, UID)
+                OUTPUT INSERTED.IDOdbiorcy VALUES (0, 'Sklep obok', @p0, 'Polna 1', 'Radom', '26-600', @p1)", indeks, "{" + Guid.NewGuid() + "}"));
+            Assert.True(okno.Find<Button>("btnNewFV").Visible);
+            using (var answers = new DialogAnswers().On(f => f is F_Parametry, f =>
+            {
+                f.Find<CheckBox>("chbBezFaktur").Checked = false;
+                f.Find<CheckBox>("chbUseScale").Checked = true;
+                f.Find<TextBox>("tbDefaultCustomer").Text = klient.ToString();
+                f.Find<Button>("btnSave").PerformClick();
+            }))
+            {
+                okno.Find<Button>("btnUstawienia").PerformClick();
+                okno.Find<Button>("btnNew").PerformClick();
+                Assert.Empty(answers.Unanswered);
+            }
+
+            Assert.False(okno.Find<Button>("btnNewFV").Visible);
+            Assert.True(okno.Find<Button>("btnGetWeight").Enabled);
+            Assert.Equal("Domyślny klient detaliczny", okno.Find<Label>("lblKlient").Text);
+            Assert.Equal(klient, Convert.ToInt32(SalesTests.Sql("SELECT TOP 1 IDPlatnika FROM tblDokSprz WHERE Typ = 'PPA' ORDER BY ID DESC")));
+        }
+
+        [Fact]
+        public void NewFiscalYearIsListedInTheWindow()
+        {
+            string rok = "R" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            using (var answers = new DialogAnswers().On(f => f is F_OkresSpraw, f =>
+            {
+                var lata = (DataTable)f.Find<DataGridView>("dgMain").DataSource;
+                DataRow nowy = lata.NewRow();
+                nowy["Symbol"] = rok;
+                nowy["DataOd"] = new DateTime(1990, 1, 1);
+                nowy["DataDo"] = new DateTime(1990, 12, 31);
+                lata.Rows.Add(nowy);
+                f.Find<Button>("btnSave").PerformClick();
+                f.Close();
+            }))
+            {
+                Menu("cmsUstawienia_LataObr").PerformClick();
+                Assert.Empty(answers.Unanswered);
+            }
+            ComboBox lataWOknie = okno.Find<ComboBox>("cbRokObr");
+            bool jest = lataWOknie.Items.Cast<object>().Any(r => lataWOknie.GetItemText(r) == rok);
+            SalesTests.Sql("DELETE FROM tblOkresySpraw WHERE Symbol = @p0", rok);
+
+            Assert.True(jest);
+            Assert.Equal(CommonInfo.CurrentStringContext, lataWOknie.Text);
+        }
+
+        [Fact]
+        public void MenuOpensAccessManagementForAdminsAndTheIndexImportAndSalesTransmission()
+        {
+            var otwarte = new List<string>();
+            bool dostep = false;
+            using (var answers = new DialogAnswers()
+                .On(f => f is F_Uzytkownicy, f =>
+                {
+                    dostep = !f.Find<SplitContainer>("splitContainer").Panel2Collapsed;
+                    otwarte.Add(f.Name);
+                    f.Close();
+                })
+                .On(f => f is F_ImportIndeksow || f is F_TransmisjaSprzedazy, f => { otwarte.Add(f.Name); f.Close(); }))
+            {
+                Menu("mnuUstawienia_ZarzadzanieDostepem").PerformClick();
+                Menu("mnuUstawienia_ImportIndeksow").PerformClick();
+                Menu("mnuUstawienia_EksportSprzedazy").PerformClick();
+                CommonInfo.LoginType = TypesOfLogin.User;
+                Menu("mnuUstawienia_ZarzadzanieDostepem").PerformClick();
+                CommonInfo.LoginType = TypesOfLogin.Admin;
+
+                Assert.Equal(new[] { "F_Uzytkownicy", "F_ImportIndeksow", "F_TransmisjaSprzedazy" }, otwarte);
+                Assert.True(dostep);
+                Assert.Contains(answers.Unanswered, m => m.Contains("Tylko administratorzy mogą zarządzać uprawnieniami"));
+            }
+        }
+
+        [Fact]
+        public void PriceListImportReadsTheChosenFileAndKeepsItsFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "cennik-" + indeks);
+            Directory.CreateDirectory(folder);
+            string xml = Path.Combine(folder, "cennik.xml");
+            var plik = new P88XMLCennik { TypCennika = "Centralny", IDWaluty = DetalParams.walutaDomyslna };
+            plik.Cenniki.Add(new P88XMLCenaIndeksu { UID = Guid.NewGuid(), WK = 1, Indeks = indeks, Nazwa = "Towar " + indeks, JM = "szt", VAT = "23",
+                AsortymentSciezka = "", AsortymentNazwa = "", WazneOd = DateTime.Today, CenaZbytuNetto = 9.76m, CenaZbytuBrutto = 12m });
+            using (var sw = new StreamWriter(xml))
+                new XmlSerializer(typeof(P88XMLCennik)).Serialize(sw, plik);
+
+            using (var answers = new DialogAnswers().On(f => DialogAnswers.IsMessageBox(f) && DialogAnswers.MessageText(f).StartsWith("Ta operacja spowoduje wczytanie"),
+                f => DialogAnswers.Click(f, "Yes")))
+            {
+                TowaryTests.FileDialog(answers, "Open", xml);
+                Menu("mnuUstawienia_ImportCenZPliku").PerformClick();
+                Assert.Empty(answers.Unanswered);
+            }
+            Directory.Delete(folder, true);
+
+            Assert.Equal(12m, Convert.ToDecimal(SalesTests.Sql("SELECT CenaZbytuBrutto FROM tblCennik WHERE Typ = 'Centralny' AND WK = 1 AND Indeks = @p0 AND WazneOd = @p1", indeks, DateTime.Today)));
+            Assert.Equal(folder, ustawienia.GetGlobalAppSettingValue("XMLImpFldr", string.Empty));
+        }
+
+        [Fact]
+        public void CollectorExportGetsTheWarehousesStock()
+        {
+            DataTable dane = null;
+            using (new DialogAnswers().On(f => f is F_KolektorCipherLab, f => { dane = ((F_KolektorCipherLab)f).CollectorData; f.Close(); }))
+                Menu("mnuUstawienia_EksportKolektor").PerformClick();
+
+            DataRow towar = dane.Rows.Cast<DataRow>().Single(r => (string)r["Kod"] == indeks);
+            Assert.Equal("Towar " + indeks, towar["Nazwa"]);
+            Assert.Equal(10m, Convert.ToDecimal(towar["CenaZbytuBrutto"]));
+            Assert.Equal(10m, Convert.ToDecimal(towar["Stan"]));
+        }
+    }
+}
