@@ -239,25 +239,36 @@ namespace RENRONEX.Tests
             return id;
         }
 
-        /// <summary>Answers the customer dialog (F_ZmienKlienta) with the customer's number.</summary>
-        private static DialogAnswers WybierzKlienta(int id)
+        /// <summary>Answers the customer dialog (F_ZmienKlienta) with the customer's number (and a registration number).</summary>
+        private static DialogAnswers WybierzKlienta(int id, string nrRej = "")
         {
             return new DialogAnswers().On(f => f is F_ZmienKlienta, f =>
             {
                 f.Find<gnTextBoxCtrl>("tbIDPlatnika").Text = id.ToString();
+                f.Find<gnTextBoxCtrl>("tbNrRej").Text = nrRej;
                 f.Find<Button>("btnSave").PerformClick();
             });
         }
 
         [Fact]
-        public void NewInvoiceForTheChosenCustomer()
+        public void NewInvoiceForTheChosenCustomerAndRegistrationNumber()
         {
             int klient = NowyKlient();
-            using (WybierzKlienta(klient))
-                okno.Find<Button>("btnNewFV").PerformClick();
+            // The registration number is asked for when the fiscal printer prints invoices with it.
+            GalvaRa.FiscalParams.FiscalPrintInvoice = GalvaRa.FiscalParams.FiscalPrintRegNo = true;
+            try
+            {
+                using (WybierzKlienta(klient, "KR 4711"))
+                    okno.Find<Button>("btnNewFV").PerformClick();
+            }
+            finally
+            {
+                GalvaRa.FiscalParams.FiscalPrintInvoice = GalvaRa.FiscalParams.FiscalPrintRegNo = false;
+            }
 
             Assert.Equal("FVP", Biezacy["Typ"]);
             Assert.Equal(klient, (int)Biezacy["IDPlatnika"]);
+            Assert.Equal("Nr rejestracyjny: KR 4711", Sql("SELECT Opis FROM tblDokSprz WHERE ID = @p0", (int)Biezacy["ID"]));
             Assert.Equal(klient, Convert.ToInt32(Sql("SELECT IDOdbiorcy FROM tblDokMag WHERE ID_DokSprz = @p0 AND KodDok = 2", (int)Biezacy["ID"])));
         }
 
