@@ -66,10 +66,11 @@ namespace RENRONEX.Tests
             typeof(F_Main).GetField(nazwa, Prywatne).SetValue(f, wartosc);
         }
 
-        internal static F_Main Otworz()
+        /// <param name="ustawieniaTestu">further local settings ("Klucz=wartość"), set after the usual ones</param>
+        internal static F_Main Otworz(params string[] ustawieniaTestu)
         {
             var ustawienia = new FormSettingStore("F_Main");
-            foreach (var u in new[] { "DefaultCustomer=1", "Cash=Gotówka", "CreditCard=Karta", "OtherPay=Przelew", "UseDocMag=T", "SaleCode=2", "SaleCorCode=3", "UseFiscalPrinter=N" })
+            foreach (var u in System.Linq.Enumerable.Concat(new[] { "DefaultCustomer=1", "Cash=Gotówka", "CreditCard=Karta", "OtherPay=Przelew", "UseDocMag=T", "SaleCode=2", "SaleCorCode=3", "UseFiscalPrinter=N" }, ustawieniaTestu))
                 ustawienia.SetGlobalAppSettingValue(u.Split('=')[0], u.Split('=')[1]);
 
             var f = new F_Main(new string[0]);
