@@ -46,6 +46,14 @@ namespace RENRONEX.Tests
             GalvaRa.FiscalParams.UseFiscalPrinter = false;
         }
 
+        /// <summary>The printer's log since the offset, once it shows the text (the cashier commands get no answer awaited).</summary>
+        private static string LogZ(long od, string tekst)
+        {
+            for (int i = 0; i < 50 && !LogOd(od).Contains(tekst); i++)
+                System.Threading.Thread.Sleep(100);
+            return LogOd(od);
+        }
+
         private static long Koniec() => File.Exists(Log) ? new FileInfo(Log).Length : 0;
 
         private static string LogOd(long od)
@@ -124,25 +132,26 @@ namespace RENRONEX.Tests
             Assert.Matches(@"1\. Towar " + indeks + @" +2\.000 x +10\.00 = +20\.00 A", log);
             // The cash kept (paid less the change), as the settlement books it.
             Assert.Contains("Gotówka: 20.00", log);
-
         }
+
+        private const string Zalogowany = "Kasjer zalogowany: Administrator (kasa 0)", Wylogowany = "Kasjer wylogowany: Administrator (kasa 0)";
 
         [Fact]
         public void CashierLogsInAtStartAndOutOnExitWhichClosesTheProgram()
         {
             long od = Koniec();
             okno = SalesTests.Otworz(Drukarka);
-            Assert.Contains("Kasjer zalogowany: Administrator (kasa 0)", LogOd(od));
+            Assert.Contains(Zalogowany, LogZ(od, Zalogowany));
 
             od = Koniec();
             okno.Find<Button>("btnExit").PerformClick();
+            // FormClosed's Application.Exit closes every window and posts a quit message; the test host runs no
+            // message loop of the program, so it is taken off the queue here, or the next test's dialog would end at once.
+            Application.DoEvents();
 
-            Assert.Contains("Kasjer wylogowany: Administrator (kasa 0)", LogOd(od));
-            // FormClosed's Application.Exit closes every window left; its quit message is taken off the queue
-            // here, so that the later tests' dialogs still run their loops.
+            Assert.Contains(Wylogowany, LogZ(od, Wylogowany));
             Assert.True(okno.IsDisposed);
             Assert.Empty(Application.OpenForms);
-            Application.DoEvents();
         }
     }
 }

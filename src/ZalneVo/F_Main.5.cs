@@ -496,6 +496,8 @@ select 1 AS Typ, CenaZbytuBrutto, CenaZbytuNetto from tblCennik where Typ='Segme
 
         private void F_Main_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono validates every field on WM_CLOSE whatever AutoValidate says (see WndProc): a field that fails does not stop the closing.
+            e.Cancel = false;
             LogInOutCashier(true);
         }
 
