@@ -45,6 +45,8 @@ namespace ZalneVo
         {
             // Only a user-made selection reloads; changes made while the combo is filled or set in
             // code leave it unfocused and skip the reload.
+            // The filters and their panels don't cause validation (Designer): Mono keeps the focus in an
+            // empty index field whose check fails, whatever AutoValidate says.
             if (cbRokObr.Focused)
             {
                 CommonInfo.CurrentStringContext = (string)cbRokObr.SelectedValue;

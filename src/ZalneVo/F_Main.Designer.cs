@@ -388,6 +388,7 @@ public partial class F_Main
             // 
             // gbLeft
             // 
+            this.gbLeft.CausesValidation = false;
             this.gbLeft.Controls.Add(this.dgParagony);
             this.gbLeft.Controls.Add(this.panKlawisze);
             this.gbLeft.Controls.Add(this.panParagonyPar);
@@ -555,6 +556,7 @@ public partial class F_Main
             // 
             // panParagonyPar
             // 
+            this.panParagonyPar.CausesValidation = false;
             this.panParagonyPar.Controls.Add(this.btnFilter);
             this.panParagonyPar.Controls.Add(this.chbOnlyOneUser);
             this.panParagonyPar.Controls.Add(this.cbMiesiac);
@@ -578,6 +580,7 @@ public partial class F_Main
             // 
             // chbOnlyOneUser
             // 
+            this.chbOnlyOneUser.CausesValidation = false;
             this.chbOnlyOneUser.AutoSize = true;
             this.chbOnlyOneUser.Checked = true;
             this.chbOnlyOneUser.CheckState = System.Windows.Forms.CheckState.Checked;
@@ -591,6 +594,7 @@ public partial class F_Main
             // 
             // cbMiesiac
             // 
+            this.cbMiesiac.CausesValidation = false;
             this.cbMiesiac.FocusedBackColor = System.Drawing.Color.LemonChiffon;
             this.cbMiesiac.FocusedForeColor = System.Drawing.Color.Black;
             this.cbMiesiac.FormattingEnabled = true;
@@ -616,6 +620,7 @@ public partial class F_Main
             // 
             // cbRokObr
             // 
+            this.cbRokObr.CausesValidation = false;
             this.cbRokObr.FocusedBackColor = System.Drawing.Color.LemonChiffon;
             this.cbRokObr.FocusedForeColor = System.Drawing.Color.Black;
             this.cbRokObr.FormattingEnabled = true;
