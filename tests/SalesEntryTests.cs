@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using gnCommonControls;
 using lanroVio;
@@ -35,8 +33,8 @@ namespace RENRONEX.Tests
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is F_NumPad || f is F_Keyboard).ToList())
-                f.Close();
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is F_NumPad || f is TorsaTec.F_WyborIndeksu).ToList())
+                f.Dispose();
             okno.Dispose();
             System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = kultura;
             ustawienia.SetGlobalAppSettingValue("UseDocMag", "N");
@@ -198,13 +196,14 @@ namespace RENRONEX.Tests
         {
             Towar("Młotek " + tag + " mały", 10m);
             string duzy = Towar("Młotek " + tag + " duży", 25m);
-            SalesTests.Pole(okno, "frmWyborIndeksu", new TorsaTec.F_WyborIndeksu(false, true));
-            ((TorsaTec.F_WyborIndeksu)typeof(F_Main).GetField("frmWyborIndeksu", SalesTests.Prywatne).GetValue(okno)).WypelnijDaneStanow();
+            // The picker as StartUpApplication builds it (stock documents, no timer).
+            var picker = new TorsaTec.F_WyborIndeksu(false, true);
+            picker.WypelnijDaneStanow();
+            SalesTests.Pole(okno, "frmWyborIndeksu", picker);
             okno.Find<TextBox>("tbIndeks").Text = "Młotek " + tag;
-            // The picker is shown beside the window; the window waits until it hides.
+            // The picker is shown beside the window, which waits until it hides: the choice is made meanwhile.
             okno.BeginInvoke(new Action(() =>
             {
-                Form picker = Application.OpenForms.Cast<Form>().First(f => f is TorsaTec.F_WyborIndeksu && f.Visible);
                 var grid = picker.Find<DataGridView>("dgMain");
                 Assert.Equal(2, grid.Rows.Count);
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["dgcIndeks"].Value == duzy).Cells["dgcIndeks"];
