@@ -28,11 +28,7 @@ namespace RENRONEX.Tests
         public SalesDevicesTests()
         {
             TestSession.Start();
-            SalesTests.Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT) VALUES (1, @p0, @p1, 'kg', '23')", indeks, "Towar " + indeks);
-            SalesTests.Sql("INSERT INTO tblCennik (Typ, WK, Indeks, WazneOd, CenaZbytuNetto, CenaZbytuBrutto) VALUES ('Centralny', 1, @p0, @p1, 8.13, 10)", indeks, DateTime.Today.AddDays(-1));
-            int pz = Convert.ToInt32(SalesTests.Sql("INSERT INTO tblDokMag (Nr_Mag, KodDok, RokObr, NrDokum, DataWystawienia) VALUES (@p0, 1, @p1, @p2, @p3); SELECT CAST(SCOPE_IDENTITY() AS INT)",
-                (short)CommonInfo.CurrentIDContext, CommonInfo.CurrentStringContext, "PZ/" + indeks, DateTime.Today.AddDays(-1)));
-            SalesTests.Sql("INSERT INTO tblDokMagSzcz (ID_DokMag, LP, WK, Indeks, Ilosc, Stan, CenaDok, CenaEwid, VAT) VALUES (@p0, 1, 1, @p1, 10, 10, 5, 5, '23')", pz, indeks);
+            SalesTests.NowyTowar(indeks, "Towar " + indeks, 10m, "kg");
         }
 
         public void Dispose()

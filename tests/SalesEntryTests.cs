@@ -51,12 +51,7 @@ namespace RENRONEX.Tests
         private string Towar(string nazwa, decimal cena)
         {
             string indeks = "E" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
-            Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT, IloscWOpakZb) VALUES (1, @p0, @p1, 'szt', '23', 12)", indeks, nazwa);
-            Sql("INSERT INTO tblCennik (Typ, WK, Indeks, WazneOd, CenaZbytuNetto, CenaZbytuBrutto) VALUES ('Centralny', 1, @p0, @p1, @p2, @p3)",
-                indeks, DateTime.Today.AddDays(-1), Math.Round(cena / 1.23m, 2), cena);
-            int pz = Convert.ToInt32(Sql("INSERT INTO tblDokMag (Nr_Mag, KodDok, RokObr, NrDokum, DataWystawienia) VALUES (@p0, 1, @p1, @p2, @p3); SELECT CAST(SCOPE_IDENTITY() AS INT)",
-                (short)CommonInfo.CurrentIDContext, CommonInfo.CurrentStringContext, "PZ/" + indeks, DateTime.Today.AddDays(-1)));
-            Sql("INSERT INTO tblDokMagSzcz (ID_DokMag, LP, WK, Indeks, Ilosc, Stan, CenaDok, CenaEwid, VAT) VALUES (@p0, 1, 1, @p1, 10, 10, 5, 5, '23')", pz, indeks);
+            SalesTests.NowyTowar(indeks, nazwa, cena);
             return indeks;
         }
 

@@ -29,12 +29,22 @@ namespace RENRONEX.Tests
         public SalesTests()
         {
             TestSession.Start();
-            Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT) VALUES (1, @p0, @p1, 'szt', '23')", indeks, "Towar " + indeks);
-            Sql("INSERT INTO tblCennik (Typ, WK, Indeks, WazneOd, CenaZbytuNetto, CenaZbytuBrutto) VALUES ('Centralny', 1, @p0, @p1, 8.13, 10)", indeks, DateTime.Today.AddDays(-1));
+            idDostawy = NowyTowar(indeks, "Towar " + indeks);
+            okno = Otworz();
+        }
+
+        /// <summary>
+        /// An item of card 1 (VAT 23, 12 in a package) with yesterday's central price and a delivery of 10 at 5.00 in the
+        /// session's warehouse; gives the delivery's stock line.
+        /// </summary>
+        internal static int NowyTowar(string indeks, string nazwa, decimal cena = 10m, string jm = "szt")
+        {
+            Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT, IloscWOpakZb) VALUES (1, @p0, @p1, @p2, '23', 12)", indeks, nazwa, jm);
+            Sql("INSERT INTO tblCennik (Typ, WK, Indeks, WazneOd, CenaZbytuNetto, CenaZbytuBrutto) VALUES ('Centralny', 1, @p0, @p1, @p2, @p3)",
+                indeks, DateTime.Today.AddDays(-1), Math.Round(cena / 1.23m, 2), cena);
             int pz = Convert.ToInt32(Sql("INSERT INTO tblDokMag (Nr_Mag, KodDok, RokObr, NrDokum, DataWystawienia) VALUES (@p0, 1, @p1, @p2, @p3); SELECT CAST(SCOPE_IDENTITY() AS INT)",
                 (short)CommonInfo.CurrentIDContext, CommonInfo.CurrentStringContext, "PZ/" + indeks, DateTime.Today.AddDays(-1)));
-            idDostawy = Convert.ToInt32(Sql("INSERT INTO tblDokMagSzcz (ID_DokMag, LP, WK, Indeks, Ilosc, Stan, CenaDok, CenaEwid, VAT) VALUES (@p0, 1, 1, @p1, 10, 10, 5, 5, '23'); SELECT CAST(SCOPE_IDENTITY() AS INT)", pz, indeks));
-            okno = Otworz();
+            return Convert.ToInt32(Sql("INSERT INTO tblDokMagSzcz (ID_DokMag, LP, WK, Indeks, Ilosc, Stan, CenaDok, CenaEwid, VAT) VALUES (@p0, 1, 1, @p1, 10, 10, 5, 5, '23'); SELECT CAST(SCOPE_IDENTITY() AS INT)", pz, indeks));
         }
 
         public void Dispose()
