@@ -312,7 +312,7 @@ SELECT CASE WHEN $7 IS NULL THEN C.CenaZbytuNetto
 -- from the deliveries of the item in the warehouse with stock, oldest first (FIFO) or newest
 -- first when the warehouse's MetodaRozchodu is 2 (LIFO), one issue line per delivery used;
 -- a given ID_Dostawy takes it from that delivery (a negative quantity gives it back). too
--- little stock is an error. ID returns the (first) new line.
+-- little stock is an error; a service's line takes no stock. ID returns the (first) new line.
 CREATE FUNCTION sp_DokMagSzcz_Add(
     ID_DokMag integer, LP integer DEFAULT NULL, WK integer DEFAULT NULL, Indeks text DEFAULT NULL,
     ID_Dostawy integer DEFAULT NULL, Ilosc numeric DEFAULT 0, IndeksKlienta text DEFAULT NULL,
@@ -368,6 +368,9 @@ BEGIN
                 sp_DokMagSzcz_Add.Indeks, p_ilosc, d.Stan;
         END IF;
         INSERT INTO dokmagszcz_add_tmp VALUES (d.ID, p_ilosc, d.CenaEwid);
+    ELSIF (SELECT K.TypKartoteki FROM tslKartMag K WHERE K.WK = sp_DokMagSzcz_Add.WK) = 2 THEN
+        -- a service (TypKartoteki 2) has no stock: its line takes nothing from deliveries
+        INSERT INTO dokmagszcz_add_tmp VALUES (NULL, p_ilosc, NULL);
     ELSIF p_ilosc < 0 THEN
         -- a return without a named delivery goes back to the item's latest delivery
         SELECT S.ID, S.CenaEwid INTO d FROM tblDokMagSzcz S JOIN tblDokMag DM ON DM.ID = S.ID_DokMag

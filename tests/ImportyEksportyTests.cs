@@ -55,6 +55,8 @@ namespace RENRONEX.Tests
             string tag = Tag();
             string stary = TowaryTests.NewItem("Stara nazwa " + tag, null, 1m);
             int grupa = 700000 + new Random().Next(99999);
+            // A group that the file no longer has is deleted.
+            int staraGrupa = Convert.ToInt32(TowaryTests.Exec("INSERT INTO tslAsortyment (Nazwa) OUTPUT INSERTED.Asortyment VALUES ('Stara grupa')"));
             var plik = new P88XMLIndeksy();
             plik.JednostkiMiary.Add(new P88XMLJednostkaMiary { JM = tag.Substring(0, 4), Nazwa = "Jednostka " + tag, Precyzja = 2 });
             plik.Asortymenty.Add(new P88XMLAsortyment { Asortyment = grupa, AsortNamePath = "\\", AsortRecPath = "\\", Typ = "T", Nazwa = "Grupa " + tag, ProwadzDateWaznosci = 1 });
@@ -77,6 +79,7 @@ namespace RENRONEX.Tests
 
             Assert.Equal(2L, Convert.ToInt64(TowaryTests.Exec("SELECT Precyzja FROM tslJednostkaMiary WHERE JM = @jm", new SqlParameter("@jm", tag.Substring(0, 4)))));
             Assert.Equal("Grupa " + tag, TowaryTests.Exec("SELECT Nazwa FROM tslAsortyment WHERE Asortyment = @a", new SqlParameter("@a", grupa)));
+            Assert.Null(TowaryTests.Exec("SELECT Nazwa FROM tslAsortyment WHERE Asortyment = @a", new SqlParameter("@a", staraGrupa)));
             Assert.Equal("Nowy " + tag + "|77" + tag + "|" + grupa, TowaryTests.Exec(
                 "SELECT Nazwa + '|' + KodKreskowy + '|' + CAST(Asortyment AS varchar(10)) FROM tblKartOp WHERE WK = 1 AND Indeks = @i", new SqlParameter("@i", "N" + tag)));
             Assert.Equal("Nowa nazwa " + tag + "|8", TowaryTests.Exec(
@@ -137,6 +140,8 @@ namespace RENRONEX.Tests
             string tag = Tag();
             string stary = TowaryTests.NewItem("Cena stara " + tag, null, 5m);
             Guid uidStarej = (Guid)TowaryTests.Exec("SELECT UID FROM tblCennik WHERE WK = 1 AND Indeks = @i", new SqlParameter("@i", stary));
+            // A price that the file no longer has is deleted.
+            string bezCeny = TowaryTests.NewItem("Bez ceny " + tag, null, 7m);
             // The default currency as the sales window reads it at its start (F_Main.cs:554).
             string waluta = new FormSettingStore("F_Main").GetSysVarsText("RENRONEX-OBROT", "WAL", "PL", CommonInfo.ConnectionString, string.Empty);
             var plik = new P88XMLCennik { TypCennika = "Centralny", IDWaluty = waluta };
@@ -158,6 +163,7 @@ namespace RENRONEX.Tests
             Assert.Equal("Nowa cena " + tag, TowaryTests.Exec("SELECT Nazwa FROM tblKartOp WHERE WK = 1 AND Indeks = @i", new SqlParameter("@i", "C" + tag)));
             Assert.Equal(10.80m, TowaryTests.Exec("SELECT CenaZbytuBrutto FROM tblCennik WHERE Typ = 'Centralny' AND Waluta IS NULL AND WK = 1 AND Indeks = @i",
                 new SqlParameter("@i", "C" + tag)));
+            Assert.Null(TowaryTests.Exec("SELECT UID FROM tblCennik WHERE Indeks = @i", new SqlParameter("@i", bezCeny)));
         }
     }
 }

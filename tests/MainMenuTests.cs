@@ -17,8 +17,8 @@ namespace RENRONEX.Tests
     /// <summary>
     /// The main window's top bar and its settings menu (the gear's drop-down): cash settlement, price check,
     /// settings, fiscal years, users, imports and exports. The dialogs' own work is tested with them; here the
-    /// window opens them with its data and takes their result. Each test has its item (central price 10.00)
-    /// with a delivery of 10 in the window's warehouse.
+    /// window opens them with its data and takes their result. Each test has its item (central price 10.00 until
+    /// next month) with a delivery of 10 in the window's warehouse.
     /// </summary>
     [Collection(TestSession.Collection)]
     public class MainMenuTests : IDisposable
@@ -33,6 +33,8 @@ namespace RENRONEX.Tests
         {
             TestSession.Start();
             SalesTests.NowyTowar(indeks, "Towar " + indeks);
+            // Its price is valid until next month: the picker and the collector export show it.
+            SalesTests.Sql("UPDATE tblCennik SET WazneDo = @p1 WHERE Indeks = @p0", indeks, DateTime.Today.AddMonths(1));
             folderImportu = ustawienia.GetGlobalAppSettingValue("XMLImpFldr", Path.GetDirectoryName(Application.ExecutablePath));
             okno = SalesTests.Otworz();
         }

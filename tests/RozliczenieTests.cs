@@ -45,13 +45,12 @@ namespace RENRONEX.Tests
             }
         }
 
-        [Fact]
-        public void SettlementBooksCashCardAndOtherAndGivesChange()
+        /// <summary>A cash receipt of today in the session's warehouse, for customer 1.</summary>
+        private static int NowyParagon()
         {
             TestSession.Start();
             UstawFormyPlatnosci();
             string nrDok = "PA/" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            int idDok;
             using (SqlCommand cmd = new SqlCommand(@"INSERT INTO tblDokSprz (RokObr, Nr_Mag, Typ, NrDokum, DataWystawienia, DataDostawy, IDPlatnika, IDOdbiorcy, TerminZaplaty, SposobZaplaty)
                 VALUES (@RokObr, @NrMag, 'PPA', @NrDokum, @Data, @Data, 1, 1, @Data, 'Gotówka'); SELECT CAST(SCOPE_IDENTITY() AS INT)", CommonInfo.Conn))
             {
@@ -59,9 +58,30 @@ namespace RENRONEX.Tests
                 cmd.Parameters.AddWithValue("@NrMag", (short)CommonInfo.CurrentIDContext);
                 cmd.Parameters.AddWithValue("@NrDokum", nrDok);
                 cmd.Parameters.AddWithValue("@Data", DateTime.Today);
-                idDok = Convert.ToInt32(cmd.ExecuteScalar());
+                return Convert.ToInt32(cmd.ExecuteScalar());
             }
+        }
 
+        [Fact]
+        public void UnderpaymentIsRefusedAndNothingIsBooked()
+        {
+            using (var form = new F_DokSprzedazy_Rozlicz(NowyParagon(), 94.24m, 17.62m, "Gotówka", string.Empty, 1, DateTime.Today))
+            {
+                form.Show();
+                form.Find<gnTextBoxCtrl>("tbKwotaZaplatyGlowna").Text = "50";
+                form.Find<Button>("btnSave").PerformClick();
+
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                var bledy = (ErrorProvider)typeof(F_DokSprzedazy_Rozlicz).GetField("errorProv", SalesTests.Prywatne).GetValue(form);
+                Assert.Equal("Suma wg form płatności jest mniejsza niż kwota do zapłaty", bledy.GetError(form.Find<gnTextBoxCtrl>("tbPozostalo")));
+                Assert.Equal(-1, form.GetIDRejestrVATsp());
+            }
+        }
+
+        [Fact]
+        public void SettlementBooksCashCardAndOtherAndGivesChange()
+        {
+            int idDok = NowyParagon();
             using (var form = new F_DokSprzedazy_Rozlicz(idDok, 150m, 28.05m, "Gotówka", string.Empty, 1, DateTime.Today))
             {
                 form.Show();

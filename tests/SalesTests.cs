@@ -112,10 +112,10 @@ namespace RENRONEX.Tests
         }
 
         /// <summary>Types the index, leaves the field (its check fills the line), types the quantity and adds.</summary>
-        private void DodajPozycje(int ilosc)
+        private void DodajPozycje(int ilosc, string jakiIndeks = null)
         {
             TextBox tbIndeks = okno.Find<TextBox>("tbIndeks");
-            tbIndeks.Text = indeks;
+            tbIndeks.Text = jakiIndeks ?? indeks;
             var e = new CancelEventArgs();
             typeof(F_Main).GetMethod("tbIndeks_Validating", Prywatne).Invoke(okno, new object[] { tbIndeks, e });
             Assert.False(e.Cancel);
@@ -149,6 +149,23 @@ namespace RENRONEX.Tests
             Assert.Equal(40m, Suma);
             Assert.Equal(4m, Convert.ToDecimal(Sql("SELECT SUM(Ilosc) FROM tblDokSprzSzcz WHERE ID_DokSprz = @p0", id)));
             Assert.Equal(6m, StanDostawy);
+        }
+
+        [Fact]
+        public void AServiceIsSoldBesideGoodsWithoutTakingStock()
+        {
+            string usluga = "U" + indeks.Substring(1);
+            Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT) VALUES (2, @p0, 'Usługa', 'usł', '23')", usluga);
+            Sql("INSERT INTO tblCennik (Typ, WK, Indeks, WazneOd, CenaZbytuNetto, CenaZbytuBrutto) VALUES ('Centralny', 2, @p0, @p1, 20, 24.60)", usluga, DateTime.Today.AddDays(-1));
+            int id = NowyParagon();
+            DodajPozycje(1, usluga);
+            // The typed index is looked up in the card chosen last; the user starts again from all cards.
+            Pole(okno, "_wkWybrane", (short)-1);
+            DodajPozycje(3);
+
+            Assert.Equal(2, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblDokSprzSzcz WHERE ID_DokSprz = @p0", id)));
+            Assert.Equal("1", Convert.ToString(Sql("SELECT COUNT(*) FROM tblDokMagSzcz S JOIN tblDokMag D ON D.ID = S.ID_DokMag WHERE D.ID_DokSprz = @p0 AND S.Indeks = @p1 AND S.ID_Dostawy IS NULL AND S.Ilosc = 1", id, usluga)));
+            Assert.Equal(7m, StanDostawy);
         }
 
         [Fact]

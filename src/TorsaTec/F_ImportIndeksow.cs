@@ -360,7 +360,7 @@ namespace TorsaTec
 
                         for (int i_trn = 0; i_trn < tslAsortyment.Rows.Count; i_trn++)
                         {
-                            if (tslAsortyment.Rows[i_trn]["Spr"] == null)
+                            if (tslAsortyment.Rows[i_trn]["Spr"] == DBNull.Value)
                             {
                                 CommonInfo.ExecuteNonQuerySQL(String.Format(@"DELETE FROM tslAsortyment WHERE Asortyment={0}",
                                     Convert.ToInt32(tslAsortyment.Rows[i_trn]["Asortyment"])));  

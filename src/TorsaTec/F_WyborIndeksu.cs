@@ -291,7 +291,7 @@ namespace TorsaTec
             {
                 //ostatnie obowiazujace ceny sprzedazowe
                 q = @"SELECT KO.Wk, KO.Indeks, KO.Akronim, KO.KodKreskowy, KO.Nazwa, KO.Opis, NULL AS Stan, KO.VAT, KO.JM, KO.Nr_Katalog, KO.Szerokosc, KO.Dlugosc, KO.Wysokosc, TAB.CenaZbytuBrutto FROM tblKartOp KO
-                          OUTER APPLY (select TOP 1 CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{0}' AND ISNULL(WazneDo,'{0}')<='{0}' AND Waluta IS NULL ORDER BY WazneOd DESC) TAB
+                          OUTER APPLY (select TOP 1 CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{0}' AND ISNULL(WazneDo,'{0}')>='{0}' AND Waluta IS NULL ORDER BY WazneOd DESC) TAB
                           WHERE KO.Wycofany = 0 {1} {2}";
                 // Dates go into the query as yyyyMMdd, e.g. 20240105, a form SQL Server reads the
                 // same way under any language setting.
@@ -303,13 +303,13 @@ namespace TorsaTec
                 q = @"SELECT KO.Wk, KO.Indeks, KO.Akronim, KO.KodKreskowy, KO.Nazwa, KO.Opis, SUM(DS.Stan) AS Stan, KO.VAT, KO.JM, KO.Nr_Katalog, KO.Szerokosc, KO.Dlugosc, KO.Wysokosc, TAB.CenaZbytuBrutto FROM tblDokMagSzcz DS
                                         INNER JOIN tblDokMag DM ON DM.ID = DS.ID_DokMag
                                         INNER JOIN tblKartOp KO ON KO.WK = DS.WK AND KO.Indeks=DS.Indeks
-                                        OUTER APPLY (select TOP 1 CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{3}' AND ISNULL(WazneDo,'{3}')<='{3}' AND Waluta IS NULL ORDER BY WazneOd DESC) TAB
+                                        OUTER APPLY (select TOP 1 CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{3}' AND ISNULL(WazneDo,'{3}')>='{3}' AND Waluta IS NULL ORDER BY WazneOd DESC) TAB
                                         WHERE DM.Nr_Mag={0} AND DS.ID_Dostawy IS NULL {1} {2} {4}
                                         GROUP BY KO.WK, KO.Indeks, KO.Akronim, KO.KodKreskowy, KO.Nazwa, KO.Opis, KO.JM, KO.Nr_Katalog, KO.Szerokosc, KO.Dlugosc, KO.Wysokosc, KO.VAT, TAB.CenaZbytuBrutto
                                         UNION ALL
                                         SELECT KO.Wk, KO.Indeks, KO.Akronim, KO.KodKreskowy, KO.Nazwa, KO.Opis, NULL AS Stan, KO.VAT, KO.JM, KO.Nr_Katalog, KO.Szerokosc, KO.Dlugosc, KO.Wysokosc, TAB.CenaZbytuBrutto FROM tblKartOp KO
                                         INNER JOIN tslKartMag KM ON KM.WK=KO.WK 
-                                        OUTER APPLY (select CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{3}' AND ISNULL(WazneDo,'{3}')<='{3}') TAB
+                                        OUTER APPLY (select CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{3}' AND ISNULL(WazneDo,'{3}')>='{3}') TAB
                                         WHERE KM.TypKartoteki=2 AND KO.Wycofany = 0 {1} {4}";
                 // The placeholders are {0} context (Nr_Mag), {1} WK condition, {2} stock
                 // condition, {3} date, {4} name filter. {2} appears only in the first half of the

@@ -1780,7 +1780,7 @@ WHERE DS.ID_DokSprz={0} AND (NOT (A.Ilosc IS NULL AND B.Ilosc IS NULL))", IDDokS
 
                 for (int i = 0; i < dtAsort.Rows.Count; i++)
                 {
-                    if (dtAsort.Rows[i]["Spr"] == null)
+                    if (dtAsort.Rows[i]["Spr"] == DBNull.Value)
                         CommonInfo.ExecuteNonQuerySQL(string.Format("DELETE FROM tslAsortyment WHERE Asortyment={0}",Convert.ToInt32(dtAsort.Rows[i]["Asortyment"]) ));
                 }
                 CommonInfo.ExecuteNonQuerySQL("ALTER TABLE dbo.tslAsortyment ENABLE TRIGGER ALL " +
@@ -1935,7 +1935,7 @@ WHERE WK =@WK AND Indeks = @Indeks", CommonInfo.Conn))
 
                 for (int i = 0; i < dtCennik.Rows.Count; i++)
                 {
-                    if(dtCennik.Rows[i]["Spr"] == null)
+                    if(dtCennik.Rows[i]["Spr"] == DBNull.Value)
                         CommonInfo.ExecuteNonQuerySQL(string.Format("DELETE FROM tblCennik WHERE UID='{0}'", SqlText(dtCennik.Rows[i]["UID"])));
                 }
             }

@@ -194,7 +194,7 @@ namespace ZalneVo
         /// </summary>
         private void SaveData()
         {
-            if (ValidateChildren(ValidationConstraints.Enabled))
+            if (ValidateChildren(ValidationConstraints.None))
             {
                 if (Validate())
                 {

@@ -704,7 +704,7 @@ namespace ZalneVo
                 if (_tylkoSprzedaz)
                 {
                     query = $@"SELECT ISNULL(NULLIF(KO.KodKreskowy,''), KO.Indeks) AS Kod, KO.Nazwa, TAB.CenaZbytuBrutto, 1 AS Ilosc FROM tblKartOp KO
-                          OUTER APPLY (select TOP 1 CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND ISNULL(WazneDo,'{DateTime.Now.Date.ToString("yyyyMMdd")}')<='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND Waluta IS NULL ORDER BY WazneOd DESC) TAB
+                          OUTER APPLY (select TOP 1 CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND ISNULL(WazneDo,'{DateTime.Now.Date.ToString("yyyyMMdd")}')>='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND Waluta IS NULL ORDER BY WazneOd DESC) TAB
                           WHERE KO.Wycofany = 0 ORDER BY KO.Nazwa";
                 }
                 else
@@ -712,13 +712,13 @@ namespace ZalneVo
                     query = $@"SELECT ISNULL(NULLIF(KO.KodKreskowy,''), KO.Indeks) AS Kod, KO.Nazwa, TAB.CenaZbytuBrutto, SUM(DS.Stan) AS Stan FROM tblDokMagSzcz DS
                                         INNER JOIN tblDokMag DM ON DM.ID = DS.ID_DokMag
                                         INNER JOIN tblKartOp KO ON KO.WK = DS.WK AND KO.Indeks=DS.Indeks
-                                        OUTER APPLY (select TOP 1 CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND ISNULL(WazneDo,'{DateTime.Now.Date.ToString("yyyyMMdd")}')<='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND Waluta IS NULL ORDER BY WazneOd DESC) TAB
+                                        OUTER APPLY (select TOP 1 CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND ISNULL(WazneDo,'{DateTime.Now.Date.ToString("yyyyMMdd")}')>='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND Waluta IS NULL ORDER BY WazneOd DESC) TAB
                                         WHERE DM.Nr_Mag={(Int16)CommonInfo.CurrentIDContext} AND DS.ID_Dostawy IS NULL AND DS.Stan<>0
                                         GROUP BY KO.WK, KO.Indeks, KO.KodKreskowy, KO.Nazwa, KO.Opis, KO.JM, KO.Nr_Katalog, KO.Szerokosc, KO.Dlugosc, KO.Wysokosc, KO.VAT, TAB.CenaZbytuBrutto
                                         UNION ALL
                                         SELECT ISNULL(NULLIF(KO.KodKreskowy,''), KO.Indeks) AS Kod, KO.Nazwa, TAB.CenaZbytuBrutto, 1 AS Stan FROM tblKartOp KO
                                         INNER JOIN tslKartMag KM ON KM.WK=KO.WK 
-                                        OUTER APPLY (select CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND ISNULL(WazneDo,'{DateTime.Now.Date.ToString("yyyyMMdd")}')<='{DateTime.Now.Date.ToString("yyyyMMdd")}') TAB
+                                        OUTER APPLY (select CenaZbytuBrutto FROM tblCennik CE WHERE CE.WK=KO.WK AND CE.Indeks = KO.Indeks AND Typ='Centralny' AND WazneOD<='{DateTime.Now.Date.ToString("yyyyMMdd")}' AND ISNULL(WazneDo,'{DateTime.Now.Date.ToString("yyyyMMdd")}')>='{DateTime.Now.Date.ToString("yyyyMMdd")}') TAB
                                         WHERE KM.TypKartoteki=2 AND KO.Wycofany = 0 
                                         ORDER BY KO.Nazwa";
                 }
