@@ -33,7 +33,7 @@ namespace RENRONEX.Tests
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is F_NumPad || f is TorsaTec.F_WyborIndeksu).ToList())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is F_NumPad || f is F_Keyboard || f is TorsaTec.F_WyborIndeksu).ToList())
                 f.Dispose();
             okno.Dispose();
             System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = kultura;
@@ -175,6 +175,57 @@ namespace RENRONEX.Tests
             foreach (string klawisz in new[] { "C", "5" })
                 numpad.Find<FlowLayoutPanel>("flpKlawisze").Controls.OfType<Button>().First(b => b.Text == klawisz).PerformClick();
             Assert.Equal("5", ilosc.Text);
+        }
+
+        private int BiezacyDokument => (int)((System.Data.DataRowView)((BindingSource)typeof(F_Main).GetField("bs", SalesTests.Prywatne).GetValue(okno)).Current)["ID"];
+
+        /// <summary>A mouse click on the control as Mono's window gets it (button down and up at 5,5).</summary>
+        private static void Kliknij(Control c)
+        {
+            foreach (int msg in new[] { 0x201, 0x202 })
+                typeof(Control).GetMethod("WndProc", SalesTests.Prywatne).Invoke(c, new object[] { Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)0x50005) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void AClickOnPAWithTheItemFieldEmptyMakesANewReceipt()
+        {
+            okno.Find<Button>("btnNew").PerformClick();
+            int pierwszy = BiezacyDokument;
+            Assert.True(okno.Find<TextBox>("tbIndeks").Focused);
+
+            Kliknij(okno.Find<Button>("btnNew"));
+            Assert.NotEqual(pierwszy, BiezacyDokument);
+        }
+
+        [Fact]
+        public void TheOnScreenKeyboardTypesAWholeCodeBeforeTheItemIsLookedUp()
+        {
+            string indeks = Towar("Klawiatura " + tag, 10m);
+            okno.Find<Button>("btnNew").PerformClick();
+            SalesTests.Pole(okno, "useOnScreenKbd", true);
+            var tbIndeks = okno.Find<TextBox>("tbIndeks");
+            typeof(Control).GetMethod("OnMouseDoubleClick", SalesTests.Prywatne).Invoke(tbIndeks, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+            var klawiatura = (F_Keyboard)CommonInfo.FindFormOpen("F_Keyboard");
+            // Each key is clicked in the keyboard's window, which the click activates.
+            Action<string> klawisz = k =>
+            {
+                klawiatura.Activate();
+                Application.DoEvents();
+                klawiatura.Find<FlowLayoutPanel>("flpKlawisze").Controls.OfType<Button>().First(b => b.Text == k).PerformClick();
+                Application.DoEvents();
+            };
+            foreach (char znak in indeks)
+            {
+                if (char.IsLetter(znak))
+                    klawisz("Shift");
+                klawisz(char.ToLower(znak).ToString());
+            }
+            Assert.Equal(indeks, tbIndeks.Text);
+            Assert.Equal("", okno.Find<TextBox>("tbNazwa").Text);
+
+            klawisz("Enter");
+            Assert.Equal("Klawiatura " + tag, okno.Find<TextBox>("tbNazwa").Text);
         }
 
         [Fact]

@@ -141,6 +141,7 @@ public partial class F_Main
             // 
             // gbTop
             // 
+            this.gbTop.CausesValidation = false;
             this.gbTop.Controls.Add(this.btnExit);
             this.gbTop.Controls.Add(this.btnSprawdzCeny);
             this.gbTop.Controls.Add(this.btnZmienKlienta);
@@ -156,6 +157,7 @@ public partial class F_Main
             // 
             // btnExit
             // 
+            this.btnExit.CausesValidation = false;
             this.btnExit.Dock = System.Windows.Forms.DockStyle.Left;
             this.btnExit.Image = ((System.Drawing.Image)(resources.GetObject("btnExit.Image")));
             this.btnExit.Location = new System.Drawing.Point(257, 19);
@@ -169,6 +171,7 @@ public partial class F_Main
             // 
             // btnSprawdzCeny
             // 
+            this.btnSprawdzCeny.CausesValidation = false;
             this.btnSprawdzCeny.Dock = System.Windows.Forms.DockStyle.Left;
             this.btnSprawdzCeny.Image = ((System.Drawing.Image)(resources.GetObject("btnSprawdzCeny.Image")));
             this.btnSprawdzCeny.Location = new System.Drawing.Point(220, 19);
@@ -198,6 +201,7 @@ public partial class F_Main
             // 
             // btnUstawienia
             // 
+            this.btnUstawienia.CausesValidation = false;
             this.btnUstawienia.Dock = System.Windows.Forms.DockStyle.Left;
             this.btnUstawienia.Image = ((System.Drawing.Image)(resources.GetObject("btnUstawienia.Image")));
             this.btnUstawienia.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -345,6 +349,7 @@ public partial class F_Main
             // 
             // btnRozliczenie
             // 
+            this.btnRozliczenie.CausesValidation = false;
             this.btnRozliczenie.Dock = System.Windows.Forms.DockStyle.Left;
             this.btnRozliczenie.Image = ((System.Drawing.Image)(resources.GetObject("btnRozliczenie.Image")));
             this.btnRozliczenie.Location = new System.Drawing.Point(3, 19);
@@ -402,6 +407,7 @@ public partial class F_Main
             // 
             // dgParagony
             // 
+            this.dgParagony.CausesValidation = false;
             this.dgParagony.AllowUserToAddRows = false;
             this.dgParagony.AllowUserToDeleteRows = false;
             this.dgParagony.AllowUserToResizeColumns = false;
@@ -471,6 +477,7 @@ public partial class F_Main
             // 
             // panKlawisze
             // 
+            this.panKlawisze.CausesValidation = false;
             this.panKlawisze.Controls.Add(this.btnNewFV);
             this.panKlawisze.Controls.Add(this.btnRemove);
             this.panKlawisze.Controls.Add(this.btnReturn);
@@ -484,6 +491,7 @@ public partial class F_Main
             // 
             // btnNewFV
             // 
+            this.btnNewFV.CausesValidation = false;
             this.btnNewFV.Image = ((System.Drawing.Image)(resources.GetObject("btnNewFV.Image")));
             this.btnNewFV.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnNewFV.Location = new System.Drawing.Point(147, 6);
@@ -499,6 +507,7 @@ public partial class F_Main
             // 
             // btnRemove
             // 
+            this.btnRemove.CausesValidation = false;
             this.btnRemove.Image = ((System.Drawing.Image)(resources.GetObject("btnRemove.Image")));
             this.btnRemove.Location = new System.Drawing.Point(294, 6);
             this.btnRemove.Name = "btnRemove";
@@ -511,6 +520,7 @@ public partial class F_Main
             // 
             // btnReturn
             // 
+            this.btnReturn.CausesValidation = false;
             this.btnReturn.Image = ((System.Drawing.Image)(resources.GetObject("btnReturn.Image")));
             this.btnReturn.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnReturn.Location = new System.Drawing.Point(211, 6);
@@ -526,6 +536,7 @@ public partial class F_Main
             // 
             // btnNew
             // 
+            this.btnNew.CausesValidation = false;
             this.btnNew.Image = ((System.Drawing.Image)(resources.GetObject("btnNew.Image")));
             this.btnNew.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnNew.Location = new System.Drawing.Point(85, 6);
@@ -541,6 +552,7 @@ public partial class F_Main
             // 
             // btnPrint
             // 
+            this.btnPrint.CausesValidation = false;
             this.btnPrint.Image = ((System.Drawing.Image)(resources.GetObject("btnPrint.Image")));
             this.btnPrint.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnPrint.Location = new System.Drawing.Point(3, 6);
@@ -666,10 +678,12 @@ public partial class F_Main
             // 
             // splitCont.Panel1
             // 
+            this.splitCont.Panel1.CausesValidation = false;
             this.splitCont.Panel1.Controls.Add(this.dgDetail);
             // 
             // splitCont.Panel2
             // 
+            this.splitCont.Panel2.CausesValidation = false;
             this.splitCont.Panel2.Controls.Add(this.btnImportBufor);
             this.splitCont.Panel2.Controls.Add(this.lblBiezacyStan);
             this.splitCont.Panel2.Controls.Add(this.btnImportKolektor);
@@ -699,6 +713,7 @@ public partial class F_Main
             // 
             // dgDetail
             // 
+            this.dgDetail.CausesValidation = false;
             this.dgDetail.AllowUserToAddRows = false;
             this.dgDetail.AllowUserToDeleteRows = false;
             this.dgDetail.AllowUserToResizeColumns = false;
@@ -811,6 +826,7 @@ public partial class F_Main
             // 
             // btnImportBufor
             // 
+            this.btnImportBufor.CausesValidation = false;
             this.btnImportBufor.Image = ((System.Drawing.Image)(resources.GetObject("btnImportBufor.Image")));
             this.btnImportBufor.Location = new System.Drawing.Point(344, 99);
             this.btnImportBufor.Name = "btnImportBufor";
@@ -835,6 +851,7 @@ public partial class F_Main
             // 
             // btnImportKolektor
             // 
+            this.btnImportKolektor.CausesValidation = false;
             this.btnImportKolektor.Image = ((System.Drawing.Image)(resources.GetObject("btnImportKolektor.Image")));
             this.btnImportKolektor.Location = new System.Drawing.Point(300, 99);
             this.btnImportKolektor.Name = "btnImportKolektor";
@@ -953,6 +970,7 @@ public partial class F_Main
             // 
             // btnUpustTotal
             // 
+            this.btnUpustTotal.CausesValidation = false;
             this.btnUpustTotal.Image = ((System.Drawing.Image)(resources.GetObject("btnUpustTotal.Image")));
             this.btnUpustTotal.Location = new System.Drawing.Point(256, 99);
             this.btnUpustTotal.Name = "btnUpustTotal";
@@ -978,6 +996,7 @@ public partial class F_Main
             // 
             // btnRemovePos
             // 
+            this.btnRemovePos.CausesValidation = false;
             this.btnRemovePos.Image = ((System.Drawing.Image)(resources.GetObject("btnRemovePos.Image")));
             this.btnRemovePos.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnRemovePos.Location = new System.Drawing.Point(115, 99);

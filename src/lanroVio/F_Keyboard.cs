@@ -60,7 +60,9 @@ namespace lanroVio
                 klawisz = klawisz.ToUpper();
                 chbShift.Checked = false;
             }
-            F_NumPad.WyslijKlawisz(ControlForKbd, klawisz);
+            // The field is checked when the user leaves it or presses "Enter", not on each key; a
+            // letter typed with Shift is text ("c" gives "C", not the clearing key).
+            F_NumPad.WyslijKlawisz(ControlForKbd, klawisz, klawisz == "Enter", klawisz != btn.Text);
         }
     }
 }

@@ -47,23 +47,28 @@ namespace lanroVio
         /// <summary>
         /// Types one key into the control: "←" deletes the character before the caret, "C"
         /// clears the text, "Enter" confirms the field and moves to the next one; anything else is
-        /// inserted at the caret in place of the selection.
+        /// inserted at the caret in place of the selection, as is every key with tekst true. With
+        /// aktywuj false the control's window is not activated first (under Mono each activation
+        /// validates its field).
         /// </summary>
-        internal static void WyslijKlawisz(Control control, string klawisz)
+        internal static void WyslijKlawisz(Control control, string klawisz, bool aktywuj = true, bool tekst = false)
         {
             if (control == null || control.IsDisposed)
             {
                 return;
             }
             Form okno = control.FindForm();
-            if (okno != null)
+            if (aktywuj)
             {
-                okno.Activate();
+                if (okno != null)
+                {
+                    okno.Activate();
+                }
+                control.Focus();
             }
-            control.Focus();
 
             TextBoxBase tb = control as TextBoxBase;
-            switch (klawisz)
+            switch (tekst ? null : klawisz)
             {
                 case "Enter":
                     if (okno != null)
