@@ -182,6 +182,69 @@ namespace RENRONEX.Tests
             }
         }
 
+        /// <summary>A cell of the dialog's grid typed into as the user types (the edit is committed when the cell is left).</summary>
+        private static void Wpisz(DataGridView dg, string kolumna, object wartosc)
+        {
+            dg.CurrentCell = dg.CurrentRow.Cells[kolumna];
+            dg.BeginEdit(true);
+            if (dg.EditingControl != null)
+                dg.EditingControl.Text = (string)wartosc;
+            else
+                ((IDataGridViewEditingCell)dg.CurrentCell).EditingCellFormattedValue = wartosc;
+            dg.EndEdit();
+        }
+
+        [Fact]
+        public void UserAddedInAccessManagementIsSavedWithItsPassword()
+        {
+            string login = "N" + indeks;
+            int wiersze = 0, uzytkownicy = -1;
+            using (var answers = new DialogAnswers().On(f => f is F_Uzytkownicy, f =>
+            {
+                var dg = f.Find<DataGridView>("dgUzytkownicy");
+                f.Find<Button>("btnDodaj").PerformClick();
+                Wpisz(dg, "dgcLogin", login);
+                Wpisz(dg, "dgcNazwa", "Nowy Kasjer");
+                f.Find<TextBox>("tbHaslo").Text = "tajne";
+                f.Find<Button>("btnUstawHaslo").PerformClick();
+                wiersze = dg.Rows.Count;
+                uzytkownicy = ((BindingSource)dg.DataSource).Count;
+                f.Find<Button>("btnSave").PerformClick();
+                f.Close();
+            }))
+            {
+                Menu("mnuUstawienia_ZarzadzanieDostepem").PerformClick();
+                Assert.Empty(answers.Unanswered);
+            }
+            object haslo = SalesTests.Sql("SELECT Haslo FROM toolSysUzytkownicy WHERE Login = @p0 AND Nazwa = 'Nowy Kasjer' AND Typ = 'U' AND Aktywny = 1", login);
+            SalesTests.Sql("DELETE FROM toolSysUzytkownicy WHERE Login = @p0", login);
+
+            Assert.Equal(uzytkownicy, wiersze);
+            Assert.Equal(F_Login.SkrotHasla("tajne"), haslo);
+        }
+
+        [Fact]
+        public void TickedWarehouseAccessIsSavedOnZapisz()
+        {
+            CommonInfo.ModuleName = indeks;
+            object idMod = SalesTests.Sql("INSERT INTO toolSysLicencja (NazwaMod) OUTPUT INSERTED.IDMod VALUES (@p0)", indeks);
+            object idLog = null, nrMag = null;
+            using (new DialogAnswers().On(f => f is F_Uzytkownicy, f =>
+            {
+                idLog = ((DataRowView)f.Find<DataGridView>("dgUzytkownicy").CurrentRow.DataBoundItem)["ID"];
+                var dg = f.Find<DataGridView>("dgDostep");
+                nrMag = dg.CurrentRow.Cells["dgcNrMag"].Value;
+                Wpisz(dg, "dgcDostep", true);
+                f.Find<Button>("btnSave").PerformClick();
+                f.Close();
+            }))
+                Menu("mnuUstawienia_ZarzadzanieDostepem").PerformClick();
+            object dostep = SalesTests.Sql("SELECT Dostep FROM toolSysAppsAccess WHERE IDLog = @p0 AND IDMod = @p1 AND SubModID = @p2", idLog, idMod, nrMag);
+            SalesTests.Sql("DELETE FROM toolSysAppsAccess WHERE IDMod = @p0; DELETE FROM toolSysLicencja WHERE IDMod = @p0", idMod);
+
+            Assert.Equal(true, dostep);
+        }
+
         [Fact]
         public void PriceListImportReadsTheChosenFileAndKeepsItsFolder()
         {

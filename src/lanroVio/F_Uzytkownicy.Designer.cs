@@ -37,6 +37,7 @@ namespace lanroVio
             this.panBottom = new System.Windows.Forms.Panel();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnExit = new System.Windows.Forms.Button();
+            this.btnDodaj = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer)).BeginInit();
             this.splitContainer.Panel1.SuspendLayout();
             this.splitContainer.Panel2.SuspendLayout();
@@ -62,6 +63,7 @@ namespace lanroVio
             // 
             // dgUzytkownicy
             // 
+            this.dgUzytkownicy.AllowUserToAddRows = false;
             this.dgUzytkownicy.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgUzytkownicy.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dgcLogin,
@@ -213,6 +215,7 @@ namespace lanroVio
             // 
             // panBottom
             // 
+            this.panBottom.Controls.Add(this.btnDodaj);
             this.panBottom.Controls.Add(this.btnExit);
             this.panBottom.Controls.Add(this.btnSave);
             this.panBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -243,6 +246,16 @@ namespace lanroVio
             this.btnExit.TabIndex = 1;
             this.btnExit.Text = "Zakończ";
             this.btnExit.UseVisualStyleBackColor = true;
+            // 
+            // btnDodaj
+            // 
+            this.btnDodaj.Location = new System.Drawing.Point(12, 7);
+            this.btnDodaj.Name = "btnDodaj";
+            this.btnDodaj.Size = new System.Drawing.Size(130, 28);
+            this.btnDodaj.TabIndex = 2;
+            this.btnDodaj.Text = "Dodaj użytkownika";
+            this.btnDodaj.UseVisualStyleBackColor = true;
+            this.btnDodaj.Click += new System.EventHandler(this.btnDodaj_Click);
             // 
             // F_Uzytkownicy
             // 
@@ -292,5 +305,6 @@ namespace lanroVio
         private System.Windows.Forms.Panel panBottom;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Button btnExit;
+        private System.Windows.Forms.Button btnDodaj;
     }
 }

@@ -114,6 +114,7 @@ ORDER BY MG.Nr_Mag", CommonInfo.Conn))
         private void ZapiszDostep()
         {
             dgDostep.EndEdit();
+            BindingContext[dtDostep].EndCurrentEdit();
             if (dtDostep.GetChanges() == null)
             {
                 return;
@@ -221,6 +222,16 @@ ORDER BY MG.Nr_Mag", CommonInfo.Conn))
                 }
                 LoadDostep();
             }
+        }
+
+        /// <summary>
+        /// A new user is a row of the table, edited in the grid as the others. Mono's grid lists
+        /// its own new row twice, and a row of AddNew again when it is committed.
+        /// </summary>
+        private void btnDodaj_Click(object sender, EventArgs e)
+        {
+            dt.Rows.Add(dt.NewRow());
+            bs.MoveLast();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
