@@ -487,6 +487,129 @@ namespace RENRONEX.Tests
             }
             Assert.Equal(typ, wybrany);
         }
+
+        /// <summary>Saves with Ctrl+S; true when the summary of failed checks named the error and the dialog stayed open.</summary>
+        private static bool ZapiszZBledem(F_Klienci_Add k, DialogAnswers okna, string blad)
+        {
+            bool pokazany = false;
+            okna.On(f => DialogAnswers.IsMessageBox(f) && DialogAnswers.MessageText(f).Contains(blad), f => { pokazany = true; DialogAnswers.Click(f, "OK"); });
+            Klawisz(k, Skrot(Accelerators.Save));
+            bool otwarte = pokazany && k.Visible;
+            k.Find<Button>("btnExit").PerformClick();
+            return otwarte;
+        }
+
+        [Fact]
+        public void NieudaneSprawdzeniePokazujeBladIZostawiaOkno()
+        {
+            using (var okna = new DialogAnswers())
+            {
+                bool otwarte = false;
+                ZKlientem(okna, k =>
+                {
+                    Wpisz(k, "ZLYNR", "Klient Zły Numer");
+                    k.Find<TextBox>("tbIDOdbiorcy").Text = "1";
+                    otwarte = ZapiszZBledem(k, okna, "Taki numer odbiorcy już istnieje");
+                });
+                Assert.True(otwarte);
+                Assert.Empty(okna.Unanswered);
+            }
+        }
+
+        [Fact]
+        public void PustaNazwaNicNieZapisuje()
+        {
+            string akronim = "PUSTA" + DateTime.Now.ToString("mmssfff");
+            using (var okna = new DialogAnswers())
+            {
+                bool otwarte = false;
+                ZKlientem(okna, k =>
+                {
+                    Wpisz(k, akronim, "");
+                    otwarte = ZapiszZBledem(k, okna, "Nazwa nie może być krótsza");
+                });
+                Assert.True(otwarte);
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Equal(0, Convert.ToInt32(Skalar("SELECT COUNT(*) FROM tblKlienci WHERE Akronim=@p0", akronim)));
+        }
+
+        [Fact]
+        public void NotatkaNowegoKlientaZapisana()
+        {
+            int id = 0;
+            using (var okna = new DialogAnswers())
+            {
+                ZKlientem(okna, k =>
+                {
+                    Wpisz(k, "NOTKA", "Klient Nowy Z Notatką");
+                    ZapiszPrzedEdycja(k, okna);
+                    id = k.CurrIDOdbiorcy;
+                    k.Find<TabControl>("tabCtrl").SelectedTab = k.Find<TabPage>("tabPg_Notes");
+                    k.Find<TextBox>("tbNotatki").Text = "Nowa notatka";
+                    k.Find<BindingNavigator>("bindingNavigator1").Items["btnNotatki_Zapisz"].PerformClick();
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Equal("Nowa notatka", Skalar("SELECT Uwagi FROM fktKlienci_uwagi WHERE IDOdbiorcy=@p0", id));
+        }
+
+        [Fact]
+        public void IDPlatnikaWpisujeJegoNIP()
+        {
+            int idPlatnika = Klient("Płatnik Z NIP");
+            Skalar("UPDATE tblKlienci SET NIP='526-000-12-46', NIP_BEZ='5260001246' WHERE IDOdbiorcy=@p0", idPlatnika);
+            string nip = null;
+            using (var okna = new DialogAnswers())
+            {
+                okna.OnMessage("Taki NIP już istnieje", "No");
+                ZKlientem(okna, k =>
+                {
+                    var platnik = k.Find<TextBox>("tbIDPlatnika");
+                    platnik.Focus();
+                    platnik.Text = idPlatnika.ToString();
+                    k.Find<TextBox>("tbUlica").Focus();
+                    nip = k.Find<TextBox>("tbNIP").Text;
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Equal("526-000-12-46", nip);
+        }
+
+        /// <summary>Gives a window the X input focus, as a window manager gives it to the active modal window.</summary>
+        private static void FokusX(Form f)
+        {
+            var x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            var ustaw = x11.GetMethod("XSetInputFocus", BindingFlags.NonPublic | BindingFlags.Static);
+            ustaw.Invoke(null, new object[] { x11.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null),
+                f.Handle, Enum.ToObject(ustaw.GetParameters()[2].ParameterType, 1), IntPtr.Zero });
+        }
+
+        [Fact]
+        public void OknoPostepuZnikaPoWczytaniuZXML()
+        {
+            string plik = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Slowniki/Wspolne/Slowniki/FormaPrawna/FormyPrawne.xml"));
+            bool postep = true;
+            using (var okna = new DialogAnswers())
+            {
+                okna.On(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", f => { Plik(f, plik); FokusX(Application.OpenForms.OfType<F_FormaPrawna>().First()); })
+                    .On<F_FormaPrawna>(fp =>
+                    {
+                        ((ToolStripDropDownButton)fp.Find<BindingNavigator>("bindingNavi").Items["btnWczytaj"]).DropDownItems["btnWczytXML"].PerformClick();
+                        postep = Application.OpenForms.OfType<F_ProgressForm>().Any();
+                        fp.Close();
+                    });
+                ZKlientem(okna, k =>
+                {
+                    k.Find<Button>("btnSearchFormaPrawna").PerformClick();
+                    k.Find<Button>("btnExit").PerformClick();
+                });
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.False(postep);
+        }
     }
 
     /// <summary>The dictionary server: stubs/Slowniki served on the port of the SlownikiURL setting (default 8088).</summary>

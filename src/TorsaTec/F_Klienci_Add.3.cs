@@ -929,10 +929,11 @@ Grupa=@Grupa, Kanal=@Kanal, Obszar=@Obszar, Zrzeszenie=@Zrzeszenie, Akronim=@Akr
                 }
                 else
                 {
-                    // An existing customer has banks and documents in the database, so those
-                    // groups are enabled. gbNotes is not changed in this branch.
+                    // An existing customer has banks, documents and notes in the database, so
+                    // those groups are enabled.
                     gbBankiKlienta.Enabled = true;
                     gbKlienciDocs.Enabled = true;
+                    gbNotes.Enabled = true;
 
                     // The key of a saved record is fixed here. This keeps the update's WHERE
                     // clause pointing at the same row that was loaded.

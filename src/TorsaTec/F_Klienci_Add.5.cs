@@ -123,16 +123,18 @@ namespace TorsaTec
             // An empty text box maps to an empty payer ID rather than failing to convert.
             tbIDPlatnika.DataBindings.Add("Text", this.tblKlienciBS, "IDPlatnika", true, DataSourceUpdateMode.OnPropertyChanged, string.Empty); tbIDPlatnika.MaxLength = 9;
 
-            tbAkronim.DataBindings.Add("Text", this.tblKlienciBS, "Akronim"); tbAkronim.MaxLength = tblKlienci.Columns["Akronim"].MaxLength;
+            // The checked boxes write to the row on each change: under Mono a binding that writes on
+            // validation sets their Validating's Cancel back to false.
+            tbAkronim.DataBindings.Add("Text", this.tblKlienciBS, "Akronim", false, DataSourceUpdateMode.OnPropertyChanged); tbAkronim.MaxLength = tblKlienci.Columns["Akronim"].MaxLength;
 
-            tbNazwaFirmy.DataBindings.Add("Text", this.tblKlienciBS, "Nazwa_Firmy"); tbNazwaFirmy.MaxLength = tblKlienci.Columns["Nazwa_Firmy"].MaxLength;
+            tbNazwaFirmy.DataBindings.Add("Text", this.tblKlienciBS, "Nazwa_Firmy", false, DataSourceUpdateMode.OnPropertyChanged); tbNazwaFirmy.MaxLength = tblKlienci.Columns["Nazwa_Firmy"].MaxLength;
             tbUlica.DataBindings.Add("Text", this.tblKlienciBS, "Ulica"); tbUlica.MaxLength = tblKlienci.Columns["Ulica"].MaxLength;
             tbKodPocztowy.DataBindings.Add("Text", this.tblKlienciBS, "Kod_Pocztowy"); tbKodPocztowy.MaxLength = tblKlienci.Columns["Kod_Pocztowy"].MaxLength;
-            tbMiasto.DataBindings.Add("Text", this.tblKlienciBS, "Miasto"); tbMiasto.MaxLength = tblKlienci.Columns["Miasto"].MaxLength;
+            tbMiasto.DataBindings.Add("Text", this.tblKlienciBS, "Miasto", false, DataSourceUpdateMode.OnPropertyChanged); tbMiasto.MaxLength = tblKlienci.Columns["Miasto"].MaxLength;
             chbPodatnikUE.DataBindings.Add("Checked", this.tblKlienciBS, "PodatnikUE");
             chbMK.DataBindings.Add("Checked", this.tblKlienciBS, "MK");
 
-            tbNIP.DataBindings.Add("Text", this.tblKlienciBS, "NIP"); tbNIP.MaxLength = tblKlienci.Columns["NIP"].MaxLength;
+            tbNIP.DataBindings.Add("Text", this.tblKlienciBS, "NIP", false, DataSourceUpdateMode.OnPropertyChanged); tbNIP.MaxLength = tblKlienci.Columns["NIP"].MaxLength;
 
             // REGON, KRS, legal form, PESEL and the ID document fields are written to the row only
             // when the control validates, so their Validating handlers run before the row changes.

@@ -703,7 +703,7 @@ namespace TorsaTec
                     if ((drv["NIP"] as string ?? string.Empty).Equals(string.Empty))
                     {
                         drv["NIP"] = platnik.Rows[0]["NIP"];
-                        tbNIP.DataBindings[0].WriteValue();
+                        tbNIP.DataBindings[0].ReadValue();
                         // NIP_BEZ is the NIP with dashes, commas and spaces removed.
                         drv["NIP_BEZ"] = tbNIP.Text.Replace("-", string.Empty).Replace(",", string.Empty).Replace(" ", string.Empty);
                     }
@@ -803,6 +803,8 @@ namespace TorsaTec
 
         private void F_Klienci_Add_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Mono validates every field on WM_CLOSE: a field that fails does not stop the closing.
+            e.Cancel = false;
             // Notes are compared only for a customer with a non-zero ID and only when the notes
             // table has been loaded.
             if (_ID != 0)

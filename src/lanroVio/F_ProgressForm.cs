@@ -53,6 +53,15 @@ namespace lanroVio
             Odswiez();
         }
 
+        /// <summary>
+        /// Ends the window by disposing it: Mono ignores Form.Close while the active window is a modal
+        /// one (the caller's dialog) that does not contain this window.
+        /// </summary>
+        public new void Close()
+        {
+            Dispose();
+        }
+
         private void Odswiez()
         {
             if (Visible)
