@@ -185,6 +185,7 @@ public partial class F_Main
             // 
             // btnZmienKlienta
             // 
+            this.btnZmienKlienta.CausesValidation = false;
             this.btnZmienKlienta.Dock = System.Windows.Forms.DockStyle.Left;
             this.btnZmienKlienta.Image = ((System.Drawing.Image)(resources.GetObject("btnZmienKlienta.Image")));
             this.btnZmienKlienta.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
