@@ -228,6 +228,7 @@ namespace RENRONEX.Tests
         [Fact]
         public void TickedWarehouseAccessIsSavedOnZapisz()
         {
+            string modul = CommonInfo.ModuleName;
             CommonInfo.ModuleName = indeks;
             object idMod = SalesTests.Sql("INSERT INTO toolSysLicencja (NazwaMod) OUTPUT INSERTED.IDMod VALUES (@p0)", indeks);
             object idLog = null, nrMag = null;
@@ -243,6 +244,7 @@ namespace RENRONEX.Tests
                 Menu("mnuUstawienia_ZarzadzanieDostepem").PerformClick();
             object dostep = SalesTests.Sql("SELECT Dostep FROM toolSysAppsAccess WHERE IDLog = @p0 AND IDMod = @p1 AND SubModID = @p2", idLog, idMod, nrMag);
             SalesTests.Sql("DELETE FROM toolSysAppsAccess WHERE IDMod = @p0; DELETE FROM toolSysLicencja WHERE IDMod = @p0", idMod);
+            CommonInfo.ModuleName = modul;
 
             Assert.Equal(true, dostep);
         }
