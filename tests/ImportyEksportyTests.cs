@@ -165,5 +165,43 @@ namespace RENRONEX.Tests
                 new SqlParameter("@i", "C" + tag)));
             Assert.Null(TowaryTests.Exec("SELECT UID FROM tblCennik WHERE Indeks = @i", new SqlParameter("@i", bezCeny)));
         }
+
+        [Fact]
+        public void ACustomersPriceListReplacesOnlyThatCustomersPrices()
+        {
+            string tag = Tag();
+            string ser = TowaryTests.NewItem("Ser " + tag, null, 8m);
+            string maslo = TowaryTests.NewItem("Masło " + tag, null, 9m);
+            string waluta = new FormSettingStore("F_Main").GetSysVarsText("RENRONEX-OBROT", "WAL", "PL", CommonInfo.ConnectionString, string.Empty);
+            Func<string, int> klient = akronim => Convert.ToInt32(TowaryTests.Exec(@"INSERT INTO tblKlienci (IDOdbiorcy, Nazwa_Firmy, Akronim, Ulica, Miasto, Kod_Pocztowy, UID)
+                OUTPUT INSERTED.IDOdbiorcy VALUES (0, @a, @a, 'Polna 1', 'Radom', '26-600', @uid)", new SqlParameter("@a", akronim), new SqlParameter("@uid", "{" + Guid.NewGuid() + "}")));
+            Action<int, Tuple<Guid, string>[]> importuj = (idKlienta, ceny) =>
+            {
+                var plik = new P88XMLCennik { TypCennika = "Dla klienta", IDKlienta = idKlienta, IDWaluty = waluta };
+                foreach (var cena in ceny)
+                    plik.Cenniki.Add(new P88XMLCenaIndeksu { UID = cena.Item1, WK = 1, Indeks = cena.Item2, Nazwa = (cena.Item2 == ser ? "Ser " : "Masło ") + tag, JM = "szt", VAT = "23",
+                        AsortymentSciezka = "", AsortymentNazwa = "", WazneOd = DateTime.Today, CenaZbytuNetto = 5m, CenaZbytuBrutto = 6.15m });
+                string xml = WriteXml(plik);
+                using (var answers = new DialogAnswers())
+                {
+                    Assert.True(P88Obrot_HelpersClass.ImportCennikaXML(xml, waluta));
+                    Assert.Empty(answers.Unanswered);
+                }
+                File.Delete(xml);
+            };
+            Guid pierwszego = Guid.NewGuid(), drugiegoSer = Guid.NewGuid(), drugiegoMaslo = Guid.NewGuid();
+            int pierwszy = klient("K1" + tag), drugi = klient("K2" + tag);
+
+            importuj(pierwszy, new[] { Tuple.Create(pierwszego, ser) });
+            importuj(drugi, new[] { Tuple.Create(drugiegoSer, ser), Tuple.Create(drugiegoMaslo, maslo) });
+            importuj(drugi, new[] { Tuple.Create(drugiegoSer, ser) });
+
+            Func<Guid, object> odbiorca = uid => TowaryTests.Exec("SELECT IDOdbiorcy FROM tblCennik WHERE UID = @u", new SqlParameter("@u", uid));
+            Assert.Equal(pierwszy, odbiorca(pierwszego));
+            Assert.Equal(drugi, odbiorca(drugiegoSer));
+            Assert.Null(odbiorca(drugiegoMaslo));
+            // The central prices are another list and stay.
+            Assert.Equal(2, Convert.ToInt32(TowaryTests.Exec("SELECT COUNT(*) FROM tblCennik WHERE Typ = 'Centralny' AND Indeks IN (@s, @m)", new SqlParameter("@s", ser), new SqlParameter("@m", maslo))));
+        }
     }
 }

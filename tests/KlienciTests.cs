@@ -556,6 +556,32 @@ namespace RENRONEX.Tests
         }
 
         [Fact]
+        public void AnulujZamykaOknoGdyNazwaNieJestPoprawna()
+        {
+            object klientow = Skalar("SELECT COUNT(*) FROM tblKlienci");
+            bool zamkniete = false, poKliknieciu = false;
+            using (var okna = new DialogAnswers())
+            {
+                ZKlientem(okna, k =>
+                {
+                    k.FormClosed += (o, e) => zamkniete = true;
+                    var nazwa = k.Find<TextBox>("tbNazwaFirmy");
+                    nazwa.Focus();
+                    nazwa.Text = "A";
+                    k.Find<TextBox>("tbAkronim").Focus();
+                    Assert.True(nazwa.Focused);
+                    SalesEntryTests.Kliknij(k.Find<Button>("btnExit"));
+                    poKliknieciu = zamkniete;
+                    if (!poKliknieciu)
+                        k.Close();
+                });
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.True(poKliknieciu);
+            Assert.Equal(klientow, Skalar("SELECT COUNT(*) FROM tblKlienci"));
+        }
+
+        [Fact]
         public void IDPlatnikaWpisujeJegoNIP()
         {
             int idPlatnika = Klient("Płatnik Z NIP");

@@ -180,7 +180,7 @@ namespace RENRONEX.Tests
         private int BiezacyDokument => (int)((System.Data.DataRowView)((BindingSource)typeof(F_Main).GetField("bs", SalesTests.Prywatne).GetValue(okno)).Current)["ID"];
 
         /// <summary>A mouse click on the control as Mono's window gets it (button down and up at 5,5).</summary>
-        private static void Kliknij(Control c)
+        internal static void Kliknij(Control c)
         {
             foreach (int msg in new[] { 0x201, 0x202 })
                 typeof(Control).GetMethod("WndProc", SalesTests.Prywatne).Invoke(c, new object[] { Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)0x50005) });

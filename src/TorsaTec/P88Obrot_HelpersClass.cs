@@ -1877,8 +1877,12 @@ WHERE WK =@WK AND Indeks = @Indeks", CommonInfo.Conn))
                 DataTable dtCennik = new DataTable();
                 // Rows whose Waluta is NULL count as the default currency. This matches the insert
                 // below, which stores NULL when the file uses the default currency.
-                CommonInfo.OpenSQLDataTable(string.Format(@"SELECT UID, WK, Indeks, CenaZbytuNetto, CenaZbytuBrutto, WazneOd, WazneDo FROM tblCennik WHERE Typ='{0}' AND ISNULL(Waluta, '{1}')='{2}' ORDER BY WK, Indeks", 
-                        SqlText(cennik.TypCennika), SqlText(walutaDomyslna), SqlText(cennik.IDWaluty)), out dtCennik);
+                // Only the list that the file replaces is read: its customer, warehouse and segment (NULL when left out).
+                CommonInfo.OpenSQLDataTable(string.Format(@"SELECT UID, WK, Indeks, CenaZbytuNetto, CenaZbytuBrutto, WazneOd, WazneDo FROM tblCennik WHERE Typ='{0}' AND ISNULL(Waluta, '{1}')='{2}' AND IDOdbiorcy {3} AND Nr_Mag {4} AND SymbolRynku {5} ORDER BY WK, Indeks", 
+                        SqlText(cennik.TypCennika), SqlText(walutaDomyslna), SqlText(cennik.IDWaluty),
+                        !cennik.IDKlienta.HasValue ? "IS NULL" : "= " + cennik.IDKlienta.ToString(),
+                        !cennik.NrMag.HasValue ? "IS NULL" : "= " + cennik.NrMag.ToString(),
+                        cennik.SegmentRynku == null ? "IS NULL" : "= '" + SqlText(cennik.SegmentRynku) + "'"), out dtCennik);
                 cspr = new DataColumn("Spr", typeof(Boolean));
                 dtCennik.Columns.Add(cspr);
 
