@@ -54,6 +54,20 @@ namespace RENRONEX.Tests
         }
 
         [Fact]
+        public void AClickOnTheGearsArrowOpensItsMenuWithoutTheSettings()
+        {
+            var przycisk = okno.Find<DropDownButton>("btnUstawienia");
+            bool ustawienia = false;
+            using (new DialogAnswers().On(f => f is F_Parametry, f => { ustawienia = true; f.Close(); }))
+                SalesEntryTests.Kliknij(przycisk, przycisk.Width - 5, przycisk.Height / 2);
+            bool menu = przycisk.Menu.Visible;
+            przycisk.Menu.Close();
+
+            Assert.True(menu);
+            Assert.False(ustawienia);
+        }
+
+        [Fact]
         public void CashSettlementOpensForTheWarehousesCashRegister()
         {
             short kasa = -2;

@@ -180,10 +180,10 @@ namespace RENRONEX.Tests
         private int BiezacyDokument => (int)((System.Data.DataRowView)((BindingSource)typeof(F_Main).GetField("bs", SalesTests.Prywatne).GetValue(okno)).Current)["ID"];
 
         /// <summary>A mouse click on the control as Mono's window gets it (button down and up at 5,5).</summary>
-        internal static void Kliknij(Control c)
+        internal static void Kliknij(Control c, int x = 5, int y = 5)
         {
             foreach (int msg in new[] { 0x201, 0x202 })
-                typeof(Control).GetMethod("WndProc", SalesTests.Prywatne).Invoke(c, new object[] { Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)0x50005) });
+                typeof(Control).GetMethod("WndProc", SalesTests.Prywatne).Invoke(c, new object[] { Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)((y << 16) | x)) });
             Application.DoEvents();
         }
 

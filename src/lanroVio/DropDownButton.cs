@@ -41,6 +41,20 @@ namespace lanroVio
         }
 
 
+        protected override void OnMouseUp(MouseEventArgs mevent)
+        {
+            // The arrow only opens the menu: Mono's button would also click on a release there.
+            Rectangle rect = new Rectangle(this.Width - this.SplitWidth, 0, this.SplitWidth, this.Height);
+            if (Menu != null && mevent.Button == MouseButtons.Left && rect.Contains(mevent.Location))
+            {
+                this.Capture = false;
+            }
+            else
+            {
+                base.OnMouseUp(mevent);
+            }
+        }
+
         protected override void OnKeyDown(KeyEventArgs kevent)
         {
             if (Menu != null && kevent.Alt && kevent.KeyCode == Keys.Down)
