@@ -36,6 +36,24 @@ namespace RENRONEX.Tests
             return path;
         }
 
+        /// <summary>The default currency as the sales window reads it at its start (F_Main.cs:554).</summary>
+        private static string Waluta()
+        {
+            return new FormSettingStore("F_Main").GetSysVarsText("RENRONEX-OBROT", "WAL", "PL", CommonInfo.ConnectionString, string.Empty);
+        }
+
+        /// <summary>"Import cennika z pliku": the chosen file goes to the import (F_Main.3.cs:673).</summary>
+        private static void ImportujCennik(P88XMLCennik plik)
+        {
+            string xml = WriteXml(plik);
+            using (var answers = new DialogAnswers())
+            {
+                Assert.True(P88Obrot_HelpersClass.ImportCennikaXML(xml, Waluta()));
+                Assert.Empty(answers.Unanswered);
+            }
+            File.Delete(xml);
+        }
+
         private static DialogAnswers Yes(DialogAnswers answers, string question)
         {
             return answers.On(f => DialogAnswers.IsMessageBox(f) && DialogAnswers.MessageText(f).StartsWith(question),
@@ -142,22 +160,12 @@ namespace RENRONEX.Tests
             Guid uidStarej = (Guid)TowaryTests.Exec("SELECT UID FROM tblCennik WHERE WK = 1 AND Indeks = @i", new SqlParameter("@i", stary));
             // A price that the file no longer has is deleted.
             string bezCeny = TowaryTests.NewItem("Bez ceny " + tag, null, 7m);
-            // The default currency as the sales window reads it at its start (F_Main.cs:554).
-            string waluta = new FormSettingStore("F_Main").GetSysVarsText("RENRONEX-OBROT", "WAL", "PL", CommonInfo.ConnectionString, string.Empty);
-            var plik = new P88XMLCennik { TypCennika = "Centralny", IDWaluty = waluta };
+            var plik = new P88XMLCennik { TypCennika = "Centralny", IDWaluty = Waluta() };
             plik.Cenniki.Add(new P88XMLCenaIndeksu { UID = uidStarej, WK = 1, Indeks = stary, Nazwa = "Cena stara " + tag, JM = "szt", VAT = "23",
                 AsortymentSciezka = "", AsortymentNazwa = "", WazneOd = DateTime.Today.AddDays(-1), CenaZbytuNetto = 4.88m, CenaZbytuBrutto = 6m });
             plik.Cenniki.Add(new P88XMLCenaIndeksu { UID = Guid.NewGuid(), WK = 1, Indeks = "C" + tag, KodKreskowy = "66" + tag, Nazwa = "Nowa cena " + tag, JM = "szt", VAT = "8",
                 AsortymentSciezka = "", AsortymentNazwa = "", WazneOd = DateTime.Today, CenaZbytuNetto = 10m, CenaZbytuBrutto = 10.80m });
-            string xml = WriteXml(plik);
-
-            using (var answers = new DialogAnswers())
-            {
-                // "Import cennika z pliku": the chosen file goes to the import (F_Main.3.cs:673).
-                Assert.True(P88Obrot_HelpersClass.ImportCennikaXML(xml, waluta));
-                Assert.Empty(answers.Unanswered);
-            }
-            File.Delete(xml);
+            ImportujCennik(plik);
 
             Assert.Equal(6m, TowaryTests.Exec("SELECT CenaZbytuBrutto FROM tblCennik WHERE UID = @u", new SqlParameter("@u", uidStarej)));
             Assert.Equal("Nowa cena " + tag, TowaryTests.Exec("SELECT Nazwa FROM tblKartOp WHERE WK = 1 AND Indeks = @i", new SqlParameter("@i", "C" + tag)));
@@ -172,22 +180,15 @@ namespace RENRONEX.Tests
             string tag = Tag();
             string ser = TowaryTests.NewItem("Ser " + tag, null, 8m);
             string maslo = TowaryTests.NewItem("Masło " + tag, null, 9m);
-            string waluta = new FormSettingStore("F_Main").GetSysVarsText("RENRONEX-OBROT", "WAL", "PL", CommonInfo.ConnectionString, string.Empty);
             Func<string, int> klient = akronim => Convert.ToInt32(TowaryTests.Exec(@"INSERT INTO tblKlienci (IDOdbiorcy, Nazwa_Firmy, Akronim, Ulica, Miasto, Kod_Pocztowy, UID)
                 OUTPUT INSERTED.IDOdbiorcy VALUES (0, @a, @a, 'Polna 1', 'Radom', '26-600', @uid)", new SqlParameter("@a", akronim), new SqlParameter("@uid", "{" + Guid.NewGuid() + "}")));
             Action<int, Tuple<Guid, string>[]> importuj = (idKlienta, ceny) =>
             {
-                var plik = new P88XMLCennik { TypCennika = "Dla klienta", IDKlienta = idKlienta, IDWaluty = waluta };
+                var plik = new P88XMLCennik { TypCennika = "Dla klienta", IDKlienta = idKlienta, IDWaluty = Waluta() };
                 foreach (var cena in ceny)
                     plik.Cenniki.Add(new P88XMLCenaIndeksu { UID = cena.Item1, WK = 1, Indeks = cena.Item2, Nazwa = (cena.Item2 == ser ? "Ser " : "Masło ") + tag, JM = "szt", VAT = "23",
                         AsortymentSciezka = "", AsortymentNazwa = "", WazneOd = DateTime.Today, CenaZbytuNetto = 5m, CenaZbytuBrutto = 6.15m });
-                string xml = WriteXml(plik);
-                using (var answers = new DialogAnswers())
-                {
-                    Assert.True(P88Obrot_HelpersClass.ImportCennikaXML(xml, waluta));
-                    Assert.Empty(answers.Unanswered);
-                }
-                File.Delete(xml);
+                ImportujCennik(plik);
             };
             Guid pierwszego = Guid.NewGuid(), drugiegoSer = Guid.NewGuid(), drugiegoMaslo = Guid.NewGuid();
             int pierwszy = klient("K1" + tag), drugi = klient("K2" + tag);
