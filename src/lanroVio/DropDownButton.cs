@@ -26,11 +26,17 @@ namespace lanroVio
                 Menu.Show(this, 0, this.Height);
             }
         }
-        protected override void OnMouseDown(MouseEventArgs mevent)
+        /// <summary>A left button on the arrow, which opens the menu.</summary>
+        private bool IsOnArrow(MouseEventArgs mevent)
         {
             Rectangle rect = new Rectangle(this.Width - this.SplitWidth, 0, this.SplitWidth, this.Height);
-            if (Menu != null && mevent.Button == MouseButtons.Left 
-                && rect.Contains(mevent.Location))
+            return Menu != null && mevent.Button == MouseButtons.Left 
+                && rect.Contains(mevent.Location);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs mevent)
+        {
+            if (IsOnArrow(mevent))
             {
                 Menu.Show(this, 0, this.Height);
             }
@@ -44,8 +50,7 @@ namespace lanroVio
         protected override void OnMouseUp(MouseEventArgs mevent)
         {
             // The arrow only opens the menu: Mono's button would also click on a release there.
-            Rectangle rect = new Rectangle(this.Width - this.SplitWidth, 0, this.SplitWidth, this.Height);
-            if (Menu != null && mevent.Button == MouseButtons.Left && rect.Contains(mevent.Location))
+            if (IsOnArrow(mevent))
             {
                 this.Capture = false;
             }
