@@ -195,7 +195,9 @@ namespace RENRONEX.Tests
         [Fact]
         public void DokumentZObrazemDodanyIPokazany()
         {
-            string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "skan_testowy.png");
+            // in a folder of its own: Mono's file dialog, which later tests open in the temporary folder, makes
+            // thumbnails of the pictures there on a thread that can deadlock with a click on its Save button
+            string plik = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "skan")).FullName, "skan_testowy.png");
             using (var bmp = new System.Drawing.Bitmap(20, 10))
                 bmp.Save(plik, System.Drawing.Imaging.ImageFormat.Png);
             using (var okna = new DialogAnswers())
