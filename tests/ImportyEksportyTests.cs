@@ -180,8 +180,6 @@ namespace RENRONEX.Tests
             string tag = Tag();
             string ser = TowaryTests.NewItem("Ser " + tag, null, 8m);
             string maslo = TowaryTests.NewItem("Masło " + tag, null, 9m);
-            Func<string, int> klient = akronim => Convert.ToInt32(TowaryTests.Exec(@"INSERT INTO tblKlienci (IDOdbiorcy, Nazwa_Firmy, Akronim, Ulica, Miasto, Kod_Pocztowy, UID)
-                OUTPUT INSERTED.IDOdbiorcy VALUES (0, @a, @a, 'Polna 1', 'Radom', '26-600', @uid)", new SqlParameter("@a", akronim), new SqlParameter("@uid", "{" + Guid.NewGuid() + "}")));
             Action<int, Tuple<Guid, string>[]> importuj = (idKlienta, ceny) =>
             {
                 var plik = new P88XMLCennik { TypCennika = "Dla klienta", IDKlienta = idKlienta, IDWaluty = Waluta() };
@@ -191,7 +189,7 @@ namespace RENRONEX.Tests
                 ImportujCennik(plik);
             };
             Guid pierwszego = Guid.NewGuid(), drugiegoSer = Guid.NewGuid(), drugiegoMaslo = Guid.NewGuid();
-            int pierwszy = klient("K1" + tag), drugi = klient("K2" + tag);
+            int pierwszy = KlienciTests.Klient("K1" + tag), drugi = KlienciTests.Klient("K2" + tag);
 
             importuj(pierwszy, new[] { Tuple.Create(pierwszego, ser) });
             importuj(drugi, new[] { Tuple.Create(drugiegoSer, ser), Tuple.Create(drugiegoMaslo, maslo) });

@@ -68,7 +68,7 @@ namespace RENRONEX.Tests
         }
 
         /// <summary>A saved customer, as an earlier session left it; returns its ID.</summary>
-        private static int Klient(string nazwa)
+        internal static int Klient(string nazwa)
         {
             string uid = Guid.NewGuid().ToString("B");
             Skalar(@"INSERT INTO tblKlienci (IDOdbiorcy, Akronim, Nazwa_Firmy, Ulica, Kod_Pocztowy, Miasto, IDKraju, StatusKlienta, Rodzaj, UID, Uzytkownik, Aktualizacja)
