@@ -179,7 +179,7 @@ namespace RENRONEX.Tests
 
         private int BiezacyDokument => (int)((System.Data.DataRowView)((BindingSource)typeof(F_Main).GetField("bs", SalesTests.Prywatne).GetValue(okno)).Current)["ID"];
 
-        /// <summary>A mouse click on the control as Mono's window gets it (button down and up at 5,5).</summary>
+        /// <summary>A mouse click on the control as Mono's window gets it (button down and up at x,y; 5,5 unless given).</summary>
         internal static void Kliknij(Control c, int x = 5, int y = 5)
         {
             foreach (int msg in new[] { 0x201, 0x202 })
