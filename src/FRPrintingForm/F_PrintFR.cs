@@ -594,6 +594,7 @@ WHERE MA.Nr_Mag = " + iKontekst, out qFirma);
             }
             for (int i = 0; i < iLP; i++)
             {
+                mozliwyWydruk = false;
                 // A fresh progress window is created for every pass. The finally block always
                 // closes and disposes it, even when a query throws. Such an exception is not
                 // caught here and leaves LoadReport.
@@ -1043,6 +1044,10 @@ WHERE MA.Nr_Mag = " + iKontekst, out qFirma);
         /// </summary>
         private void chbShowPreviewTable_CheckedChanged(object sender, EventArgs e)
         {
+            if (this.listaPozycji.Rows.Count > 0)
+            {
+                return;
+            }
             frmSettings.SetSettingValue(this, "ShowPreviewTable", this.chbShowPreviewTable.Checked ? "T" : "N");
         }
 
