@@ -117,6 +117,7 @@ namespace GalvaRa
         public void CloseConnection()
         {
             sPort.Close();
+            comPortOpened = false;
         }
 
         public enum FiscalProtocol : int
@@ -489,7 +490,7 @@ namespace GalvaRa
             {
                 for (int i = 0; i < maxLines - 1; i++)
                 {
-                    if (i < buyerIDInfo.Length)
+                    if (i + 1 < buyerIDInfo.Length)
                         lines = lines + buyerIDInfo[i + 1] + _CR;
                     else
                         lines += _CR;
@@ -570,13 +571,13 @@ namespace GalvaRa
 
                 // Only on PosnetThermal does the closing command repeat the extra lines saved by
                 // ParagonStart, after the '#' prefix is added.
-                paramStr = string.Format("{0};{1};{2};0$e000{3}{4}{5}/{6}/", action, "", parLinesCnt.ToString(), _CR, fantasyLines,
+                paramStr = string.Format("{0};{1};{2};0$e000{3}{4}{5}/{6}/", action, discount == 0 ? "" : discount.ToString(), parLinesCnt.ToString(), _CR, fantasyLines,
                    cashAmount.ToString("#0.00", System.Globalization.CultureInfo.InvariantCulture),
                    totalAmount.ToString("#0.00", System.Globalization.CultureInfo.InvariantCulture));
             }
             else
             {
-                paramStr = string.Format("{0};{1}$e000{2}{3}/{4}/", action, "", _CR, cashAmount.ToString("#0.00", System.Globalization.CultureInfo.InvariantCulture),
+                paramStr = string.Format("{0};{1}$e000{2}{3}/{4}/", action, discount == 0 ? "" : discount.ToString(), _CR, cashAmount.ToString("#0.00", System.Globalization.CultureInfo.InvariantCulture),
                     totalAmount.ToString("#0.00", System.Globalization.CultureInfo.InvariantCulture));
             }
             SendBytes(BuildCommand(paramStr, true));
@@ -824,6 +825,7 @@ namespace GalvaRa
             LogWrite(LogEntryType.Procedura, "ReadTime", false);
             System.DateTime date = System.DateTime.Now;
             SendBytes(BuildCommand("0#c", false));
+            System.Threading.Thread.Sleep(DelayTime);
             string inS = System.Text.Encoding.ASCII.GetString(ReadBytes());
             errorCode = GetErrorCode();
             if (errorCode > 0)
@@ -1031,9 +1033,10 @@ namespace GalvaRa
             do
             {
                 SendBytes(BuildCommand("0#n", false));
+                System.Threading.Thread.Sleep(DelayTime);
                 inS = System.Text.Encoding.ASCII.GetString(ReadBytes());
                 retryErrCnt--;
-            } while (retryErrCnt > 0 && inS.IndexOf("1#E") == 0);
+            } while (retryErrCnt > 0 && inS.IndexOf("1#E") < 0);
             if (inS.Length > 5)
             {
                 lastErrorMsg = inS;
