@@ -232,6 +232,7 @@ WHERE ID_DokMagBuf= {0} ORDER BY DMB.Lp", (int)dv["ID"]), CommonInfo.Conn);
             // The filter applies to the list only. Changing the current row afterwards reloads the
             // detail lines.
             bs.Filter = f.GetFiter();
+            f.Dispose();
         }
 
         private void DeleteIt()
@@ -607,6 +608,7 @@ WHERE ID_DokMagBuf= {0} ORDER BY DMB.Lp", (int)dv["ID"]), CommonInfo.Conn);
             dgMain.Size = new Size(1111, 292);
             dgMain.StandardTab = true;
             dgMain.TabIndex = 3;
+            dgMain.DoubleClick += dgMain_DoubleClick;
             // 
             // dgcDataPrzyg
             // 
