@@ -243,7 +243,11 @@ VALUES (@Kod, @Nazwa, @Aktualizacja, @Uzytkownik)";
                                 {
                                     sqlCmd.ExecuteScalar();
                                 }
-                                catch { }
+                                catch (SqlException exIns)
+                                {
+                                    if (exIns.Number != 2627 && exIns.Number != 2601)
+                                        throw;
+                                }
                             }
                         }
                         progr.StepProgress();
@@ -327,15 +331,17 @@ VALUES (@Kod, @Nazwa, @Aktualizacja, @Uzytkownik)";
 
         private void FilterIt()
         {
-            F_FilterBuilderForm frm = new F_FilterBuilderForm();
-            frm.Fields4Filter = new string[] { "Kod", "Nazwa" };
-            frm.Fields4FilterType = new string[] { "S", "S" };
-            frm.DefaultField = "Nazwa";
-            frm.Location = new Point(this.Location.X + 20, this.Location.Y + 20);
-            frm.ShowDialog();
-            // Whatever the filter dialog returns replaces the current filter, including after the
-            // dialog is cancelled.
-            this.bs.Filter = frm.GetFiter();
+            using (F_FilterBuilderForm frm = new F_FilterBuilderForm())
+            {
+                frm.Fields4Filter = new string[] { "Kod", "Nazwa" };
+                frm.Fields4FilterType = new string[] { "S", "S" };
+                frm.DefaultField = "Nazwa";
+                frm.Location = new Point(this.Location.X + 20, this.Location.Y + 20);
+                frm.ShowDialog();
+                // Whatever the filter dialog returns replaces the current filter, including after the
+                // dialog is cancelled.
+                this.bs.Filter = frm.GetFiter();
+            }
         }
 
         private void SaveData()
@@ -421,6 +427,7 @@ VALUES (@Kod, @Nazwa, @Aktualizacja, @Uzytkownik)";
                 this.Text = "Wybierz - " + this.Text;
                 this.WindowState = FormWindowState.Normal;
                 this.StartPosition = FormStartPosition.CenterParent;
+                this.CenterToParent();
             }
         }
 
