@@ -31,11 +31,10 @@ namespace TorsaTec
 
             if (tbl.Rows.Count > 0)
             {
-                // A null units-per-package becomes zero, but the two layer columns are converted
-                // without a DBNull check.
+                // A null units-per-package or layer value becomes zero.
                 tbIloscWOpZbiorczym.Text = (tbl.Rows[0]["IloscWOpakZb"] == DBNull.Value ? Decimal.Zero : Convert.ToDecimal(tbl.Rows[0]["IloscWOpakZb"])).ToString("N3");
-                tbIloscNaWarstwie.Text = Convert.ToInt32(tbl.Rows[0]["OpZb_IloscNaWarstwie"]).ToString();
-                tbIloscWarstwNaPalecie.Text = Convert.ToInt32(tbl.Rows[0]["OpZb_IloscWarstwNaPal"]).ToString();
+                tbIloscNaWarstwie.Text = (tbl.Rows[0]["OpZb_IloscNaWarstwie"] == DBNull.Value ? 0 : Convert.ToInt32(tbl.Rows[0]["OpZb_IloscNaWarstwie"])).ToString();
+                tbIloscWarstwNaPalecie.Text = (tbl.Rows[0]["OpZb_IloscWarstwNaPal"] == DBNull.Value ? 0 : Convert.ToInt32(tbl.Rows[0]["OpZb_IloscWarstwNaPal"])).ToString();
             }
             
             // Fills the result at once because rbPalet starts checked in the designer, so no
