@@ -740,7 +740,7 @@ namespace TorsaTec
 	MA.Nazwa, MA.NazwaFirmy, MA.Ulica,MA.NrDomu,MA.NrLokalu, MA.Miasto, MA.Kod_Pocztowy AS KodPocztowy,MA.Poczta, 
 		                              MA.IDKraju, MA.NIP, MA.REGON, MA.Telefon, MA.Fax, MA.WWW, MA.EMAIL, BW.NazwaBanku, BW.KontoBankowe
                                       from tslMagazyn MA
-                                      LEFT JOIN (SELECT TOP 1 NrMag, Nazwa AS NazwaBanku, Konto AS KontoBankowe FROM tslBankiWlasne WHERE Domyslny = 1) AS BW ON BW.NrMag = MA.Nr_Mag
+                                      LEFT JOIN (SELECT NrMag, Nazwa AS NazwaBanku, Konto AS KontoBankowe FROM tslBankiWlasne WHERE Domyslny = 1) AS BW ON BW.NrMag = MA.Nr_Mag
                                       WHERE MA.Nr_Mag={0}";
                         }
                         else
@@ -1211,7 +1211,7 @@ namespace TorsaTec
 
         /// <summary>
         /// The symbol is required. After that, the handler counts the stored rows with the typed
-        /// symbol and cancels only when there is more than one. tbJK accepts digits only, so the
+        /// symbol and cancels when a new unit's symbol is already stored. tbJK accepts digits only, so the
         /// formatted filter holds a plain number.
         /// </summary>
         private void tbJK_Validating(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1223,7 +1223,7 @@ namespace TorsaTec
             }
             else
             {
-                e.Cancel = Convert.ToInt32(CommonInfo.ReturnSingleValueFromSQL(string.Format("SELECT COUNT(JK) FROM fksJednKalk WHERE JK={0}", tbJK.TextAsInt()))) > 1;
+                e.Cancel = Convert.ToInt32(CommonInfo.ReturnSingleValueFromSQL(string.Format("SELECT COUNT(JK) FROM fksJednKalk WHERE JK={0}", tbJK.TextAsInt()))) > (_JK < 0 ? 0 : 1);
                 if (e.Cancel)
                 {
                     errorProv.SetError(tbJK, "Powtórzony symbol jednostki");
