@@ -169,8 +169,8 @@ namespace TorsaTec
                                     cmd.Parameters.AddWithValue("NIP_BEZ", Convert.ToString(tbpzNIP.Tag));
                                     // The old data is valid until the day before the change takes
                                     // effect. For example, an effective date on the 10th stores
-                                    // DataDo as the 9th, keeping the picker's time of day.
-                                    cmd.Parameters.AddWithValue("DataDo", ((DateTime)dtpDataZmianyDanych.Value).AddDays(-1));
+                                    // DataDo as the 9th, without the picker's time of day.
+                                    cmd.Parameters.AddWithValue("DataDo", ((DateTime)dtpDataZmianyDanych.Value).Date.AddDays(-1));
                                     cmd.Parameters.AddWithValue("Aktualizacja", DateTime.Now);
                                     cmd.Parameters.AddWithValue("Uzytkownik", CommonInfo.LoginName);
 
