@@ -941,6 +941,10 @@ Grupa=@Grupa, Kanal=@Kanal, Obszar=@Obszar, Zrzeszenie=@Zrzeszenie, Akronim=@Akr
                     tbIDOdbiorcy.Enabled = false;
                     // Current is the single row returned for this IDOdbiorcy.
                     drv = ((DataRowView)tblKlienciBS.Current);
+                    if (drv == null)
+                    {
+                        return;
+                    }
                     // BeginEdit opens an edit on the row view. Changes made through it can then be
                     // committed with EndEdit or rolled back with CancelEdit before they reach the
                     // DataTable row.
