@@ -467,6 +467,7 @@ END", CommonInfo.Conn);
             // The result of the dialog replaces the filter, whether the user confirms or cancels.
             // An empty string removes filtering.
             bsKlienciDok.Filter = frmFiterForm.GetFiter();
+            frmFiterForm.Dispose();
             btnFilterDocs.Checked = !string.IsNullOrEmpty(bsKlienciDok.Filter);
         }
 
