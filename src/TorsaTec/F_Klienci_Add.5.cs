@@ -260,7 +260,7 @@ namespace TorsaTec
                             0
                         };
 
-                        var obj = (Form)Activator.CreateInstance(type, paramsArray);
+                        using (var obj = (Form)Activator.CreateInstance(type, paramsArray))
 
                         if (obj.ShowDialog() == DialogResult.OK)
                         {
