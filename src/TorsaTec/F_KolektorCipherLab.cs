@@ -102,6 +102,9 @@ namespace TorsaTec
 
             if ((Boolean)chbCenaWGroszach.Tag != chbCenaWGroszach.Checked)
             { frmSetting.SetSettingValue("CenaWGroszach", chbCenaWGroszach.Checked ? "T" : "N"); }
+
+            if (((String)cbPredkosc.Tag).Equals(cbPredkosc.Text, StringComparison.InvariantCultureIgnoreCase) == false)
+            { frmSetting.SetSettingValue("Predkosc", cbPredkosc.Text); }
             #endregion
 
             // The unique file name lets the vendor tool write or read a fresh file in the exchange
@@ -146,7 +149,7 @@ namespace TorsaTec
                     {
                         ProcessStartInfo pi = new ProcessStartInfo();
                         pi.FileName = Path.Combine(kolektorFldr, "download.exe");
-                        pi.Arguments = String.Format("-p{0} -b{1} -iAUTODETEKCJA {2}", port, cbPredkosc.Text, lpStr);
+                        pi.Arguments = String.Format("-p{0} -b{1} -iAUTODETEKCJA \"{2}\"", port, cbPredkosc.Text, lpStr);
                         pi.WindowStyle = ProcessWindowStyle.Maximized;
                         pi.UseShellExecute = true;
                         Process p = new Process();
@@ -286,7 +289,7 @@ namespace TorsaTec
                             {
                                 ProcessStartInfo pi = new ProcessStartInfo();
                                 pi.FileName = Path.Combine(kolektorFldr, "upload.exe");
-                                pi.Arguments = String.Format("-p{0} -b{1} -iAUTODETEKCJA {2}", port, cbPredkosc.Text, lpStr);
+                                pi.Arguments = String.Format("-p{0} -b{1} -iAUTODETEKCJA \"{2}\"", port, cbPredkosc.Text, lpStr);
                                 pi.WindowStyle = ProcessWindowStyle.Maximized;
                                 pi.UseShellExecute = true;
                                 Process p = new Process();
@@ -304,6 +307,7 @@ namespace TorsaTec
                     else
                     { MessageBox.Show("Brak danych do eksportu", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Error); }
                 }
+                flog.Dispose();
                 flog = null;
                 // Only the temporary transfer file is removed. Failures are ignored because the
                 // data is already in memory or on the device.
