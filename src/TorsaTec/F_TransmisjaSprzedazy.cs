@@ -274,7 +274,7 @@ ORDER BY KO.GTU ", id_dokSpr),
                     faktura.NrMag = Convert.ToInt16(dtDokSprz.Rows[0]["Nr_Mag"]);
                     faktura.MagILN = dtDokSprz.Rows[0]["Mag_ILN"] as string ?? string.Empty;
                     faktura.MagOE = dtDokSprz.Rows[0]["Mag_OE"] as string ?? string.Empty;
-                    faktura.DataDostawy = (DateTime)dtDokSprz.Rows[0]["DataWystawienia"];
+                    faktura.DataDostawy = (DateTime)dtDokSprz.Rows[0]["DataDostawy"];
                     faktura.DataWystawienia = (DateTime)dtDokSprz.Rows[0]["DataWystawienia"];
                     faktura.NrDokumentu = (string)dtDokSprz.Rows[0]["NrDokum"];
                     faktura.SposobZaplaty = (string)dtDokSprz.Rows[0]["SposobZaplaty"];
