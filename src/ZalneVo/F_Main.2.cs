@@ -12,6 +12,8 @@ namespace ZalneVo
 {
 	public partial class F_Main : Form
 	{
+		private int _nrRejIdDok = -1;
+
 		private void UstawKodyDok()
 		{
 			// Sales-only mode is the default. Linked stock documents are created only when
@@ -327,17 +329,17 @@ namespace ZalneVo
 
 		private void SetKeys()
 		{
-			this.btnPrint.Enabled = Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1 && this.bs.Current != null;
+			this.btnPrint.Enabled = lanroVio.CommonInfo.CurrentIDContext != null && Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1 && this.bs.Current != null;
 			// A new document is allowed only when a default client and a warehouse are set and
 			// today falls inside the selected fiscal year's DataOd–DataDo range.
-			this.btnNew.Enabled = this._domyslnyKlient != -1 && Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1 && cbRokObr.SelectedItem != null && ((DateTime)((DataRowView)cbRokObr.SelectedItem)["DataOd"] <= DateTime.Now.Date && (DateTime)((DataRowView)cbRokObr.SelectedItem)["DataDo"] >= DateTime.Now.Date);
+			this.btnNew.Enabled = this._domyslnyKlient != -1 && lanroVio.CommonInfo.CurrentIDContext != null && Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1 && cbRokObr.SelectedItem != null && ((DateTime)((DataRowView)cbRokObr.SelectedItem)["DataOd"] <= DateTime.Now.Date && (DateTime)((DataRowView)cbRokObr.SelectedItem)["DataDo"] >= DateTime.Now.Date);
 			if (this.btnNewFV.Visible)
 			{
 				this.btnNewFV.Enabled = this.btnNew.Enabled;
 			}
 
 			// The client can be changed only on documents not yet fiscalised (DF "?").
-			this.btnZmienKlienta.Enabled = this._domyslnyKlient != -1 && Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1 && this.bs.Current != null && (string)((DataRowView)this.bs.Current)["DF"] == "?";
+			this.btnZmienKlienta.Enabled = this._domyslnyKlient != -1 && lanroVio.CommonInfo.CurrentIDContext != null && Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1 && this.bs.Current != null && (string)((DataRowView)this.bs.Current)["DF"] == "?";
 			this.btnRemove.Enabled = (this.bs.Current != null && ((string)((DataRowView)this.bs.Current)["DF"] != "T" && !(bool)((DataRowView)this.bs.Current)["Zatw"]));
 			// Returns are offered only for documents that are not themselves corrections.
 			this.btnReturn.Enabled = this.bs.Current != null && !(bool)((DataRowView)this.bs.Current)["Korekta"];
@@ -401,6 +403,8 @@ namespace ZalneVo
 				// TworzNaglowekFaktury returns -1 on failure. In that case no stock document is
 				// attempted.
 				int idDokSprz = TorsaTec.P88Obrot_HelpersClass.TworzNaglowekFaktury(lanroVio.CommonInfo.CurrentStringContext, (short)lanroVio.CommonInfo.CurrentIDContext, faktura ? "FVP" : "PPA", NrDokum, DateTime.Now.Date, DateTime.Now.Date, klient, klient, Cash, DetalParams.IDBanku, DateTime.Now.Date, false, string.Empty, false, nrRej != String.Empty ? "Nr rejestracyjny: " + nrRej : String.Empty, -1, "", null, null, "", -1);
+
+				_nrRejIdDok = idDokSprz;
 
 				if(!_tylkoSprzedaz && idDokSprz != -1)
 				{
@@ -545,7 +549,7 @@ namespace ZalneVo
 							// The form is disabled while the printer talks to the device. finally
 							// re-enables it even if the call throws.
 							this.Enabled = false;
-							if (TorsaTec.P88Obrot_HelpersClass.CreateFiscalBill((GalvaRa.FiscalParams.FiscalPrintInvoice && (string)dr["Typ"] == "FVP"), (int)dr["ID"], nip, gotowka, karta, inne, reszta, nrRej))
+							if (TorsaTec.P88Obrot_HelpersClass.CreateFiscalBill((GalvaRa.FiscalParams.FiscalPrintInvoice && (string)dr["Typ"] == "FVP"), (int)dr["ID"], nip, gotowka, karta, inne, reszta, (int)dr["ID"] == _nrRejIdDok ? nrRej : String.Empty))
 							{
 								// After a successful fiscal print, the computer copy is skipped
 								// for receipts. For invoices it is skipped only when invoices are
@@ -602,6 +606,7 @@ namespace ZalneVo
 			// The filter is applied even if the builder is closed without changes, replacing the
 			// current one.
 			this.bs.Filter = F_FilterBuilderForm.GetFiter();
+			F_FilterBuilderForm.Dispose();
 		}
 
 		private void PrintItRozliczenie()

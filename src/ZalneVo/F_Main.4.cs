@@ -241,6 +241,7 @@ namespace ZalneVo
                 if (f_ZmienKlienta.ShowDialog(this) == DialogResult.OK)
                 {
                     nrRej = f_ZmienKlienta.GetNrRej;
+                    _nrRejIdDok = (int)((DataRowView)bs.Current)["ID"];
                     // Payer, recipient and delivery place all become the chosen customer. The
                     // description carries the registration number only when fiscal invoices print
                     // it and one was given; otherwise it is cleared to NULL.
