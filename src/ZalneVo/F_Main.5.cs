@@ -307,11 +307,13 @@ namespace ZalneVo
             using (lanroVio.F_Calculator calculator = new lanroVio.F_Calculator())
             {
                 string formatPrecyzji = "N" + _precyzja.ToString();
-                calculator.ShowDialog();
-                // The result is rounded to three places and then formatted to the precision; with
-                // precision 2, 1.2346 becomes 1.235 and shows as "1.24".
-                tbIlosc.Text = Math.Round(calculator.CalcResult(), 3).ToString(formatPrecyzji);
-                tbIlosc.Focus();
+                if (calculator.ShowDialog() == DialogResult.OK)
+                {
+                    // The result is rounded to three places and then formatted to the precision; with
+                    // precision 2, 1.2346 becomes 1.235 and shows as "1.24".
+                    tbIlosc.Text = Math.Round(calculator.CalcResult(), 3).ToString(formatPrecyzji);
+                    tbIlosc.Focus();
+                }
             }
         }
 
@@ -387,6 +389,8 @@ select 1 AS Typ, CenaZbytuBrutto, CenaZbytuNetto from tblCennik where Typ='Segme
             {
                 // The segment entry stays hidden unless a type 1 row is found below.
                 cmsCeny_Segment.Visible = false;
+                cmsCeny_Centralna.Tag = 0m;
+                cmsCeny_Centralna.Text = "CE: " + 0.ToString("N2");
 
                 // Each row fills the entry that matches its Typ, so the order of the union does
                 // not matter; a second row of the same type overwrites the first.
