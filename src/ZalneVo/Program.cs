@@ -15,6 +15,9 @@ namespace ZalneVo
 		[DllImport("user32", EntryPoint = "SystemParametersInfo")]
 		private static extern int SystemParametersInfo(int uAction, int uParam, int lpvParam, int fuWinIni);
 
+		[DllImport("user32", EntryPoint = "SystemParametersInfo")]
+		private static extern int SystemParametersInfo(int uAction, int uParam, ref int lpvParam, int fuWinIni);
+
 		/// <summary>
 		/// The main entry point for the application.
 		/// </summary>
@@ -37,11 +40,13 @@ namespace ZalneVo
 				Application.EnableVisualStyles();
 				Application.SetCompatibleTextRenderingDefault(false);
 
+				int previousKeyboardCues = 0;
+				SystemParametersInfo(SPI_GETKEYBOARDCUES, 0, ref previousKeyboardCues, 0);
 				SystemParametersInfo(SPI_SETKEYBOARDCUES, 0, 1, 0);
 
 				Application.Run(new F_Main(args));
 
-				SystemParametersInfo(SPI_SETKEYBOARDCUES, 0, 0, 0);
+				SystemParametersInfo(SPI_SETKEYBOARDCUES, 0, previousKeyboardCues, 0);
 			}
 			catch (Exception ex)
 			{
