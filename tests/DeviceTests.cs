@@ -126,6 +126,16 @@ namespace RENRONEX.Tests
             Assert.Contains("Kasjer zalogowany: Anna Wiśniewska (kasa 0)", log);
             Assert.Contains("Kasjer wylogowany: Anna Wiśniewska (kasa 0)", log);
         }
+
+        [Fact]
+        public void APrinterErrorReachesTheProgram()
+        {
+            var fl = new FiscalLib(Port, FiscalLib.FiscalProtocol.Novitus, FiscalLib.CodePage.Mazovia);
+            // Closing a receipt that was never opened: the printer answers the error query with 29.
+            fl.ParagonEndSimple(1, 0, 0M, 0M);
+            fl.CloseConnection();
+            Assert.Equal(29, fl.ErrorCode);
+        }
     }
 
     public class ScaleTests

@@ -117,9 +117,9 @@ namespace RENRONEX.Tests
             string nr = "FV/" + tag;
             int id = Convert.ToInt32(TowaryTests.Exec(
                 @"INSERT INTO tblDokSprz (RokObr, Nr_Mag, Typ, NrDokum, DataWystawienia, DataDostawy, IDPlatnika, IDOdbiorcy, TerminZaplaty, SposobZaplaty, Uzytkownik)
-                  OUTPUT INSERTED.ID VALUES (@rok, @mag, 'FVP', @nr, @data, @data, @kl, @kl, @data, 'przelew', @uz)",
+                  OUTPUT INSERTED.ID VALUES (@rok, @mag, 'FVP', @nr, @wyst, @data, @kl, @kl, @data, 'przelew', @uz)",
                 new SqlParameter("@rok", CommonInfo.CurrentStringContext), new SqlParameter("@mag", CommonInfo.CurrentIDContext),
-                new SqlParameter("@nr", nr), new SqlParameter("@data", DateTime.Today), new SqlParameter("@kl", klient), new SqlParameter("@uz", CommonInfo.LoginName)));
+                new SqlParameter("@nr", nr), new SqlParameter("@data", DateTime.Today), new SqlParameter("@wyst", DateTime.Today.AddDays(1)), new SqlParameter("@kl", klient), new SqlParameter("@uz", CommonInfo.LoginName)));
             short lp = 1;
             foreach (var poz in new[] { new { Indeks = kawa, Ilosc = 2m, Cena = 20m, VAT = "23" }, new { Indeks = chleb, Ilosc = 3m, Cena = 4m, VAT = "8" } })
                 TowaryTests.Exec("INSERT INTO tblDokSprzSzcz (ID_DokSprz, LP, WK, Indeks, Ilosc, Cena, Upust, VAT) VALUES (@id, @lp, 1, @ind, @il, @cena, 0, @vat)",
@@ -145,6 +145,7 @@ namespace RENRONEX.Tests
             File.Delete(xml);
             P88XMLFaktury.Faktura faktura = plik.faktury.Single();
             Assert.Equal(nr, faktura.NrDokumentu);
+            Assert.Equal(DateTime.Today, faktura.DataDostawy);
             Assert.Equal("Hurtownia " + tag, faktura.Nabywca.Nazwa);
             Assert.Equal(new[] { kawa, chleb }, faktura.PozycjeFaktury.Select(p => p.Indeks));
             Assert.Equal(52m, faktura.WartoscFaktury);

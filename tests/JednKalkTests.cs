@@ -36,8 +36,7 @@ namespace RENRONEX.Tests
             Skalar("DELETE FROM tslBankiWlasne WHERE NrMag=@p0; DELETE FROM tslMagazyn WHERE Nr_Mag=@p0", nrMag);
             Skalar("INSERT INTO tslMagazyn (Nr_Mag, Nazwa, NazwaFirmy, Ulica, NrDomu, NrLokalu, Miasto, Kod_Pocztowy, Poczta, IDKraju, NIP, Telefon, email, Uzytkownik) " +
                    "VALUES (@p0, 'Filia', 'Filia Sp. z o.o.', 'Rynek', '5', '2', 'Kraków', '31-001', 'Kraków', 'PL', '5260250274', '12 345 67 89', 'filia@example.pl', 'admin')", nrMag);
-            // the copy's bank query (F_JK_Add.cs) takes the first default bank of all warehouses and then
-            // joins it to the warehouse: here the warehouse's bank is the only default one
+            // the copy takes the warehouse's default bank
             Skalar("INSERT INTO tslBankiWlasne (NrMag, Nazwa, Konto, Domyslny) VALUES (@p0, 'Bank Filii', '61109010140000071219812874', 1)", nrMag);
 
             short jk = -1;
@@ -71,6 +70,25 @@ namespace RENRONEX.Tests
                                  new object[] { r[0], r[1], r[2], r[3], r[4], r[5], r[6], r[7], r[8], r[9], r[10], r[11], r[12] });
                 }
             }
+
+            // A second new unit with that symbol is stopped at the symbol, before any insert.
+            string komunikat = null;
+            using (var okna = new DialogAnswers())
+            {
+                okna.On(f => DialogAnswers.IsMessageBox(f), f => { komunikat = DialogAnswers.MessageText(f); DialogAnswers.Click(f, "OK"); })
+                    .On<F_JK_Add>(f =>
+                    {
+                        f.Find<TextBox>("tbJK").Text = jk.ToString();
+                        f.Find<TextBox>("tbNazwa").Text = "Filia 2";
+                        f.Find<TextBox>("tbNazwaSkr").Text = "FILIA2";
+                        f.Find<Button>("btnSave").PerformClick();
+                        f.Find<Button>("btnExit").PerformClick();
+                    });
+                using (var frm = new F_JK_Add(-1, -1) { SetNrMag = nrMag })
+                    frm.ShowDialog();
+                okna.Check();
+            }
+            Assert.Equal("Nie wszystkie pola zostały prawidłowo wypełnione", komunikat);
         }
     }
 }

@@ -134,9 +134,9 @@ namespace RENRONEX.Tests
         [Fact]
         public void ZmianaNazwyZapisujeDawneDaneWHistorii()
         {
+            int id = 0;
             using (var okna = new DialogAnswers())
             {
-                int id = 0;
                 ZKlientem(okna, k =>
                 {
                     Wpisz(k, "ZMIANA", "Nazwa Przed Zmianą");
@@ -152,6 +152,23 @@ namespace RENRONEX.Tests
                 Assert.Equal("Nazwa Przed Zmianą", Skalar("SELECT Nazwa_Firmy FROM tblKlienciZmiany WHERE IDOdbiorcy=@p0", id));
                 Assert.Empty(okna.Unanswered);
             }
+            // A second change taking effect on the same day, entered later, replaces that day's history row.
+            using (var okna = new DialogAnswers())
+            using (var k = new F_Klienci_Add(id))
+            {
+                okna.On<F_Klienci_Add>(f =>
+                {
+                    f.Find<TabControl>("tabCtrl").SelectedTab = f.Find<TabPage>("tabDanePodst");
+                    f.Find<TextBox>("tbNazwaFirmy").Text = "Nazwa Trzecia";
+                    okna.When(() => f.Find<TabPage>("tabPg_ZmianaDanych").Parent != null,
+                              () => f.Find<Button>("btnZmianaTak").PerformClick());
+                    f.Find<Button>("btnSave").PerformClick();
+                });
+                k.ShowDialog();
+                okna.Check();
+                Assert.Empty(okna.Unanswered);
+            }
+            Assert.Equal("Nazwa Po Zmianie", Skalar("SELECT string_agg(Nazwa_Firmy, ', ') FROM tblKlienciZmiany WHERE IDOdbiorcy=@p0", id));
         }
 
         [Fact]

@@ -146,6 +146,8 @@ namespace RENRONEX.Tests
         [Fact]
         public void TheCalculatorThePackagesAndTheNumpadGiveTheQuantity()
         {
+            // The index is checked (and its card taken) only on an open receipt.
+            okno.Find<Button>("btnNew").PerformClick();
             Wpisz(Towar("Opakowania " + tag, 10m));
             var menu = okno.Find<DropDownButton>("btnCalcIlosc").Menu;
             var ilosc = okno.Find<gnTextBoxCtrl>("tbIlosc");
@@ -165,6 +167,10 @@ namespace RENRONEX.Tests
                 f.Find<Button>("btnSave").PerformClick();
             }))
                 ((ToolStripMenuItem)menu.Items["cmsCalc_Opakowania"]).PerformClick();
+            Assert.Equal(24m, ilosc.TextAsDecimal());
+            // Cancelled, the calculator leaves the quantity as it was.
+            using (new DialogAnswers().On(f => f is F_Calculator, f => f.Find<Button>("btnAnuluj").PerformClick()))
+                ((ToolStripMenuItem)menu.Items["cmsCalc_Kalkulator"]).PerformClick();
             Assert.Equal(24m, ilosc.TextAsDecimal());
 
             // With the on-screen keyboard set, a double-click on the quantity opens the numpad, which types into it.
