@@ -42,7 +42,7 @@ namespace RENRONEX.Tests
             return new FormSettingStore("F_Main").GetSysVarsText("RENRONEX-OBROT", "WAL", "PL", CommonInfo.ConnectionString, string.Empty);
         }
 
-        /// <summary>"Import cennika z pliku": the chosen file goes to the import (F_Main.3.cs:673).</summary>
+        /// <summary>"Import cennika z pliku": the chosen file goes to the import (F_Main.PozycjeIUstawienia.cs:673).</summary>
         private static void ImportujCennik(P88XMLCennik plik)
         {
             string xml = WriteXml(plik);

@@ -61,7 +61,7 @@ namespace RENRONEX.Tests
             Assert.Equal(files, Directory.GetFiles(Wymiana).Length);
         }
 
-        /// <summary>The items table that the sales window hands the export (its query, F_Main.3.cs:700-724).</summary>
+        /// <summary>The items table that the sales window hands the export (its query, F_Main.PozycjeIUstawienia.cs:700-724).</summary>
         private static DataTable ItemsForCollector(bool tylkoSprzedaz)
         {
             string d = DateTime.Now.Date.ToString("yyyyMMdd");

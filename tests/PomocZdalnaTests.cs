@@ -11,7 +11,7 @@ using ZalneVo;
 namespace RENRONEX.Tests
 {
     /// <summary>
-    /// Remote help (F_Main.4.cs): the menu starts Windows' quickassist.exe by name and Pomoc/PomocRENRONEX.exe
+    /// Remote help (F_Main.Przyciski.cs): the menu starts Windows' quickassist.exe by name and Pomoc/PomocRENRONEX.exe
     /// from the program's folder; their stand-ins (stubs/PomocZdalna) note each start in POMOC_LOG.
     /// </summary>
     [Collection(TestSession.Collection)]

@@ -14,7 +14,7 @@ namespace RENRONEX.Tests
             TestSession.Start();
             string module = "TEST-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-            // INSERT / UPDATE report the rows affected, as F_Main.3.cs:57 reads them.
+            // INSERT / UPDATE report the rows affected, as F_Main.PozycjeIUstawienia.cs:57 reads them.
             Assert.Equal(1, CommonInfo.ExecuteNonQuerySQL(string.Format(
                 "INSERT INTO toolSysVars (VAR_Module, VAR_Group, VAR_Name, VAR_ValueT) VALUES ('{0}', 'G', 'N', 'wartość')", module)));
             Assert.Equal(0, CommonInfo.ExecuteNonQuerySQL(string.Format(
