@@ -57,8 +57,8 @@ namespace TorsaTec
         }
 
         /// <summary>
-        /// The column order Nazwa, Kod, Cena, Ilosc is relied on by index in both import and
-        /// export.
+        /// The import fills the columns by index in the order Nazwa, Kod, Cena, Ilosc. An export
+        /// reads the caller's table, whose query gives the code first and the name second.
         /// </summary>
         public void CreateCollectorDataStructure()
         {
@@ -258,8 +258,8 @@ namespace TorsaTec
                             using (StreamWriter sw = File.CreateText(lpStr))
                                 for (Int32 itRow = 0; itRow < dtDaneKolektora.Rows.Count; itRow++)
                                 {
-                                    // Columns are read by position, so the table must follow the
-                                    // order set in CreateCollectorDataStructure.
+                                    // Columns are read by position, in the order of the caller's
+                                    // query: code, name, price, quantity.
                                     code = (dtDaneKolektora.Rows[itRow][0] as String ?? String.Empty).Replace(",", String.Empty);
                                     // This cuts or pads the field to exactly the set length. With
                                     // length 13, "123" becomes "123" followed by ten spaces, and a
