@@ -63,7 +63,6 @@ namespace TorsaTec
         public void CreateCollectorDataStructure()
         {
             dtDaneKolektora = new DataTable();
-            dtDaneKolektora = new DataTable();
             DataColumn dc = new DataColumn("Nazwa", typeof(string));
             dtDaneKolektora.Columns.Add(dc);
             dc = new DataColumn("Kod", typeof(string));

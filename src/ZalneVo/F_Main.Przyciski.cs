@@ -161,8 +161,7 @@ namespace ZalneVo
                             if (!_tylkoSprzedaz && _kodKor > 0 && nowaIDFaktury != -1)
                             {
                                 int newIDDok = 0;
-                                DataTable dtPozycjeMag = new DataTable();
-                                dtPozycjeMag = P88Obrot_HelpersClass.PozycjeDoKorekty(nowaIDFaktury);
+                                DataTable dtPozycjeMag = P88Obrot_HelpersClass.PozycjeDoKorekty(nowaIDFaktury);
                                 for (int i=0;i<dtPozycjeMag.Rows.Count;i++)
                                 {
                                     // Every line needs its source delivery; one missing delivery
