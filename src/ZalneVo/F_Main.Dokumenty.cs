@@ -329,17 +329,19 @@ namespace ZalneVo
 
 		private void SetKeys()
 		{
-			this.btnPrint.Enabled = lanroVio.CommonInfo.CurrentIDContext != null && Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1 && this.bs.Current != null;
+			// A null context (no warehouse chosen) counts as none, like -1.
+			bool jestMagazyn = lanroVio.CommonInfo.CurrentIDContext != null && Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1;
+			this.btnPrint.Enabled = jestMagazyn && this.bs.Current != null;
 			// A new document is allowed only when a default client and a warehouse are set and
 			// today falls inside the selected fiscal year's DataOd–DataDo range.
-			this.btnNew.Enabled = this._domyslnyKlient != -1 && lanroVio.CommonInfo.CurrentIDContext != null && Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1 && cbRokObr.SelectedItem != null && ((DateTime)((DataRowView)cbRokObr.SelectedItem)["DataOd"] <= DateTime.Now.Date && (DateTime)((DataRowView)cbRokObr.SelectedItem)["DataDo"] >= DateTime.Now.Date);
+			this.btnNew.Enabled = this._domyslnyKlient != -1 && jestMagazyn && cbRokObr.SelectedItem != null && ((DateTime)((DataRowView)cbRokObr.SelectedItem)["DataOd"] <= DateTime.Now.Date && (DateTime)((DataRowView)cbRokObr.SelectedItem)["DataDo"] >= DateTime.Now.Date);
 			if (this.btnNewFV.Visible)
 			{
 				this.btnNewFV.Enabled = this.btnNew.Enabled;
 			}
 
 			// The client can be changed only on documents not yet fiscalised (DF "?").
-			this.btnZmienKlienta.Enabled = this._domyslnyKlient != -1 && lanroVio.CommonInfo.CurrentIDContext != null && Convert.ToInt32(lanroVio.CommonInfo.CurrentIDContext) != -1 && this.bs.Current != null && (string)((DataRowView)this.bs.Current)["DF"] == "?";
+			this.btnZmienKlienta.Enabled = this._domyslnyKlient != -1 && jestMagazyn && this.bs.Current != null && (string)((DataRowView)this.bs.Current)["DF"] == "?";
 			this.btnRemove.Enabled = (this.bs.Current != null && ((string)((DataRowView)this.bs.Current)["DF"] != "T" && !(bool)((DataRowView)this.bs.Current)["Zatw"]));
 			// Returns are offered only for documents that are not themselves corrections.
 			this.btnReturn.Enabled = this.bs.Current != null && !(bool)((DataRowView)this.bs.Current)["Korekta"];
