@@ -113,6 +113,25 @@ namespace RENRONEX.Tests
         }
 
         [Fact]
+        public void InvoiceForABuyerOfSixLinesWithARegistrationNumberAndAnExemptSlotFirstPrints()
+        {
+            // The exempt slot comes before the 5% one (C is ZW, D is 5).
+            FiscalParams.FiscalVATValues = "23|8|ZW|5|0|N/A";
+            Sql("UPDATE tblKlienci SET Nazwa_Firmy = @p0 WHERE IDOdbiorcy = 7101", "Linia 1\r\nLinia 2\r\nLinia 3\r\nLinia 4\r\nLinia 5\r\nLinia 6");
+            int id = Document("FVP", "FV/0002/FD", 7101);
+            Sql("INSERT INTO tblKartOp (WK, Indeks, Nazwa, JM, VAT) VALUES (1, 'FD-CHLEB', 'Chleb', 'szt', '5')");
+            Sql("INSERT INTO tblDokSprzSzcz (ID_DokSprz, LP, WK, Indeks, Ilosc, Cena, VAT) VALUES (@p0, 3, 1, 'FD-CHLEB', 1, 4.00, '5')", id);
+            long from = LogSize();
+
+            Assert.True(P88Obrot_HelpersClass.CreateFiscalBill(true, id, "", 33.98M, 0M, 0M, 0M, "KR 4711"), string.Join("; ", TestSession.ClosedMessages));
+
+            string log = LogSince(from);
+            Assert.Matches(@"3\. Chleb +1 x +4\.00 = +4\.00 D", log);
+            Assert.Contains("Nabywca: Linia 6", log);
+            Assert.Contains("Nabywca: 00-950 Warszawa", log);
+        }
+
+        [Fact]
         public void CashierLogsInAndOut()
         {
             long from = LogSize();

@@ -173,6 +173,18 @@ namespace RENRONEX.Tests
             Assert.Equal(10.80m, TowaryTests.Exec("SELECT CenaZbytuBrutto FROM tblCennik WHERE Typ = 'Centralny' AND Waluta IS NULL AND WK = 1 AND Indeks = @i",
                 new SqlParameter("@i", "C" + tag)));
             Assert.Null(TowaryTests.Exec("SELECT UID FROM tblCennik WHERE Indeks = @i", new SqlParameter("@i", bezCeny)));
+
+            // An index that the database refuses (a name over 100 characters) is reported.
+            var zly = new P88XMLCennik { TypCennika = "Dla klienta", IDKlienta = KlienciTests.Klient("KZ" + tag), IDWaluty = Waluta() };
+            zly.Cenniki.Add(new P88XMLCenaIndeksu { UID = Guid.NewGuid(), WK = 1, Indeks = "D" + tag, Nazwa = new string('x', 120), JM = "szt", VAT = "23",
+                AsortymentSciezka = "", AsortymentNazwa = "", WazneOd = DateTime.Today, CenaZbytuNetto = 1m, CenaZbytuBrutto = 1.23m });
+            string xml = WriteXml(zly);
+            using (var answers = new DialogAnswers())
+            {
+                P88Obrot_HelpersClass.ImportCennikaXML(xml, Waluta());
+                Assert.Contains(answers.Unanswered, m => m.Contains("Błąd"));
+            }
+            File.Delete(xml);
         }
 
         [Fact]

@@ -126,6 +126,10 @@ namespace RENRONEX.Tests
             Assert.Equal(11.07m, P88Obrot_HelpersClass.BiezacaCenaZbytu(Mag, WK, "T61-A", 6102, Data, string.Empty, "23"));
             Assert.Equal(9m, P88Obrot_HelpersClass.BiezacaCenaZbytu(Mag, WK, "T61-A", 6102, Data, string.Empty, string.Empty));
             Assert.Equal(7m, P88Obrot_HelpersClass.BiezacyUpust(WK, "T61-A", 6102));
+
+            // Saving the same rate again keeps the payer's one row for the index.
+            P88Obrot_HelpersClass.AktualizujUpust(WK, "T61-A", 6102, 7m);
+            Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblUpustyKlienta WHERE IDOdbiorcy = 6101 AND Indeks = 'T61-A'")));
         }
 
         [Fact]

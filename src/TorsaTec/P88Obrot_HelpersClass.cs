@@ -346,8 +346,8 @@ ORDER BY b.Nr_Mag,b.DataWystawienia,b.ID,IsNull(a.WK,c.WK),IsNull(a.Indeks,c.Ind
             CommonInfo.ExecuteNonQuerySQL(string.Format(@"DECLARE @UpustProcent NUMERIC(15,2)
 DECLARE @UID UNIQUEIDENTIFIER
 select @UpustProcent=UpustProcent, @UID=UID FROM tblUpustyKlienta WHERE IDOdbiorcy={0} AND WK={1} AND Indeks='{2}'
-IF ISNULL(@UpustProcent,0) <> {3} AND @UID IS NOT NULL
-	UPDATE tblUpustyKlienta SET UpustProcent={3}, Aktualizacja=GETDATE(), Uzytkownik='{4}' WHERE UID=@UID
+IF @UID IS NOT NULL
+	UPDATE tblUpustyKlienta SET UpustProcent={3}, Aktualizacja=GETDATE(), Uzytkownik='{4}' WHERE UID=@UID AND ISNULL(@UpustProcent,0) <> {3}
 ELSE
 	INSERT INTO tblUpustyKlienta  (UID, IDOdbiorcy, WK, Indeks, UpustProcent, Aktualizacja, Uzytkownik)
 	VALUES (NEWID(), {0}, {1}, '{2}', {3}, GETDATE(), '{4}')", IDPlatnika, wk, SqlText(indeks), upust.ToString("0.00", CultureInfo.InvariantCulture), SqlText(CommonInfo.LoginName)));
@@ -508,7 +508,7 @@ ELSE
         }
 
         [Flags]
-        public enum TypNazwyKlienta { Akronim = 0, Nazwa = 0b01, Ulica = 0b10, Miasto = 0b011 };
+        public enum TypNazwyKlienta { Akronim = 0, Nazwa = 0b01, Ulica = 0b10, Miasto = 0b100 };
 
         public enum TypSkladowych { Brak = 0, Kartoteka = 1, Faktura = 2 };
 
@@ -610,6 +610,7 @@ ELSE
 														LEFT JOIN tslSkladoweIndeksu SKL ON SKL.WK = DSS.WK AND SKL.Indeks = DSS.Indeks
 														LEFT JOIN tslSkladoweIndeksuSzcz SKS ON SKS.ID = SKL.ID
                                                         INNER JOIN tslKartMag KM ON KM.WK = ISNULL(SKS.WK, DSS.WK)
+                                                        WHERE TS.Korekta = 0 AND KM.TypKartoteki<>2
                                                         AND DS.ID = {0}
                                                         ORDER BY DS.ID", ID), out result);
             }
@@ -673,7 +674,7 @@ ELSE
             myCommand.Parameters.Add(param);
 
             param = new SqlParameter("@DataDostawy", SqlDbType.DateTime);
-            param.Value = dataWystawienia;
+            param.Value = dataDostawy;
             myCommand.Parameters.Add(param);
 
             param = new SqlParameter("@IDPlatnika", SqlDbType.Int);
@@ -1542,7 +1543,7 @@ ELSE
             {
                 myCommand.Connection = CommonInfo.Conn;
                 myCommand.CommandType = CommandType.Text;
-                myCommand.CommandText = @"DECLARE @Kurs DECIMAL
+                myCommand.CommandText = @"DECLARE @Kurs DECIMAL(18,6)
 DECLARE @ID_Dostawy INT
 SELECT @ID_Dostawy=DMS.ID_Dostawy, @Kurs=KW.Kurs FROM tblDokMagSzcz DMS 
 INNER JOIN tblDokMag DM ON DM.ID=DMS.ID_DokMag 
@@ -1827,8 +1828,9 @@ WHERE DS.ID_DokSprz={0} AND (NOT (A.Ilosc IS NULL AND B.Ilosc IS NULL))", IDDokS
                                     cmd.ExecuteNonQuery();
                                 }
                             }
-                            catch (SqlException)
+                            catch (SqlException ex)
                             {
+                                CommonInfo.SQLErrorHandlerMsg(ex);
                             }
 
                     }
@@ -1866,8 +1868,9 @@ WHERE WK =@WK AND Indeks = @Indeks", CommonInfo.Conn))
                                 cmd.ExecuteNonQuery();
                             }
                         }
-                        catch (SqlException)
+                        catch (SqlException ex)
                         {
+                            CommonInfo.SQLErrorHandlerMsg(ex);
                         }
                     }
                     pf.StepProgress();
@@ -2154,7 +2157,7 @@ WHERE WK =@WK AND Indeks = @Indeks", CommonInfo.Conn))
                     nabywca[nabywcaCnt] = tmp.Substring(0, tmp.Length > 44 ? 44 : tmp.Length);
                     // The registration number goes on its own line only when the array still has
                     // room for it.
-                    if (nabywcaCnt < 8 && nrRej != string.Empty)
+                    if (nabywcaCnt < 7 && nrRej != string.Empty)
                     {
                         nabywcaCnt++;
                         nabywca[nabywcaCnt] = "Nr rej: " + nrRej;
@@ -2566,8 +2569,8 @@ WHERE WK =@WK AND Indeks = @Indeks", CommonInfo.Conn))
             {
                 for (int i = 0; i < 6; i++)
                 {
-                    // "N/A" slots are skipped because Decimal.Parse would throw on them.
-                    if (VATValues[i] != "N/A")
+                    // "N/A" and "ZW" slots are skipped because Decimal.Parse would throw on them.
+                    if (VATValues[i] != "N/A" && !VATValues[i].ToUpper().Equals("ZW"))
                         if (Decimal.Parse(VATValues[i].Replace(',','.'), System.Globalization.CultureInfo.InvariantCulture) == dbl)
                         {
                             result = ((char)(65 + i)).ToString();
