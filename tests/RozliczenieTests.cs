@@ -42,6 +42,12 @@ namespace RENRONEX.Tests
                 var cb = form.Find<ComboBox>("cbSposobZaplatyGlowny");
                 Assert.Equal(new[] { "Gotówka", "Karta", "Przelew" }, cb.Items.Cast<System.Data.DataRowView>().Select(r => (string)r["Nazwa"]));
                 Assert.Equal("Karta", cb.SelectedValue);
+
+                // The method picked there is the one that the caller gets back.
+                cb.SelectedValue = "Gotówka";
+                form.Find<Button>("btnSave").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal("Gotówka", form.GetSposobZaplaty());
             }
         }
 
@@ -108,6 +114,14 @@ namespace RENRONEX.Tests
                 Assert.Equal(new[] { "Gotówka 40.00", "Przelew 50.00", "Karta 60.00" },
                     wplaty.Rows.Cast<System.Data.DataRow>().Select(r => r["SposobZaplaty"] + " " + ((decimal)r["Kwota"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
             }
+
+            // Opened again and left with "Zakończ": the booked entry stays.
+            using (var form = new F_DokSprzedazy_Rozlicz(idDok, 150m, 28.05m, "Gotówka", string.Empty, 1, DateTime.Today))
+            {
+                form.Show();
+                form.Find<Button>("btnExit").PerformClick();
+            }
+            Assert.Equal(1, Convert.ToInt32(SalesTests.Sql("SELECT COUNT(*) FROM tblRejestrVATsp R JOIN tblDokSprz D ON D.ID_RejestrVATsp = R.ID WHERE D.ID = @p0", idDok)));
         }
     }
 }

@@ -206,6 +206,7 @@ namespace ZalneVo
                         if (_sposobZaplaty != (cbSposobZaplatyGlowny.SelectedValue as string ?? string.Empty))
                         {
                             CommonInfo.ExecuteNonQuerySQL(String.Format("UPDATE tblDokSprz SET SposobZaplaty='{0}' WHERE ID={1}", EscapeSql(cbSposobZaplatyGlowny.SelectedValue as string ?? string.Empty), _ID));
+                            _sposobZaplaty = cbSposobZaplatyGlowny.SelectedValue as string ?? string.Empty;
                         }
 
                         string sposob = cbSposobZaplatyGlowny.SelectedValue as string ?? string.Empty;
@@ -250,6 +251,13 @@ namespace ZalneVo
                                 CommonInfo.ExecuteNonQuerySQL(String.Format("UPDATE tblDokSprz SET SposobZaplaty='{0}' WHERE ID={1}", EscapeSql(lblDodatkowaFormaInne.Text), _ID));
                             }
                         }
+                        //jeżeli wejdzie kilka razy w to okno, to przy zapisie trzeba usunąć wcześniej zaksięgowany rekord w RejestrVat 
+                        CommonInfo.ExecuteNonQuerySQL(String.Format(@"DELETE FROM tblRejestrVATsp WHERE ID IN
+                                                        (
+                                                        SELECT SP.ID from tblRejestrVATsp SP
+                                                        INNER JOIN tblDokSprz DS  ON DS.RokObr = Sp.RokObr AND DS.IDPlatnika = SP.IDPlatnika AND DS.NrDokum=SP.NrDokumentu AND DS.DataWystawienia=SP.DataWystawienia 
+                                                        where DS.ID={0}
+                                                        )", _ID));
                         //utworzenie dokumentu w rejestrze VAT
                         _IDRejestrVATsp = TorsaTec.P88Obrot_HelpersClass.DodajFaktureDoRejestruSp(_ID, _kwotaTotal, _kwotaVAT, _sposobZaplaty, _waluta, _JK);
 
@@ -358,16 +366,6 @@ namespace ZalneVo
                 panDodatkowaForma.Visible = false;
                 panInne.Visible = false;
                 tbKwotaZaplatyGlowna.Text = tbKwotaFaktury.Text;
-            }
-            else
-            {
-                //jeżeli wejdzie kilka razy w to okno, to trzeba usunąć wcześniej zaksięgowany rekord w RejestrVat 
-                CommonInfo.ExecuteNonQuerySQL(String.Format(@"DELETE FROM tblRejestrVATsp WHERE ID IN
-                                                (
-                                                SELECT SP.ID from tblRejestrVATsp SP
-                                                INNER JOIN tblDokSprz DS  ON DS.RokObr = Sp.RokObr AND DS.IDPlatnika = SP.IDPlatnika AND DS.NrDokum=SP.NrDokumentu AND DS.DataWystawienia=SP.DataWystawienia 
-                                                where DS.ID={0}
-                                                )", _ID));
             }
             OtworzSposobyZaplat();
             Przelicz();
