@@ -59,6 +59,17 @@ namespace RENRONEX.Tests
                 Assert.Equal(new object[] { "Kawa", "KAWA01", 39.99m, 1m }, lines.Rows[1].ItemArray);
             }
             Assert.Equal(files, Directory.GetFiles(Wymiana).Length);
+
+            // A tools folder without download.exe: the error is shown and the dialog goes on.
+            string pusty = Path.Combine(Path.GetTempPath(), "kolektor-" + Guid.NewGuid().ToString("N"));
+            new FormSettingStore("F_KolektorCipherLab").SetSettingValue("Kolektor", pusty);
+            using (var answers = new DialogAnswers())
+            using (var form = new F_KolektorCipherLab(F_KolektorCipherLab.TransDirection.Import))
+            {
+                Assert.NotEqual(DialogResult.OK, Run(form, "btnSave", answers));
+                Assert.Contains(answers.Unanswered, m => m.Contains("Błąd"));
+            }
+            Directory.Delete(pusty);
         }
 
         /// <summary>The items table that the sales window hands the export (its query, F_Main.PozycjeIUstawienia.cs:700-724).</summary>

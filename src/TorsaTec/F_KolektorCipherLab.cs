@@ -153,10 +153,15 @@ namespace TorsaTec
                         pi.UseShellExecute = true;
                         Process p = new Process();
                         p.StartInfo = pi;
-                        p.Start();
-                        // This blocks the dialog until the vendor tool is closed, so the file is
-                        // read only after the transfer has finished.
-                        p.WaitForExit();
+                        try
+                        {
+                            p.Start();
+                            // This blocks the dialog until the vendor tool is closed, so the file
+                            // is read only after the transfer has finished.
+                            p.WaitForExit();
+                        }
+                        catch (Exception ex)
+                        { MessageBox.Show("Błąd: " + ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error); }
                     }
 
                     // Any previous table is replaced, so rows from an earlier import never mix
