@@ -99,6 +99,7 @@ namespace RENRONEX.Tests
             string kod = "59" + DateTime.Now.Ticks.ToString().Substring(7);
             string indeks = NewItem("Kawa ziarnista " + tag, kod, 39.99m);
             string csv = Path.Combine(Path.GetTempPath(), "indeksy-" + tag + ".csv");
+            string procent = NewItem("Kawa 100% arabica " + tag, null, 45m);
 
             using (var answers = new DialogAnswers())
             using (F_WyborIndeksu picker = NewPicker())
@@ -116,6 +117,8 @@ namespace RENRONEX.Tests
                 FileDialog(answers, "Save", csv);
                 Item(picker, "btnExportToCSV").PerformClick();
                 Assert.All(answers.Unanswered, m => Assert.Contains("Zapisano plik", m));
+                // A typed wildcard matches itself.
+                Assert.Equal(procent, Pick(picker, "Kawa 100% arabica " + tag).indeks);
             }
 
             string[] lines = File.ReadAllLines(csv, Encoding.UTF8);

@@ -125,10 +125,11 @@ namespace TorsaTec
                 {
                     // Without "search from start" the pattern gets a leading wildcard. For "abc"
                     // that gives LIKE '*abc*' instead of LIKE 'abc*'. Single quotes are doubled so
-                    // the text stays inside the filter literal.
+                    // the text stays inside the filter literal, and typed wildcards and brackets are
+                    // put in brackets so they match as themselves ("100%" gives '100[%]').
                     string star = chbSzukajOdPocz.Checked ? string.Empty : "*";
                     (dgMain.DataSource as BindingSource).Filter =
-                        string.Format("Indeks LIKE '{0}{1}*' OR Nazwa LIKE '{0}{1}*' OR KodKreskowy LIKE '{0}{1}*'", star, (searchText ?? string.Empty).Replace("'", "''"));
+                        string.Format("Indeks LIKE '{0}{1}*' OR Nazwa LIKE '{0}{1}*' OR KodKreskowy LIKE '{0}{1}*'", star, System.Text.RegularExpressions.Regex.Replace((searchText ?? string.Empty).Replace("'", "''"), @"[\[\]*%]", "[$0]"));
                 }
                 if (dgMain.Rows.Count > 0)
                 {
